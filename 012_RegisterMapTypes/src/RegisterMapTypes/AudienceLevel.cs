@@ -1,0 +1,12 @@
+namespace RegisterMapTypes
+{
+    /// <summary>
+    /// Intended readership of the field.
+    /// </summary>
+    public enum AudienceLevel
+    {
+        Normal = 0,
+        Test = 1,
+        Internal = 2,
+    }
+}
