@@ -63,11 +63,10 @@ namespace AUDINT003Interface
             else
                 DisplayStatusStripAlert("Error Setting Playback Source");
 
-            // The clock controls apply only when the source is not VOUT.
-            grpAudioClocking.Enabled = newSrc != AUDINT003Comms.AI3COM.DAI_PB_SOURCE.VOUT;
+            // The clock controls apply only when the source is not the loopback of the amplifier's output.
+            grpAudioClocking.Enabled = newSrc != AUDINT003Comms.AI3COM.DAI_PB_SOURCE.LOOPBACK;
         }
         
-        private delegate void DAIModeDelegate(AUDINT003Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT003Comms.AI3COM.DAI_PB_SOURCE src, bool bclkInv);
         private void SetDaiControls(AUDINT003Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT003Comms.AI3COM.DAI_PB_SOURCE src, bool bclkInv)
         {
             if (cmbDaiConfig.InvokeRequired)
@@ -84,12 +83,11 @@ namespace AUDINT003Interface
                 chkAudioControlsMCLKEnable.Checked = (enables & 0x10) != 0;
                 chkAudioControlsBCLKInvert.Checked = bclkInv;
                 grpAudioControlDAIEnables.Enabled = true;
-                grpAudioClocking.Enabled = src != AI3COM.DAI_PB_SOURCE.VOUT;
+                grpAudioClocking.Enabled = src != AI3COM.DAI_PB_SOURCE.LOOPBACK;
                 disableCallback = false;
             }
         }
 
-        private delegate void IntAndByteDelegate(int freq, byte source);
         private void SetMclkControls(int freq, byte source)
         {
             if (txtAudioControlMCLKFrequency.InvokeRequired)
@@ -147,7 +145,6 @@ namespace AUDINT003Interface
             }
         }
 
-        private delegate void BooleanDelegate(bool enable);
         private void EnableMclkControls(bool enable)
         {
             if (txtAudioControlMCLKFrequency.InvokeRequired)
@@ -350,7 +347,6 @@ namespace AUDINT003Interface
             board.cbProgress += new AI3COM.ProgressEventHandler(SequencesProgressEventCallback);
         }
 
-        private delegate void ProgressCallbackDelegate(object sender, ProgressEventArgs e);
         private void SequencesProgressEventCallback(object sender, ProgressEventArgs e)
         {
             if (prgSequences.InvokeRequired)
@@ -542,7 +538,6 @@ namespace AUDINT003Interface
                 timer1.Enabled = false;
         }
 
-        private delegate void IntegerDelegate(int val);
         private void WriteIDPinTextBoxes(int val)
         {
             if (txtIDReadingDec.InvokeRequired)
