@@ -348,6 +348,15 @@ namespace AUDINT002Common
     }
 
     [DataContract]
+    public class FileList
+    {
+        [DataMember]
+        public bool status;
+        [DataMember]
+        public List<string> fileList;
+    }
+
+    [DataContract]
     public class SPIAudioControl
     {
         [DataMember]
