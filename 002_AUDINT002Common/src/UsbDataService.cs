@@ -471,6 +471,8 @@ namespace AUDINT002Common
         [EnumMember]
         CMOD,
         [EnumMember]
-        THIRDPARTY
+        THIRDPARTY,
+        [EnumMember]
+        AUDINT003
     }
 }

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Runtime.ConstrainedExecution;
 using System.Management;
+using AUDINT002Common;
 
 namespace AUDINT003Comms
 {
@@ -3139,7 +3140,10 @@ namespace AUDINT003Comms
             DAI_8CH_32BIT_TDM0_SLAVE = 12,
             DAI_8CH_32BIT_TDM1_SLAVE = 13,
             DAI_8CH_16BIT_TDM0_SLAVE = 14,
-            DAI_8CH_16BIT_TDM1_SLAVE = 15
+            DAI_8CH_16BIT_TDM1_SLAVE = 15,
+            // Names the GUIs use: the first slave mode, and I2S timing without the one-BCLK delay (left-justified).
+            SLAVE = DAI_2CH_32BIT_LJ_SLAVE,
+            I2S_NO_DELAY = DAI_2CH_32BIT_LJ_MASTER
         }
 
         public enum DAI_PB_SOURCE : int
@@ -3148,7 +3152,12 @@ namespace AUDINT003Comms
             USB = 1,
             SIGGEN = 2,
             LOOPBACK = 3,
-            LB_FILTER = 4
+            LB_FILTER = 4,
+            // Names the GUIs use: host audio on serial port 0, the DUT's output looped back, and
+            // its IV ADC data filtered down to 48 kHz.
+            SP0_32 = USB,
+            VOUT = LOOPBACK,
+            IVADC_48KHZ = LB_FILTER
         }
 
         public enum SGEN_MODE : int
