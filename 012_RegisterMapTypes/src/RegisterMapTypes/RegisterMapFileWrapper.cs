@@ -209,6 +209,7 @@ namespace RegisterMapTypes
         public void SetRegister(int address, byte value)
         {
             Registers[address].Value = value;
+            DataChanged?.Invoke(this, new DataChangedArgs(BitFields, Registers));
         }
 
         public void GetRegister(int address, out byte value)
@@ -229,6 +230,7 @@ namespace RegisterMapTypes
             {
                 singleBf.Value = value;
             }
+            DataChanged?.Invoke(this, new DataChangedArgs(BitFields, Registers));
         }
 
         public void GetBitField(string bfName, out long value)
