@@ -61,12 +61,21 @@ namespace Audio
             {InterfaceID.unknown, false }
         };
 
-        public enum AudioMode { PDM, SOUNDWIRE };
+        /// <summary>
+        /// DUT and PDM_MODE name PDM; LOCAL, SOUNDWIRE_MODE and SoundWire name SOUNDWIRE.
+        /// </summary>
+        public enum AudioMode { PDM, SOUNDWIRE, DUT = PDM, PDM_MODE = PDM, LOCAL = SOUNDWIRE, SOUNDWIRE_MODE = SOUNDWIRE, SoundWire = SOUNDWIRE };
 
         /// <summary>
         /// unknown is pinned to 255, apart from the sequential values 0 to 4.
+        /// The other names are the same boards: CmodA7 and AUDINT3 (the "Audio Interface" menu) the
+        /// CMOD, I2CBridge_GPIO and Rpi the bridge, AUDIOINTERFACEII_HF2, Hid6Ch and Apollo3 the AI2,
+        /// AUDIOINTERFACEIII_ST2 and UsbICE the AI3, UNASSIGNED none.
         /// </summary>
-        public enum InterfaceID { miniq, bridge, a2p0, audint2,audint3, unknown = 255 };
+        public enum InterfaceID { miniq, bridge, a2p0, audint2,audint3, unknown = 255,
+            CmodA7 = miniq, AUDINT3 = miniq, I2CBridge_GPIO = bridge, Rpi = bridge,
+            AUDIOINTERFACEII_HF2 = audint2, Hid6Ch = audint2, Apollo3 = audint2,
+            AUDIOINTERFACEIII_ST2 = audint3, UsbICE = audint3, UNASSIGNED = unknown };
 
 
         public static InterfaceID activeInterface = InterfaceID.unknown;
@@ -92,8 +101,9 @@ namespace Audio
         /// <summary>
         /// byte len - 2 nibbles
         /// word len - 4 nibbles
+        /// ONE and Two name byteLen; TWO, Four and Sixteen name wordLen.
         /// </summary>
-        public enum RegAddrNibbles { byteLen = 2, wordLen = 4 };
+        public enum RegAddrNibbles { byteLen = 2, wordLen = 4, ONE = byteLen, Two = byteLen, TWO = wordLen, Four = wordLen, Sixteen = wordLen };
 
         /// <summary>
         /// 415 by default, change it if you need to alter it to different ones
