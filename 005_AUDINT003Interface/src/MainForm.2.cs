@@ -561,8 +561,8 @@ namespace AUDINT003Interface
             SetSupplyControls(board.connectedDevice.SupplyVoltages);
 
             // Update DAI Controls
-            AUDINT003Comms.AI3COM.DAI_MODE mode = AUDINT003Comms.AI3COM.DAI_MODE.DAI_2CH_32BIT_LJ_SLAVE;
-            AUDINT003Comms.AI3COM.DAI_PB_SOURCE pbSrc = AUDINT003Comms.AI3COM.DAI_PB_SOURCE.USB;
+            AUDINT003Comms.AI3COM.DAI_MODE mode = AUDINT003Comms.AI3COM.DAI_MODE.SLAVE;
+            AUDINT003Comms.AI3COM.DAI_PB_SOURCE pbSrc = AUDINT003Comms.AI3COM.DAI_PB_SOURCE.SP0_32;
             byte wordLen = 0;
             bool loopback = false;
             if (board.GetDAIInfo(ref mode, ref wordLen, ref pbSrc, ref loopback))

@@ -63,8 +63,8 @@ namespace AUDINT003Interface
             else
                 DisplayStatusStripAlert("Error Setting Playback Source");
 
-            // The clock controls apply only when the source is not the loopback of the amplifier's output.
-            grpAudioClocking.Enabled = newSrc != AUDINT003Comms.AI3COM.DAI_PB_SOURCE.LOOPBACK;
+            // The clock controls apply only when the source is not VOUT.
+            grpAudioClocking.Enabled = newSrc != AUDINT003Comms.AI3COM.DAI_PB_SOURCE.VOUT;
         }
         
         private void SetDaiControls(AUDINT003Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT003Comms.AI3COM.DAI_PB_SOURCE src, bool bclkInv)
@@ -83,7 +83,7 @@ namespace AUDINT003Interface
                 chkAudioControlsMCLKEnable.Checked = (enables & 0x10) != 0;
                 chkAudioControlsBCLKInvert.Checked = bclkInv;
                 grpAudioControlDAIEnables.Enabled = true;
-                grpAudioClocking.Enabled = src != AI3COM.DAI_PB_SOURCE.LOOPBACK;
+                grpAudioClocking.Enabled = src != AI3COM.DAI_PB_SOURCE.VOUT;
                 disableCallback = false;
             }
         }
