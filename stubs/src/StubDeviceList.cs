@@ -13,6 +13,7 @@ namespace Stubs
         public static readonly StubHidDevice[] Boards =
         {
             new AI2Board(),
+            new AI3Board(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
