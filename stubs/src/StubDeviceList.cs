@@ -14,6 +14,7 @@ namespace Stubs
         {
             new AI2Board(),
             new AI3Board(),
+            new AI3Bootloader(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
