@@ -29,6 +29,8 @@ namespace Tests
             board = new AI3COM();
             WaitFor(() => board.deviceList.Count > 0);
             form = new MainForm(board, limits);
+            // The form is driven from this thread: unasked board reports would race it.
+            Assert.True(board.EnableAsyncReports(false));
         }
 
         public void Dispose()
@@ -84,7 +86,7 @@ namespace Tests
             Click("btnI2CDeviceSearch_Click");
             Assert.Contains("0x70", F<ComboBox>("cmbI2CSlaveAddress").Items.Cast<string>());
             ComboBox dataOut = F<ComboBox>("cmbI2CDataOut");
-            NumericUpDown count = F<NumericUpDown>("numI2CReadCount");
+            WelrevexStyle.WelrevexNumericUpDown count = F<WelrevexStyle.WelrevexNumericUpDown>("numI2CReadCount");
             dataOut.Text = "2010 5aa5";
             Click("btnI2CExecute_Click");
             dataOut.Text = "20 10";
@@ -252,7 +254,7 @@ namespace Tests
             F<CheckBox>("chkIDPinAutoRead").Checked = true;
             System.Windows.Forms.Timer timer = F<System.Windows.Forms.Timer>("timer1");
             Assert.True(timer.Enabled);
-            Assert.Equal((int)F<NumericUpDown>("numIDPinAutoReadInterval").Value, timer.Interval);
+            Assert.Equal((int)F<WelrevexStyle.WelrevexNumericUpDown>("numIDPinAutoReadInterval").Value, timer.Interval);
             Call(form, "timer1_Tick", timer, EventArgs.Empty);
             Assert.Equal(2, F<MovingAverage>("idPinFilter").valCount);
         }
@@ -264,7 +266,7 @@ namespace Tests
             LogForm log = F<LogForm>("_logForm");
             Assert.NotNull(log);
             Click("btnReadIDPin_Click");
-            Assert.Contains("GetIDPinVoltage", Field<TextBox>(log, "txtLogOutput").Text);
+            Assert.Contains("GetIDPinVoltage", Field<RichTextBox>(log, "txtLogOutput").Text);
             log.Close();
             Assert.Null(F<LogForm>("_logForm"));
         }
