@@ -57,6 +57,15 @@ namespace WelrevexStyle
             Items.Add(new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft });
             Items.Add(new ToolStripStatusLabel { TextAlign = ContentAlignment.MiddleRight });
         }
+
+        // Mono draws nothing of a strip whose BackColor is Transparent: paint the parent's colour under it.
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (BackColor.A < 255 && Parent != null)
+                using (SolidBrush b = new SolidBrush(Parent.BackColor)) e.Graphics.FillRectangle(b, ClientRectangle);
+            else
+                base.OnPaintBackground(e);
+        }
     }
 
     [ToolboxBitmap(typeof(ProgressBar))]
