@@ -180,6 +180,7 @@ namespace Tests
         [Fact]
         public void Clock_SourceAndSampleRate()
         {
+            F<ComboBox>("cmbDaiConfig").SelectedIndex = 5;
             RadioButton osc = F<RadioButton>("rbAudioControlMCLKOSC");
             osc.Checked = true;
             TextBox rate = F<TextBox>("txtAudioControlSampleRate");
@@ -191,6 +192,7 @@ namespace Tests
             Assert.Equal(1, source);
             Assert.Equal(44100 * 512, freq);
             Assert.Equal("44.1000kHz", rate.Text);
+            Assert.Equal("11.2896MHz", F<TextBox>("txtAudioControlBclkFrequency").Text);
         }
 
         [Fact]

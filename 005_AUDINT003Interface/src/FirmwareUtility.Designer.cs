@@ -80,7 +80,8 @@ namespace AUDINT003Interface
             // 
             // ssStatus
             // 
-            this.ssStatus.BackColor = System.Drawing.Color.Transparent;
+            // The form's own White: Mono draws a Transparent strip black.
+            this.ssStatus.BackColor = System.Drawing.Color.White;
             this.ssStatus.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.slMessages,
             this.slConnectionStatus});
