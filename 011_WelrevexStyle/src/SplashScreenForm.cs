@@ -7,7 +7,7 @@ namespace SplashScreen
 {
     /// <summary>
     /// The splash and about box the programs fill in (labelAppName, welrevexSplashScreen1). With
-    /// EnableTimer it closes itself a few seconds after it is shown; without it, btn_OK closes it.
+    /// EnableTimer it hides itself a few seconds after it is shown; without it, btn_OK closes it.
     /// </summary>
     public class SplashScreenForm : Form
     {
@@ -41,26 +41,23 @@ namespace SplashScreen
             StartPosition = FormStartPosition.CenterScreen;
             Text = "About";
             timer.Interval = 3000;
-            timer.Tick += (s, e) => { timer.Stop(); Close(); };
+            // A box shown with Show is hidden, not closed: closing would dispose it, and the about
+            // menu shows it again.
+            timer.Tick += (s, e) => { timer.Stop(); if (Modal) DialogResult = DialogResult.OK; else Hide(); };
             ResumeLayout(false);
         }
 
         /// <summary>
-        /// True closes the box 3 s after it is shown.
+        /// True hides the box 3 s after it is shown.
         /// </summary>
         public bool EnableTimer { get; set; }
 
-        protected override void OnShown(EventArgs e)
+        protected override void OnVisibleChanged(EventArgs e)
         {
-            base.OnShown(e);
-            if (EnableTimer)
-                timer.Start();
-        }
-
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
+            base.OnVisibleChanged(e);
             timer.Stop();
-            base.OnFormClosed(e);
+            if (Visible && EnableTimer)
+                timer.Start();
         }
     }
 }

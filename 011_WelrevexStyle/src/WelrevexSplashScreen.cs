@@ -29,28 +29,9 @@ namespace WelrevexStyle
             doNotShow.Text = "Do not show this window at start";
         }
 
-        public string VersionString
-        {
-            get { return version.Text; }
-            set { version.Text = value; }
-        }
-
-        public string CopyrightString
-        {
-            get { return copyright.Text; }
-            set { copyright.Text = value; }
-        }
-
-        public string NonWelrevexCopyrightString
-        {
-            get { return nonWelrevexCopyright.Text; }
-            set { nonWelrevexCopyright.Text = value; }
-        }
-
-        public bool Checked
-        {
-            get { return doNotShow.Checked; }
-            set { doNotShow.Checked = value; }
-        }
+        public string VersionString { get { return version.Text; } set { version.Text = value; } }
+        public string CopyrightString { get { return copyright.Text; } set { copyright.Text = value; } }
+        public string NonWelrevexCopyrightString { get { return nonWelrevexCopyright.Text; } set { nonWelrevexCopyright.Text = value; } }
+        public bool Checked { get { return doNotShow.Checked; } set { doNotShow.Checked = value; } }
     }
 }
