@@ -189,6 +189,12 @@ namespace WelrevexStyle
             Invalidate();
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            textBox.Font = Font;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

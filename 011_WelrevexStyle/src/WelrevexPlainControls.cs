@@ -53,9 +53,6 @@ namespace WelrevexStyle
     {
         public WelrevexStatusStrip()
         {
-            // The forms make it transparent; Mono draws that black unless the strip has its own
-            // renderer.
-            RenderMode = ToolStripRenderMode.Professional;
             Items.Add(new ToolStripStatusLabel { TextAlign = ContentAlignment.MiddleLeft });
             Items.Add(new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft });
             Items.Add(new ToolStripStatusLabel { TextAlign = ContentAlignment.MiddleRight });
