@@ -33,6 +33,9 @@ namespace FTD2XX_NET
 
         I2CBus Bus { get { return I2CBus.Shared; } }
 
+        /// <summary>Powered up: started, its banner waiting in the chip's buffer.</summary>
+        public CmodBoard() { Restart(); }
+
         public override void SetDTR(bool enable)
         {
             if (enable) heldInReset = true;
