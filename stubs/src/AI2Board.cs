@@ -25,7 +25,7 @@ namespace Stubs
         private bool pllHiRes;
         private readonly byte[] sine = new byte[13]; // enable, frequency, phase, left and right attenuation
         private readonly byte[] fpga = new byte[256];
-        private byte[] longWrite = new byte[0], longRead = new byte[0];
+        private readonly I2CPort dut, local;
 
         // SD card: folders and files by full path
         private readonly List<string> folders = new List<string> { "/", "/settings", "/settings/fpga", "/settings/i2c" };
@@ -34,6 +34,8 @@ namespace Stubs
 
         public AI2Board() : base("ai2", VID, PID, "AUDINT002", "AI2-0001")
         {
+            dut = new I2CPort();
+            local = new I2CPort(LocalTransfer);
             ProgramFpga();
             files["/settings/defaults.mxc"] = new List<byte>(Encoding.ASCII.GetBytes(string.Join("\r\n", new[] {
                 "; AI2 board settings at power-on",
@@ -45,19 +47,12 @@ namespace Stubs
 
         public override bool Present { get { return !InBootloader; } }
 
-        /// <summary>The DUT bus (connector to the amplifier board).</summary>
-        protected virtual bool DutTransfer(byte address, byte[] write, int readCount, out byte[] read)
-        {
-            return I2CBus.Shared.Transfer(address, write, readCount, out read);
-        }
-
         /// <summary>The board's local bus (FPGA side); every local transfer goes through here.</summary>
         protected virtual bool LocalTransfer(byte address, byte[] write, int readCount, out byte[] read)
         {
             return I2CBus.Shared.Transfer(address, write, readCount, out read);
         }
 
-        protected virtual List<byte> DutSearch() { return I2CBus.Shared.Search(); }
         protected virtual List<byte> LocalSearch() { return I2CBus.Shared.Search(); }
 
         protected internal override byte[] Answer(byte[] rq)
@@ -69,14 +64,14 @@ namespace Stubs
                 case 0x02: // SoftReset: answer, then leave for the bootloader
                     if (rq[2] == 0x55 && rq[3] == 0xAA && rq[4] == 0x99 && rq[5] == 0x33) { r[2] = 1; InBootloader = true; }
                     break;
-                case 0x21: Search(r, DutSearch()); break;
-                case 0x22: Search(r, LocalSearch()); break;
-                case 0x24: WriteAndRead(rq, r, DutTransfer); break;
-                case 0x27: WriteAndRead(rq, r, LocalTransfer); break;
-                case 0x25: WriteLong(rq, r, DutTransfer); break;
-                case 0x28: WriteLong(rq, r, LocalTransfer); break;
-                case 0x26: ReadLong(rq, r, DutTransfer); break;
-                case 0x29: ReadLong(rq, r, LocalTransfer); break;
+                case 0x21: I2CPort.Search(r, I2CBus.Shared.Search()); break;
+                case 0x22: I2CPort.Search(r, LocalSearch()); break;
+                case 0x24: dut.WriteAndRead(rq, r); break;
+                case 0x25: dut.WriteLong(rq, r); break;
+                case 0x26: dut.ReadLong(rq, r); break;
+                case 0x27: local.WriteAndRead(rq, r); break;
+                case 0x28: local.WriteLong(rq, r); break;
+                case 0x29: local.ReadLong(rq, r); break;
                 case 0x30: Array.Copy(rq, 3, supplies, 0, 6); r[2] = 1; break;
                 case 0x31: pllHiRes = rq[2] != 0; pllRatio = GetUInt(rq, 3); r[2] = 1; break;
                 case 0x57: SetBaud(rq, r); break;
@@ -109,46 +104,6 @@ namespace Stubs
             PutString(r, 49, "BTL 1.02", 16);
         }
 
-        private static void Search(byte[] r, List<byte> found)
-        {
-            r[2] = (byte)Math.Min(found.Count, 61);
-            for (int i = 0; i < r[2]; i++) r[4 + i] = found[i];
-        }
-
-        private delegate bool Transfer(byte address, byte[] write, int readCount, out byte[] read);
-
-        /// <summary>0x24/0x27: address [2], write count [3], read count [4], data from [5]; ack [3], read data from [5].</summary>
-        private static void WriteAndRead(byte[] rq, byte[] r, Transfer bus)
-        {
-            byte[] read;
-            bool ack = bus(rq[2], Slice(rq, 5, Math.Min((int)rq[3], 60)), Math.Min((int)rq[4], 60), out read);
-            r[2] = rq[2];
-            r[3] = Flag(ack);
-            if (ack) Array.Copy(read, 0, r, 5, read.Length);
-        }
-
-        /// <summary>0x25/0x28: packet [4] of [5] carries 59 bytes from [6]; the last one makes the transfer.</summary>
-        private void WriteLong(byte[] rq, byte[] r, Transfer bus)
-        {
-            int total = rq[3], packet = rq[4], count = rq[5];
-            if (packet == 1) longWrite = new byte[0];
-            if (packet < 1 || longWrite.Length != (packet - 1) * 59) return;
-            longWrite = longWrite.Concat(Slice(rq, 6, Math.Min(59, total - longWrite.Length))).ToArray();
-            if (packet < count) { r[3] = 1; return; }
-            byte[] read;
-            r[3] = Flag(longWrite.Length == total && bus(rq[2], longWrite, 0, out read));
-        }
-
-        /// <summary>0x26/0x29: slice [5] of a read of [4] bytes after writing [3] bytes from [6]; slice 0 makes the transfer.</summary>
-        private void ReadLong(byte[] rq, byte[] r, Transfer bus)
-        {
-            int slice = rq[5];
-            if (slice == 0 && !bus(rq[2], Slice(rq, 6, Math.Min((int)rq[3], 59)), rq[4], out longRead)) longRead = new byte[0];
-            if (slice * 60 >= longRead.Length) return;
-            r[2] = 1;
-            Array.Copy(longRead, slice * 60, r, 5, Math.Min(60, longRead.Length - slice * 60));
-        }
-
         /// <summary>The rate the board's divider gives nearest the one asked for.</summary>
         private void SetBaud(byte[] rq, byte[] r)
         {
@@ -158,6 +113,8 @@ namespace Stubs
             r[2] = 1;
             PutUInt(r, 3, baud);
         }
+
+        private static void PutOffset(byte[] b, int v) { b[4] = (byte)(v >> 16); b[5] = (byte)(v >> 8); b[6] = (byte)v; }
 
         private bool ProgramFpga()
         {
@@ -230,41 +187,6 @@ namespace Stubs
             for (int i = 0; i < count; i++) data[offset + i] = rq[7 + i];
             r[2] = (byte)count;
             PutOffset(r, offset + count);
-        }
-
-        // Report fields
-
-        private static byte Flag(bool ok) { return (byte)(ok ? 1 : 0); }
-
-        private static byte Checksum(byte[] b, int start, int count)
-        {
-            byte x = 0;
-            for (int i = 0; i < count; i++) x ^= b[start + i];
-            return x;
-        }
-
-        private static byte[] Slice(byte[] b, int start, int count) { return b.Skip(start).Take(count).ToArray(); }
-
-        private static uint GetUInt(byte[] b, int i) { return (uint)(b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3]); }
-
-        private static void PutUInt(byte[] b, int i, uint v)
-        {
-            b[i] = (byte)(v >> 24); b[i + 1] = (byte)(v >> 16); b[i + 2] = (byte)(v >> 8); b[i + 3] = (byte)v;
-        }
-
-        private static void PutOffset(byte[] b, int v) { b[4] = (byte)(v >> 16); b[5] = (byte)(v >> 8); b[6] = (byte)v; }
-
-        private static string GetString(byte[] b, int start)
-        {
-            int end = start;
-            while (end < b.Length && b[end] != 0) end++;
-            return Encoding.ASCII.GetString(b, start, end - start);
-        }
-
-        private static void PutString(byte[] b, int start, string s, int max)
-        {
-            byte[] t = Encoding.ASCII.GetBytes(s);
-            Array.Copy(t, 0, b, start, Math.Min(t.Length, max));
         }
     }
 }

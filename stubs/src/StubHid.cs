@@ -5,6 +5,8 @@ using HidSharp;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Threading;
 
 namespace Stubs
@@ -72,6 +74,39 @@ namespace Stubs
         public override string GetManufacturer(GetStringFlags flags) { return "Stand-in"; }
         public override string GetProductName(GetStringFlags flags) { return product; }
         public override string GetSerialNumber(GetStringFlags flags) { return serial; }
+
+        // Report fields (multi-byte values big-endian)
+
+        public static byte Flag(bool ok) { return (byte)(ok ? 1 : 0); }
+
+        public static byte Checksum(byte[] b, int start, int count)
+        {
+            byte x = 0;
+            for (int i = 0; i < count; i++) x ^= b[start + i];
+            return x;
+        }
+
+        public static byte[] Slice(byte[] b, int start, int count) { return b.Skip(start).Take(count).ToArray(); }
+
+        public static uint GetUInt(byte[] b, int i) { return (uint)(b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3]); }
+
+        public static void PutUInt(byte[] b, int i, uint v)
+        {
+            b[i] = (byte)(v >> 24); b[i + 1] = (byte)(v >> 16); b[i + 2] = (byte)(v >> 8); b[i + 3] = (byte)v;
+        }
+
+        public static string GetString(byte[] b, int start)
+        {
+            int end = start;
+            while (end < b.Length && b[end] != 0) end++;
+            return Encoding.ASCII.GetString(b, start, end - start);
+        }
+
+        public static void PutString(byte[] b, int start, string s, int max)
+        {
+            byte[] t = Encoding.ASCII.GetBytes(s);
+            Array.Copy(t, 0, b, start, Math.Min(t.Length, max));
+        }
     }
 
     public class StubHidStream : HidStream
