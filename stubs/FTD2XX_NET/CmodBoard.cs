@@ -14,7 +14,7 @@ using Stubs;
 
 namespace FTD2XX_NET
 {
-    public class CmodBoard : FtdiDevice
+    class CmodBoard : FtdiDevice
     {
         public const string Banner = "Welrevex MINIQUSB CMOD A7 firmware 1.0\r\n";
         const byte OK = 0x00, NACK = 0x01, NoTransaction = 0x02, BadValue = 0x03, Unknown = 0xFF;

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace FTD2XX_NET
 {
-    public class FT232HMpsse : FtdiDevice
+    class FT232HMpsse : FtdiDevice
     {
         readonly List<byte> pending = new List<byte>();
         readonly byte[] pinValue = new byte[2], pinDirection = new byte[2];
@@ -71,10 +71,7 @@ namespace FTD2XX_NET
             int length = header + (output ? count : 0);
             if (pending.Count < length) return 0;
             if (input)
-            {
-                byte[] sent = output ? pending.Skip(header).Take(count).ToArray() : Enumerable.Repeat((byte)0xFF, count).ToArray();
-                Answer(loopback ? sent : Enumerable.Repeat((byte)0xFF, count).ToArray());
-            }
+                Answer(loopback && output ? pending.Skip(header).Take(count).ToArray() : Enumerable.Repeat((byte)0xFF, count).ToArray());
             return length;
         }
     }

@@ -146,7 +146,7 @@ namespace FTD2XX_NET
     }
 
     /// <summary>An emulated device on the far side of an FTDI chip: what it is sent, what it answers.</summary>
-    public abstract class FtdiDevice
+    abstract class FtdiDevice
     {
         public readonly Queue<byte> Rx = new Queue<byte>();
         public bool InUse;
