@@ -14,6 +14,7 @@ namespace Stubs
         {
             new AI2Board(),
             new BridgeBoard(),
+            new AI3Board(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
