@@ -48,7 +48,7 @@ namespace AUDINT002GUI
         /// <summary>
         /// This is indexed by (int)ACTION_TYPES, so its order must match the enum.
         /// </summary>
-        private string[] actionStrings = {"<none>", "<i2c>", "<cpureset>", "<fpgareset>"};
+        private string[] actionStrings = {"<none>", "<i2c>", "<boardreset>", "<fpgareset>"};
 
         public ACTION ActionSW1 = new ACTION(ACTION_TYPES.NONE, String.Empty);
         public ACTION ActionSW2 = new ACTION(ACTION_TYPES.NONE, String.Empty);

@@ -23,12 +23,14 @@ namespace AUDINT002GUI
         private WelrevexCheckBox[] cbGpioOutputs;
         private WelrevexCheckBox[] cbGpioInputs;
         private FirmwareUpdate FUForm;
-        private FileOperations FOForm = null;
-        private DefaultsForm DefForm = null;
-        private FpgaUpdate fpgaUpdateForm = null;
         private SplashScreen.SplashScreenForm splashScreen;
 
-        private IContainer components;
+        private delegate void SetTextCallback(string text);
+        private delegate void SetByteCallback(byte value);
+        private delegate void SetTwoByteCallback(byte value0, byte value1);
+        private delegate void SetFiveByteCallback(byte value0, byte value1, byte value2, byte value3, byte value4);
+        private delegate void SetSigGenCallback(bool enabled, int freq, double phase, double ampL, double ampR);
+
         private WelrevexTabControl tcTabs;
         private TabPage tpI2C;
         private TabPage tpFPGAControl;
@@ -243,6 +245,7 @@ namespace AUDINT002GUI
             cmbFpgaControlPdmClkOut.SelectedIndex = 0;
             cmbFpgaControlPdmDataOut.SelectedIndex = 0;
             disableCallback = false;
+            if (board.connected) cbBoardConnected(true);
         }
 
         /// <summary>
@@ -336,7 +339,13 @@ namespace AUDINT002GUI
             AssemblyCopyrightAttribute copyright = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(
                 Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute), false);
             splashScreen.welrevexSplashScreen1.CopyrightString = copyright.Copyright;
+            // ClickOnce has no types under Mono: its TypeLoadException leaves the development label.
+            try { splashScreenVersion(); }
+            catch (TypeLoadException) { splashScreen.welrevexSplashScreen1.VersionString = Application.ProductName + " Evaluation Software, Development Version"; }
+        }
 
+        private void splashScreenVersion()
+        {
             // A version number is only available when the application is ClickOnce-deployed;
             // otherwise a fixed development label is shown.
             if (ApplicationDeployment.IsNetworkDeployed)
