@@ -20,6 +20,9 @@ namespace ai2Comm
         {
             SET_MAXIMUM = 1,
             SET_VALUE = 2,
+            // The names FpgaUpdate uses for the same two events
+            PRG_EVT_SET_MAX = SET_MAXIMUM,
+            PRG_EVT_TICK = SET_VALUE,
         }
 
         //Private variables

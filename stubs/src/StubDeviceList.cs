@@ -13,6 +13,7 @@ namespace Stubs
         public static readonly StubHidDevice[] Boards =
         {
             new AI2Board(),
+            new AI2Bootloader(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
