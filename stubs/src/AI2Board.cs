@@ -103,10 +103,10 @@ namespace Stubs
         {
             r[4] = (byte)(FirmwareRevision >> 8); r[5] = (byte)(FirmwareRevision & 0xFF);
             r[6] = (byte)(baud >> 16); r[7] = (byte)(baud >> 8); r[8] = (byte)baud;
-            PutString(r, 9, "AUDINT002", 16);
+            PutString(r, 9, "AUDINT002".PadRight(16), 16); // fixed fields: space-padded
             Array.Copy(supplies, 0, r, 25, 6);
-            PutString(r, 33, GetSerialNumber(), 16);
-            PutString(r, 49, "BTL 1.02", 16);
+            PutString(r, 33, GetSerialNumber().PadRight(16), 16);
+            PutString(r, 49, "BTL 1.02".PadRight(16), 16);
         }
 
         private static void Search(byte[] r, List<byte> found)
