@@ -25,7 +25,7 @@ namespace Stubs
                 case 0x10: Image.Clear(); r[2] = 1; break;
                 case 0x11:
                     if (rq[2] > 56) break;
-                    uint address = (uint)(rq[3] << 24 | rq[4] << 16 | rq[5] << 8 | rq[6]);
+                    uint address = GetUInt(rq, 3);
                     for (int i = 0; i < rq[2]; i++) Image[address + (uint)i] = rq[7 + i];
                     r[2] = 1;
                     break;

@@ -14,6 +14,7 @@ namespace Stubs
         {
             new AI2Board(),
             new AI2Bootloader(),
+            new BridgeBoard(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
