@@ -13,8 +13,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 003 started as a user starts it, its Program.Main with the AI2 stand-in board plugged in, once for all
-    /// of its tests; the tests work its window on the program's own UI thread.
+    /// 003 started as a user starts it, its Program.Main, once for all of its tests, and the AI2 stand-in board
+    /// plugged in; the tests work its window on the program's own UI thread.
     /// </summary>
     public class AI2Program : IDisposable
     {
@@ -25,7 +25,7 @@ namespace Tests
         public AI2Program()
         {
             Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", "ai2");
+            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
             Thread ui = new Thread(() =>
             {
                 try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location); }
@@ -33,9 +33,21 @@ namespace Tests
             }) { IsBackground = true };
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            Form = Wait(() => Application.OpenForms.OfType<mainForm>().FirstOrDefault(f => f.IsHandleCreated));
+            Form = Wait(() => Application.OpenForms.OfType<mainForm>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
             Board = Get<ai2Comm.ai2Comm>(Form, "board");
-            Wait(() => Connected);
+            // The board is plugged in once the window is up.
+            Thread.Sleep(500);
+            Environment.SetEnvironmentVariable("STUB_BOARDS", "ai2");
+            ConnectHandled();
+        }
+
+        /// <summary>
+        /// Waits until the window has handled the board's connection: its callback, on the connection timer's
+        /// thread, talks to the board last for the FPGA IDs.
+        /// </summary>
+        public void ConnectHandled()
+        {
+            Wait(() => Connected && Ui(() => Get<TextBox>(Form, "txtFPGADeviceId").Text != ""));
         }
 
         public bool Connected { get { return Ui(() => Get<bool>(Form, "connected")); } }
@@ -87,7 +99,7 @@ namespace Tests
         {
             p = program;
             form = p.Form;
-            AI2Program.Wait(() => p.Connected);
+            p.ConnectHandled();
         }
 
         private T C<T>(string name) { return AI2Program.Get<T>(form, name); }
@@ -349,7 +361,7 @@ namespace Tests
         {
             FirmwareUpdate fw = Open<FirmwareUpdate>("firmwareUpdateToolStripMenuItem", "FUForm");
             Func<string> status = () => p.Ui(() => AI2Program.Get<StatusStrip>(fw, "ssFUStatus").Items[0].Text);
-            p.Ui(() => AI2Program.Call(fw, "btnFUEnterBootloader_Click", null, EventArgs.Empty));
+            p.Ui(() => { C<TextBox>("txtFPGADeviceId").Text = ""; AI2Program.Call(fw, "btnFUEnterBootloader_Click", null, EventArgs.Empty); });
             AI2Program.Wait(() => p.Ui(() => AI2Program.Get<bool>(fw, "connected")));
             AI2Program.Wait(() => !p.Connected);
 
@@ -366,7 +378,7 @@ namespace Tests
             Assert.Equal(new uint[] { 0x1D000010, 0x1D000011, 0x1D000012, 0x1D000013, 0x1D000020, 0x1D000021 }, image.Keys.ToArray());
             Assert.Equal(new byte[] { 1, 2, 3, 4, 0xAA, 0xBB }, image.Values.ToArray());
 
-            AI2Program.Wait(() => p.Connected);
+            p.ConnectHandled();
             p.Ui(() => fw.Close());
         }
     }
