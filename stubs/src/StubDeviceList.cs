@@ -15,6 +15,7 @@ namespace Stubs
             new AI2Board(),
             new AI2Bootloader(),
             new BridgeBoard(),
+            new AI3Board(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
