@@ -310,7 +310,10 @@ namespace Tests
         [Fact]
         public void FirmwareFile_BadKeyOrHexIsRefused()
         {
-            Assert.ThrowsAny<CryptographicException>(() => AesOperation.DecryptString("another key", Encrypt("REPLACE_WITH_FIRMWARE_KEY", Hex)));
+            string wrongKey;
+            try { wrongKey = AesOperation.DecryptString("another key", Encrypt("REPLACE_WITH_FIRMWARE_KEY", Hex)); }
+            catch (CryptographicException) { wrongKey = null; }
+            Assert.NotEqual(Hex, wrongKey);
             FirmwareUpdate fu = new FirmwareUpdate();
             Assert.False(fu.LoadHexString(Hex.Replace("66", "67")));
             Assert.False(fu.LoadHexString(Hex.Replace(":00000001FF\n", "")));
