@@ -133,7 +133,7 @@ namespace Tests
         [Fact]
         public void DaiConfigAndChannelMaps_RoundTrip()
         {
-            Assert.True(board.SetDAIMode(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_SLAVE, true));
+            Assert.True(board.SetDAIMode(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_MASTER, true));
             Assert.True(board.SetPlaybackSource(AI3COM.DAI_PB_SOURCE.SIGGEN));
             Assert.True(board.EnableDAIOutputs(true, false, true));
             AI3COM.DAI_MODE mode = 0;
@@ -141,7 +141,7 @@ namespace Tests
             byte enables = 0;
             bool inverted = false;
             Assert.True(board.GetDAIInfo(ref mode, ref enables, ref source, ref inverted));
-            Assert.Equal(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_SLAVE, mode);
+            Assert.Equal(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_MASTER, mode);
             Assert.Equal(AI3COM.DAI_PB_SOURCE.SIGGEN, source);
             Assert.Equal(0x12, enables);
             Assert.True(inverted);
