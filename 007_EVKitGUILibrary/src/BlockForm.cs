@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using WelrevexStyle;
-using CommManager;
 using System;
 
 namespace EVKitGUILibrary

@@ -1,4 +1,3 @@
-using Welrevex.Resource;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,17 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Audio;
-using Audio.Logger;
 using AUDINT002GUI;
-using AUDINT002Comms;
-using CommManager;
-using DeviceCommanderInterfaces;
-using GlobalBFC;
-using GuiInterruptMgr;
+using static EVKitGUILibrary.GlobalBFC;
+using static EVKitGUILibrary.Logger;
 using WelrevexStyle;
-using RegisterMapTypes;
-using static RegisterMapTypes.RegmapInputReader;
-using static RegisterMapTypes.RegmapInputReader.BitField;
+using RegmapInputReader;
 using AUDINT003Comms;
 
 namespace EVKitGUILibrary

@@ -10,7 +10,6 @@ using Microsoft.Win32; // for SafeHandleWin32;
 
 using EVKitGUILibrary;
 using WelrevexStyle;
-using CommManager;
 
 namespace EVKitGUILibrary
 {

@@ -1,6 +1,6 @@
 //regmap
 using RegmapInputReader;
-using AUDINT3Interface;
+using AUDINT003Interface;
 using ai2Comm;
 
 //main

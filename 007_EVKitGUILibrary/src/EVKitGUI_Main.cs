@@ -16,7 +16,6 @@ using AUDINT003Comms;
 using WelrevexStyle;
 
 using Audio;
-using Welrevex.AI2;
 #endregion // Using Directives
 
 namespace EVKitGUILibrary

@@ -1,4 +1,3 @@
-using EVKitCommon;
 
 namespace EVKitGUILibrary
 {
