@@ -67,7 +67,6 @@ namespace AUDINT003Interface
             grpAudioClocking.Enabled = newSrc != AUDINT003Comms.AI3COM.DAI_PB_SOURCE.VOUT;
         }
         
-        private delegate void DAIModeDelegate(AUDINT003Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT003Comms.AI3COM.DAI_PB_SOURCE src, bool bclkInv);
         private void SetDaiControls(AUDINT003Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT003Comms.AI3COM.DAI_PB_SOURCE src, bool bclkInv)
         {
             if (cmbDaiConfig.InvokeRequired)
@@ -89,7 +88,6 @@ namespace AUDINT003Interface
             }
         }
 
-        private delegate void IntAndByteDelegate(int freq, byte source);
         private void SetMclkControls(int freq, byte source)
         {
             if (txtAudioControlMCLKFrequency.InvokeRequired)
@@ -147,7 +145,6 @@ namespace AUDINT003Interface
             }
         }
 
-        private delegate void BooleanDelegate(bool enable);
         private void EnableMclkControls(bool enable)
         {
             if (txtAudioControlMCLKFrequency.InvokeRequired)
@@ -350,7 +347,6 @@ namespace AUDINT003Interface
             board.cbProgress += new AI3COM.ProgressEventHandler(SequencesProgressEventCallback);
         }
 
-        private delegate void ProgressCallbackDelegate(object sender, ProgressEventArgs e);
         private void SequencesProgressEventCallback(object sender, ProgressEventArgs e)
         {
             if (prgSequences.InvokeRequired)
@@ -542,7 +538,6 @@ namespace AUDINT003Interface
                 timer1.Enabled = false;
         }
 
-        private delegate void IntegerDelegate(int val);
         private void WriteIDPinTextBoxes(int val)
         {
             if (txtIDReadingDec.InvokeRequired)
