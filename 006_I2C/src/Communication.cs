@@ -536,7 +536,7 @@ namespace I2C
                     {
                         // A write of no bytes followed by a read of no bytes works as a presence
                         // probe. A successful transfer is taken as an ACK.
-                        result = SingletonINT.GlobalMINIQ.MNQ.CmodI2CWriteAndReadBytes((byte)temp_addr, null, 0, out rData);
+                        result = SingletonINT.GlobalMINIQ.MNQ.CmodI2CWriteAndReadBytes((byte)temp_addr, new byte[0], 0, out rData);
                         if (result == true)
                         {
                             deviceAddrs[numAddrs] = (byte)temp_addr;

@@ -76,22 +76,22 @@ namespace I2C
             Universals.I2C_ADDRESS = Universals.fpga_I2C_ADDRESS;
 
             //(1) Write the device address.
-            success = i2c.i2cRW.I2C_WriteByte_operator(DEV_ADDR, Convert.ToByte(preserve));
+            success = i2c.writeI2CByte(Universals.activeInterface, DEV_ADDR, Convert.ToByte(preserve));
             if (success)
             {
                 //(2) Write 16-bit register address, MSByte first.
-                success = i2c.i2cRW.I2C_WriteByte_operator(REG_ADDR1, Convert.ToByte((decAddr & 0xFF00) >> 8));	// Reg address MSByte
+                success = i2c.writeI2CByte(Universals.activeInterface, REG_ADDR1, Convert.ToByte((decAddr & 0xFF00) >> 8));	// Reg address MSByte
                 if (success)
                 {
-                    success = i2c.i2cRW.I2C_WriteByte_operator(REG_ADDR2, Convert.ToByte(decAddr & 0xFF));		// Reg address LSByte
+                    success = i2c.writeI2CByte(Universals.activeInterface, REG_ADDR2, Convert.ToByte(decAddr & 0xFF));		// Reg address LSByte
                     if (success)
                     {
                         //(3) Write data byte.
-                        success = i2c.i2cRW.I2C_WriteByte_operator(REG_WDAT, Convert.ToByte(value));
+                        success = i2c.writeI2CByte(Universals.activeInterface, REG_WDAT, Convert.ToByte(value));
                         if (success)
                         {
                             //(4) Wite 1 to the Register Write Execute bit.
-                            success = i2c.i2cRW.I2C_WriteByte_operator(REG_WEXE, Convert.ToByte(0x01));
+                            success = i2c.writeI2CByte(Universals.activeInterface, REG_WEXE, Convert.ToByte(0x01));
                             if (success)
                             {
                                 //(5) Read back NACK register for success.
@@ -133,18 +133,18 @@ namespace I2C
             Universals.I2C_ADDRESS = Universals.fpga_I2C_ADDRESS;
 
             //(1) Write the device address.
-            success = i2c.i2cRW.I2C_WriteByte_operator(DEV_ADDR, Convert.ToByte(preserve));
+            success = i2c.writeI2CByte(Universals.activeInterface, DEV_ADDR, Convert.ToByte(preserve));
             if (success)
             {
                 //(2) Write address one at a time using writeI2CByte group commands.
-                success = i2c.i2cRW.I2C_WriteByte_operator(REG_ADDR1, Convert.ToByte((decAddr & 0xFF00) >> 8));	// Reg address MSByte
+                success = i2c.writeI2CByte(Universals.activeInterface, REG_ADDR1, Convert.ToByte((decAddr & 0xFF00) >> 8));	// Reg address MSByte
                 if (success)
                 {
-                    success = i2c.i2cRW.I2C_WriteByte_operator(REG_ADDR2, Convert.ToByte(decAddr & 0xFF));				// Reg address LSByte
+                    success = i2c.writeI2CByte(Universals.activeInterface, REG_ADDR2, Convert.ToByte(decAddr & 0xFF));				// Reg address LSByte
                     if (success)
                     {
                         //(3) Write 1 to the execute register.
-                        success = i2c.i2cRW.I2C_WriteByte_operator(REG_WEXE, Convert.ToByte(0x01));
+                        success = i2c.writeI2CByte(Universals.activeInterface, REG_WEXE, Convert.ToByte(0x01));
                         if (success)
                         {
                             //(4) Read back NACK register for success.
@@ -152,7 +152,7 @@ namespace I2C
                             if (success)
                             {
                                 //(5) Read back data byte, return as regData.
-                                success = i2c.i2cRW.I2C_ReadByte_operator(REG_RDAT, ref regData);
+                                success = i2c.readI2CByte(Universals.activeInterface, REG_RDAT, ref regData);
                                 if (success)
                                 {
                                     //(6) Read back NACK register to verify register read success.
@@ -180,7 +180,7 @@ namespace I2C
             // val1 starts at -1, whose low bits are 11, so a read that leaves it untouched counts
             // as failure. The read call's own return value is not checked.
             int val1 = -1;
-            success = i2c.i2cRW.I2C_ReadByte_operator(NAK_ACK, ref val1);
+            success = i2c.readI2CByte(Universals.activeInterface, NAK_ACK, ref val1);
             // Success requires the two-bit status to equal exactly 01; 00, 10 and 11 all fail.
             if ((val1 & 0x03) == 0x01)
             {

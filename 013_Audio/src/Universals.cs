@@ -15,7 +15,7 @@ namespace Audio
     {
         #region Variables
 
-        public static int SOUNDWIRE_I2C_ADDRESS;
+        public static int SOUNDWIRE_I2C_ADDRESS = 0x60;
 
         public static int I2C_ADDRESS;
 
