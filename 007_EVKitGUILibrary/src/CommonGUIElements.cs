@@ -366,7 +366,7 @@ namespace EVKitGUILibrary
 
                         foreach (var register in configData.PDMGenRegisters)
                         {
-                            sw.Write(register.Address.ToString("X2") + ", " + register.Value.ToString("X2") + "\r\n");
+                            sw.Write("0x" + register.Address.ToString("X2") + ",0x" + register.Value.ToString("X2") + "\r\n");
                         }
                     }
                     if (configData.SWMstRegisters.Count > 0)
@@ -375,7 +375,7 @@ namespace EVKitGUILibrary
 
                         foreach (var register in configData.SWMstRegisters)
                         {
-                            sw.Write(register.Address.ToString("X2") + ", " + register.Value.ToString("X2") + "\r\n");
+                            sw.Write("0x" + register.Address.ToString("X2") + ",0x" + register.Value.ToString("X2") + "\r\n");
                         }
                     }
                 }

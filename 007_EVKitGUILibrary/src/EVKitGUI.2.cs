@@ -541,9 +541,9 @@ namespace EVKitGUILibrary
 
             // Populate data sections
             Dictionary<SectionHeaders, List<Tuple<int, int>>> bytesToWritePerSection;
-            // FPGA and SoundWire master sections are gathered only for the AUDINT3 interface when
+            // FPGA and SoundWire master sections are gathered only for the AI2 (Apollo3) interface when
             // devINT is connected; the SoundWire master section also needs SoundWire mode.
-            if (Universals.activeInterface == Universals.InterfaceID.AUDINT3 && devINTConnected)
+            if (Universals.activeInterface == Universals.InterfaceID.Apollo3 && devINTConnected)
             {
                 bytesToWritePerSection = new Dictionary<SectionHeaders, List<Tuple<int, int>>>();
                 List<Tuple<int, int>> fpgaData;
@@ -562,6 +562,14 @@ namespace EVKitGUILibrary
             else
             {
                 bytesToWritePerSection = null;
+            }
+            if (bytesToWritePerSection != null)
+            {
+                foreach (KeyValuePair<SectionHeaders, List<Tuple<int, int>>> section in bytesToWritePerSection)
+                {
+                    List<RegisterAddressValuePair> pairs = section.Value.Select(x => new RegisterAddressValuePair(x.Item1, x.Item2)).ToList();
+                    if (section.Key == SectionHeaders.PDMGEN) UIDescription.AddPDMGenRegisters(pairs); else UIDescription.AddSWMstRegisters(pairs);
+                }
             }
 
             

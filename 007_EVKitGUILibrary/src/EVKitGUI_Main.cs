@@ -41,7 +41,7 @@ namespace EVKitGUILibrary
             loadForm.ShowDialog();
             Stream file = null;
 
-            if (loadForm.fType == LoadConfigForm.FileType.none)
+            if (loadForm.fType == LoadConfigForm.FileType.undefined)
             {
                 writeToStatusStrip("File Load Canceled", ssIndex.Alert);
                 GUILogger.logMessage_TimeStamp("File Load Canceled - File Load Canceled By User", Logger.logAction.logMsg);

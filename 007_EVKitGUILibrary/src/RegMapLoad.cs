@@ -56,6 +56,8 @@ namespace EVKitGUILibrary
             mainGUI.dataGridViewSWINT.Rows.Clear();
             mainGUI.dataGridViewSWDEV.Rows.Clear();
             mainGUI.dataGridViewDSMReg.Rows.Clear();
+            mainGUI.dataGridViewEQReg.Rows.Clear();
+            RegisterAddressToDGVRow.Clear();
         }
         private void populateGUIRegmap()
         {
@@ -153,10 +155,8 @@ namespace EVKitGUILibrary
                     else
                     {
                         mainGUI.dataGridViewEQReg.Rows.Add(); // <------------------ Row index begins at 0, which is why it is incremented after dataGridViewCtrlReg.Rows.add();
-                        // The dictionary is keyed by address alone across all five grids, so an
-                        // address already added by another grid, or left over from an earlier call
-                        // to InitializeRegMapBFC, makes Add throw. Nothing here clears the
-                        // dictionary.
+                        // The dictionary is keyed by address alone across all five grids; clearGrids
+                        // empties it before each fill.
                         RegisterAddressToDGVRow.Add(Convert.ToInt32(new_regEQ, 16), mainGUI.dataGridViewEQReg.RowCount - 1);
                         // Odd rows get a light grey background to make the grid easier to read.
                         if (EQrow % 2 == 1)
