@@ -15,6 +15,8 @@ namespace Stubs
             new AI2Board(),
             new AI2Bootloader(),
             new BridgeBoard(),
+            new AI3Board(),
+            new AI3Bootloader(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
