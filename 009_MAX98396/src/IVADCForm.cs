@@ -30,7 +30,7 @@ namespace MAX98396
             if (restrictionBitFieldName == "EN")
             {
                 // Only this field is restricted by EN.
-                if (bfName == "IV_ADC_SR")
+                if (bfName == "IVADC_SR")
                     return true;
                 else
                     return false;
