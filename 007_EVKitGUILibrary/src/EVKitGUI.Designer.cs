@@ -136,7 +136,7 @@ namespace EVKitGUILibrary
             this.helpToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(1200, 24);
+            this.menuStrip1.Size = new System.Drawing.Size(1400, 24);
             // 
             // fileToolStripMenuItem
             // 
@@ -478,9 +478,9 @@ namespace EVKitGUILibrary
             this.welrevexStatusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabelStatus,
             this.toolStripProgressBar1});
-            this.welrevexStatusStrip1.Location = new System.Drawing.Point(0, 738);
+            this.welrevexStatusStrip1.Location = new System.Drawing.Point(0, 778);
             this.welrevexStatusStrip1.Name = "welrevexStatusStrip1";
-            this.welrevexStatusStrip1.Size = new System.Drawing.Size(1200, 22);
+            this.welrevexStatusStrip1.Size = new System.Drawing.Size(1400, 22);
             // 
             // toolStripStatusLabelStatus
             // 
@@ -525,7 +525,7 @@ namespace EVKitGUILibrary
             this.welrevexButtonExitTestMode,
             this.welrevexButtonHideTest});
             this.splitContainerMain.Panel2.Controls.Add(this.welrevexTabControlMain);
-            this.splitContainerMain.Size = new System.Drawing.Size(1200, 714);
+            this.splitContainerMain.Size = new System.Drawing.Size(1400, 754);
             this.splitContainerMain.SplitterDistance = 72;
             this.splitContainerMain.ClientSizeChanged += new System.EventHandler(this.splitContainerMain_ClientSizeChanged);
             // 
@@ -851,7 +851,8 @@ namespace EVKitGUILibrary
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(1200, 760);
+            this.ClientSize = new System.Drawing.Size(1400, 800);
+            this.MinimumSize = new System.Drawing.Size(1300, 600);
             this.Controls.Add(this.splitContainerMain);
             this.Controls.Add(this.welrevexStatusStrip1);
             this.Controls.Add(this.menuStrip1);
@@ -968,8 +969,8 @@ namespace EVKitGUILibrary
         private WelrevexStyle.WelrevexComboBox comboBoxActiveDeviceAddress;
         private WelrevexStyle.WelrevexButton buttonReadAll;
         private WelrevexStyle.WelrevexButton buttonWriteAll;
-        private System.Windows.Forms.Label labelRevID;
-        private System.Windows.Forms.Label labelDevID;
+        internal System.Windows.Forms.Label labelRevID;
+        internal System.Windows.Forms.Label labelDevID;
         private System.Windows.Forms.Label labelDemo;
         private System.Windows.Forms.Label labelGroupAddressEnabled;
         internal System.Windows.Forms.Label labelGroupConfig;
