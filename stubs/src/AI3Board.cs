@@ -9,7 +9,6 @@
 // the DUT: [0] 8-bit address, [1] byte count, then the bytes. NVMXfer runs sequence [2] (from 1).
 using System;
 using System.Linq;
-using System.Text;
 
 namespace Stubs
 {
@@ -34,10 +33,10 @@ namespace Stubs
         private readonly byte[] nvm = Enumerable.Repeat((byte)0xFF, 32 * 1024).ToArray();
 
         private byte dutDirections = 0x0F, dutOutputs = 0x10, extDirections = 0xFF, extOutputs, asyncMask, irqFlags;
+        private uint baud = 400000;
 
-        // The I2C commands (search, write/read, long write/read, baud rate) keep the AI2 board's codes and
-        // layouts: the AI2 board's firmware part answers them, on the same shared bus.
-        private readonly AI2Board i2c = new AI2Board();
+        // The DUT and local I2C ports, both on the shared emulated bus (the AI2 board's commands and layouts).
+        private readonly I2CPort dut = new I2CPort(), local = new I2CPort();
 
         static AI3Board()
         {
@@ -73,8 +72,18 @@ namespace Stubs
                     break;
                 case 0x14: Gpio(rq, r); break;
                 case 0x15: r[2] = 1; r[3] = IDPinReading >> 8; r[4] = IDPinReading & 0xFF; break;
-                case 0x21: case 0x22: case 0x24: case 0x25: case 0x26: case 0x27: case 0x28: case 0x29: case 0x57:
-                    return i2c.Answer(rq);
+                case 0x21: case 0x22: I2CPort.Search(r, I2CBus.Shared.Search()); break;
+                case 0x24: dut.WriteAndRead(rq, r); break;
+                case 0x25: dut.WriteLong(rq, r); break;
+                case 0x26: dut.ReadLong(rq, r); break;
+                case 0x27: local.WriteAndRead(rq, r); break;
+                case 0x28: local.WriteLong(rq, r); break;
+                case 0x29: local.ReadLong(rq, r); break;
+                case 0x57: // I2C baud rate [3-6]: the board runs at the rate asked for, within 10 kHz..1 MHz
+                    baud = Math.Min(1000000u, Math.Max(10000u, GetUInt(rq, 3)));
+                    r[2] = 1;
+                    PutUInt(r, 3, baud);
+                    break;
                 case 0x30:
                     Array.Copy(rq, 3, settings, Supply, 6);
                     settings[Supply + 6] = rq[10];
@@ -125,32 +134,26 @@ namespace Stubs
                     break;
                 case 0x52: RowBlock(rq, r, true); break;
                 case 0x53: RowBlock(rq, r, false); break;
-                case 0x54: r[3] = (byte)(RunSequence(rq[2]) ? 1 : 0); break;
+                case 0x54: r[3] = Flag(RunSequence(rq[2])); break;
             }
             return r;
         }
 
         private void ConnectionInfo(byte[] r)
         {
-            byte[] ai2Info = i2c.Answer(new byte[] { 0, 0x01 });
             r[3] = settings[Usb];
             r[4] = FirmwareVersion >> 8; r[5] = FirmwareVersion & 0xFF;
-            Array.Copy(ai2Info, 6, r, 6, 3); // I2C baud rate
-            PutString(r, 9, "AUDINT003");
+            r[6] = (byte)(baud >> 16); r[7] = (byte)(baud >> 8); r[8] = (byte)baud;
+            // Text fields are 16 bytes, padded with spaces.
+            PutString(r, 9, "AUDINT003".PadRight(16), 16);
             Array.Copy(settings, Supply, r, 25, 8);
-            PutString(r, 33, GetSerialNumber());
-            PutString(r, 49, "BTL 1.04");
+            PutString(r, 33, GetSerialNumber().PadRight(16), 16);
+            PutString(r, 49, "BTL 1.04".PadRight(16), 16);
         }
 
         private static bool Key(byte[] rq, int at, params byte[] key)
         {
             return rq.Skip(at).Take(key.Length).SequenceEqual(key);
-        }
-
-        /// <summary>A 16-byte text field, padded with spaces.</summary>
-        private static void PutString(byte[] b, int start, string s)
-        {
-            Encoding.ASCII.GetBytes(s.PadRight(16)).CopyTo(b, start);
         }
 
         /// <summary>Sends an async report of this type, if AsyncStatus enabled it, laid out as the given command report.</summary>
