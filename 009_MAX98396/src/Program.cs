@@ -23,6 +23,14 @@ namespace MAX98396
             // is built.
             UniversalizeDeviceInfo();
 
+            Application.Run(CreateGUI());
+        }
+
+        /// <summary>
+        /// The register-map window of this amplifier, with its block diagram and interrupt panel.
+        /// </summary>
+        internal static EVKitGUILibrary.EVKitGUI CreateGUI()
+        {
             AssemblyTitleAttribute title;
             AssemblyDescriptionAttribute desc;
 
@@ -72,7 +80,7 @@ namespace MAX98396
 
             gui.SetGUITitleText(title.Title, desc.Description);
 
-            Application.Run(gui);
+            return gui;
         }
 
         public static void UniversalizeDeviceInfo()
