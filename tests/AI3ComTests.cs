@@ -7,8 +7,11 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>One AI3COM for the class: it finds boards on its own timer, as the programs use it.</summary>
-    public class AI3ComFixture
+    /// <summary>
+    /// One AI3COM for the class: it finds boards on its own timer, as the programs use it. The board
+    /// stays plugged in between tests, so that the timer does not drop it in the middle of one.
+    /// </summary>
+    public class AI3ComFixture : IDisposable
     {
         public readonly AI3COM Board;
         public string LastLog = "";
@@ -19,6 +22,11 @@ namespace Tests
             Board = new AI3COM();
             Board._log.LogEnable = true;
             Board._log.cbAppendLog += log => LastLog = log;
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
         public static void Plug()
@@ -44,7 +52,7 @@ namespace Tests
     }
 
     /// <summary>004's AI3COM through CommClass, with the stand-in AI3 board plugged in.</summary>
-    public class AI3ComTests : IClassFixture<AI3ComFixture>, IDisposable
+    public class AI3ComTests : IClassFixture<AI3ComFixture>
     {
         private readonly AI3ComFixture fixture;
         private readonly AI3COM board;
@@ -55,11 +63,6 @@ namespace Tests
             board = fixture.Board;
             I2CBus.Shared.Reset();
             fixture.Connect();
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
         [Fact]
