@@ -13,8 +13,10 @@ namespace Stubs
         public static readonly StubHidDevice[] Boards =
         {
             new AI2Board(),
+            new AI2Bootloader(),
             new BridgeBoard(),
             new AI3Board(),
+            new AI3Bootloader(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
