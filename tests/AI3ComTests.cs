@@ -9,7 +9,8 @@ namespace Tests
 {
     /// <summary>
     /// One AI3COM for the class: it finds boards on its own timer, as the programs use it. The board
-    /// stays plugged in between tests, so that the timer does not drop it in the middle of one.
+    /// stays plugged in between tests, so that the timer does not drop it in the middle of one, and
+    /// is left with its factory settings.
     /// </summary>
     public class AI3ComFixture : IDisposable
     {
@@ -26,7 +27,11 @@ namespace Tests
 
         public void Dispose()
         {
+            Connect();
+            Board.RestoreFactoryDefaults();
+            Board.ResetBoard();
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            AI3Board.InBootloader = false;
         }
 
         public static void Plug()

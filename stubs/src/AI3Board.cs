@@ -32,8 +32,8 @@ namespace Stubs
         private const int RowSize = 256, PageSize = 1024, RecordSize = 64, Sequences = 16, Packets = 384, PacketStartRow = 4;
         private readonly byte[] nvm = Enumerable.Repeat((byte)0xFF, 32 * 1024).ToArray();
 
-        private byte dutDirections = 0x0F, dutOutputs = 0x10, extDirections = 0xFF, extOutputs, asyncMask, irqFlags;
-        private uint baud = 400000;
+        private byte dutDirections, dutOutputs, extDirections, extOutputs, asyncMask, irqFlags;
+        private uint baud;
 
         // The DUT and local I2C ports, both on the shared emulated bus (the AI2 board's commands and layouts).
         private readonly I2CPort dut = new I2CPort(), local = new I2CPort();
@@ -48,7 +48,18 @@ namespace Stubs
         public AI3Board() : base("ai3", VID, PID, "AUDINT003", "AI3-0001")
         {
             saved = (byte[])Factory.Clone();
+            PowerOn();
+        }
+
+        /// <summary>The state after a reset: the saved defaults, GPIO as inputs but RST driven high, no async reports or IRQ service.</summary>
+        private void PowerOn()
+        {
             settings = (byte[])saved.Clone();
+            dutDirections = 0x0F;
+            dutOutputs = 0x10;
+            extDirections = 0xFF;
+            extOutputs = asyncMask = irqFlags = 0;
+            baud = 400000;
         }
 
         public override bool Present { get { return !InBootloader; } }
@@ -61,7 +72,7 @@ namespace Stubs
                 case 0x01: ConnectionInfo(r); break;
                 case 0x02: // ResetBoard: no reply; restarts in its bootloader, with the saved defaults
                     if (!Key(rq, 2, 0x55, 0xAA, 0x99, 0x33)) return r;
-                    settings = (byte[])saved.Clone();
+                    PowerOn();
                     InBootloader = true;
                     return null;
                 case 0x03: // defaults: [8] restore the factory's, else save these; [7] sets the saved USB mode to [6]
