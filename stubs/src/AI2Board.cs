@@ -1,6 +1,6 @@
 // Stand-in: the AI2 audio interface board (USB HID 0x0B6A:0x0038, STUB_BOARDS name "ai2"); no board is
 // attached here. It answers the commands of 001's ai2Comm from its own state: I2C on its DUT and local
-// buses (both on the shared emulated bus), supplies, PLL, I2C baud rate, sine generator, a 256-byte FPGA
+// buses (both on the shared emulated bus; the local one also holds the SoundWire master of SoundWireMaster.cs), supplies, PLL, I2C baud rate, sine generator, a 256-byte FPGA
 // register bank and an SD card folder tree. After SoftReset it leaves the device list (InBootloader).
 using System;
 using System.Collections.Generic;
@@ -50,10 +50,11 @@ namespace Stubs
         /// <summary>The board's local bus (FPGA side); every local transfer goes through here.</summary>
         protected virtual bool LocalTransfer(byte address, byte[] write, int readCount, out byte[] read)
         {
+            if ((address & 0xFE) == SoundWireMaster.Address) return SoundWireMaster.Shared.Transfer(write, readCount, out read);
             return I2CBus.Shared.Transfer(address, write, readCount, out read);
         }
 
-        protected virtual List<byte> LocalSearch() { return I2CBus.Shared.Search(); }
+        protected virtual List<byte> LocalSearch() { return I2CBus.Shared.Search().Concat(new[] { SoundWireMaster.Address }).OrderBy(a => a).ToList(); }
 
         protected internal override byte[] Answer(byte[] rq)
         {
