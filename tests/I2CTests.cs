@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Audio;
 using I2C;
 using Stubs;
@@ -9,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>006: Communication's Connect and ReadWrite fronts over the four stand-in boards.</summary>
-    public class I2CTests
+    public class I2CTests : IDisposable
     {
         static readonly Dictionary<string, Universals.InterfaceID> Board = new Dictionary<string, Universals.InterfaceID>
         {
@@ -33,12 +34,20 @@ namespace Tests
             Universals.I2C_GROUP_ADDRESS = -1;
             Universals.ConfigMode_GroupEnabled = false;
             Universals.dict_DUTSWID_TO_SWENUM.Clear();
-            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect(); // the last test's CMOD link lets go of the board
             Communication comm = new Communication();
             // AI3COM lists its boards on a timer, from a second after it is made
             for (int i = 0; i < 60 && Stubs.StubBoards.Plugged("ai3") && SingletonINT.GlobalAI3.AI3.deviceList.Count == 0; i++)
                 System.Threading.Thread.Sleep(50);
             return comm;
+        }
+
+        /// <summary>Lets go of the boards: the CMOD link, and the AI3 back end's board poller, which would run for the process's life.</summary>
+        public void Dispose()
+        {
+            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
+            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
+            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
         [Theory]
