@@ -133,6 +133,7 @@ namespace Tests
             Assert.Equal("REVID: 0x41", gui.labelRevID.Text);
             Assert.Equal("DEVID: 0x9601", gui.labelDevID.Text);
             Assert.Equal("EV System Ready", gui.welrevexStatusStrip1.Items[3].Text);
+            Assert.Contains("Get Firmware Banner", gui.richTextBoxLog.Text);
 
             // Filling the grids again gives the same rows.
             gui.regMap.InitializeRegMapBFC();

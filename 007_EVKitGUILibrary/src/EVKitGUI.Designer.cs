@@ -1004,7 +1004,7 @@ namespace EVKitGUILibrary
         internal System.Windows.Forms.DataGridView dataGridViewSWINT;
         internal System.Windows.Forms.DataGridView dataGridViewDSMReg;
         internal System.Windows.Forms.DataGridView dataGridViewEQReg;
-        private System.Windows.Forms.RichTextBox richTextBoxLog;
+        internal System.Windows.Forms.RichTextBox richTextBoxLog;
         private WelrevexStyle.WelrevexButton welrevexButtonClearCommLog;
     }
 }
