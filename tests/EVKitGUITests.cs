@@ -101,10 +101,6 @@ namespace Tests
         {
             gui.Close();
             gui.Dispose();
-            // The AI3 back end the GUI's I2C.Communication made polls for boards for the life of the
-            // process; stopped here, it cannot answer for the AI3 tests that follow.
-            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(SingletonINT.GlobalAI3.AI3)).Dispose();
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
