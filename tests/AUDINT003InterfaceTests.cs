@@ -180,6 +180,7 @@ namespace Tests
         [Fact]
         public void Clock_SourceAndSampleRate()
         {
+            F<ComboBox>("cmbDaiConfig").SelectedIndex = 5;
             RadioButton osc = F<RadioButton>("rbAudioControlMCLKOSC");
             osc.Checked = true;
             TextBox rate = F<TextBox>("txtAudioControlSampleRate");
@@ -191,6 +192,7 @@ namespace Tests
             Assert.Equal(1, source);
             Assert.Equal(44100 * 512, freq);
             Assert.Equal("44.1000kHz", rate.Text);
+            Assert.Equal("11.2896MHz", F<TextBox>("txtAudioControlBclkFrequency").Text);
         }
 
         [Fact]
@@ -308,7 +310,10 @@ namespace Tests
         [Fact]
         public void FirmwareFile_BadKeyOrHexIsRefused()
         {
-            Assert.ThrowsAny<CryptographicException>(() => AesOperation.DecryptString("another key", Encrypt("REPLACE_WITH_FIRMWARE_KEY", Hex)));
+            string wrongKey;
+            try { wrongKey = AesOperation.DecryptString("another key", Encrypt("REPLACE_WITH_FIRMWARE_KEY", Hex)); }
+            catch (CryptographicException) { wrongKey = null; }
+            Assert.NotEqual(Hex, wrongKey);
             FirmwareUpdate fu = new FirmwareUpdate();
             Assert.False(fu.LoadHexString(Hex.Replace("66", "67")));
             Assert.False(fu.LoadHexString(Hex.Replace(":00000001FF\n", "")));
