@@ -101,6 +101,11 @@ namespace Tests
         {
             gui.Close();
             gui.Dispose();
+            // The GUI's I2C.Communication holds the CMOD link and an AI3 back end that polls for
+            // boards for the process's life: both let go here, as in I2CTests.
+            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
+            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
