@@ -48,6 +48,8 @@ namespace Tests
             ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
                 .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
+            I2CBus.Shared.Reset();
         }
 
         [Theory]
