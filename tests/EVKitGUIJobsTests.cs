@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EVKitGUILibrary;
+using Stubs;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>007's EVKitGUI jobs beside the register grids, on the window 009's Program builds, with the stand-in boards.</summary>
+    public class EVKitGUIJobsTests : IDisposable
+    {
+        const int Dut = 0x70;
+        EVKitGUI gui;
+
+        void Start(string boards, string duts = null)
+        {
+            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
+            Environment.SetEnvironmentVariable("STUB_BOARDS", boards);
+            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", duts);
+            I2CBus.Shared.Reset();
+            Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
+            MAX98396.Program.UniversalizeDeviceInfo();
+            gui = MAX98396.Program.CreateGUI();
+            gui.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            gui?.Close();
+            gui?.Dispose();
+            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
+            I2CBus.Shared.Reset();
+        }
+
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Get(object o, string field) { return o.GetType().GetField(field, Any).GetValue(o); }
+
+        static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
+
+        void Click(string item) { ((ToolStripItem)Get(gui, item)).PerformClick(); Application.DoEvents(); }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        /// <summary>Once a modal window is up (a file dialog, a prompt), hands it to answer.</summary>
+        static void Answer(Action<Form> answer, string type = null)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (type == null || x.GetType().Name == type));
+                if (f == null) return;
+                Application.Idle -= idle;
+                answer(f);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>Types path into a file dialog's name box and presses Save / Open.</summary>
+        static void FileDialog(string path)
+        {
+            Answer(f =>
+            {
+                All(f).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        static void Press(Form f, string button) { All(f).OfType<Button>().First(b => b.Text == button).PerformClick(); }
+
+        static long Value(string field) { return GlobalBFC.BFC.name_to_BitField_Dict[field].BitFieldBitsValue; }
+
+        /// <summary>File > Load: picks path with the load window's file dialog and loads it.</summary>
+        void Load(string path)
+        {
+            Answer(f =>
+            {
+                FileDialog(path);
+                ((Button)Get(f, "welrevexButtonOpenDialog")).PerformClick();
+                ((Button)Get(f, "welrevexButtonFileLoad")).PerformClick();
+            });
+            Click("loadSettingsToolStripMenuItem");
+        }
+
+        [Fact]
+        public void ConfigFile_SavedChangedAndLoadedBack()
+        {
+            Start("ai2");
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cfg");
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x41, 0x55 });
+            Click("readAllToolStripMenuItem");
+            FileDialog(path);
+            Click("saveSettingsToolStripMenuItem");
+            Assert.Contains("0x2041\t0x55", File.ReadAllText(path));
+
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x41, 0x11 });
+            Click("readAllToolStripMenuItem");
+            Assert.Equal(0x11, Value("SPK_VOL"));
+            Load(path);
+            Assert.Equal(0x55, I2CBus.Shared.Peek(Dut, 0x2041));
+            Assert.Equal(0x55, Value("SPK_VOL"));
+            Assert.Equal("File Load Complete", gui.welrevexStatusStrip1.Items[0].Text);
+
+            // A file for two devices at other addresses: the prompt picks which one 0x70 takes.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("1 (0x70)", "2 (0x74,0x76)").Replace("[Device Address]\r\n0x70", "[Device Address]\r\n0x74")
+                .Replace("0x2041\t0x55", "0x2041\t0x66"));
+            string prompt = null;
+            Answer(f => { prompt = All(f).Select(c => c.Text).FirstOrDefault(t => t.Contains("no config data")); Press(f, "Load"); }, "DeviceMismatchForm");
+            Load(path);
+            File.Delete(path);
+            Assert.Equal("There is no config data for the device at address: 0x70.", prompt);
+            Assert.Equal(0x66, I2CBus.Shared.Peek(Dut, 0x2041));
+        }
+    }
+}
