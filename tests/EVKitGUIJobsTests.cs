@@ -36,6 +36,8 @@ namespace Tests
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
             Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
             I2CBus.Shared.Reset();
+            Audio.Universals.ConfigMode_GroupEnabled = false;
+            Audio.Universals.ConfigMode_SelectedAddresses.Clear();
         }
 
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -44,7 +46,12 @@ namespace Tests
 
         static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Any).Invoke(o, args); }
 
-        void Click(string item) { ((ToolStripItem)Get(gui, item)).PerformClick(); Application.DoEvents(); }
+        void Click(string item)
+        {
+            object o = Get(gui, item);
+            if (o is Button) ((Button)o).PerformClick(); else ((ToolStripItem)o).PerformClick();
+            Application.DoEvents();
+        }
 
         static IEnumerable<Control> All(Control parent)
         {
@@ -113,6 +120,7 @@ namespace Tests
             Assert.Equal(0x55, I2CBus.Shared.Peek(Dut, 0x2041));
             Assert.Equal(0x55, Value("SPK_VOL"));
             Assert.Equal("File Load Complete", gui.welrevexStatusStrip1.Items[0].Text);
+            Assert.True(gui.Enabled);
 
             // A file for two devices at other addresses: the prompt picks which one 0x70 takes.
             File.WriteAllText(path, File.ReadAllText(path).Replace("1 (0x70)", "2 (0x74,0x76)").Replace("[Device Address]\r\n0x70", "[Device Address]\r\n0x74")
@@ -123,6 +131,36 @@ namespace Tests
             File.Delete(path);
             Assert.Equal("There is no config data for the device at address: 0x70.", prompt);
             Assert.Equal(0x66, I2CBus.Shared.Peek(Dut, 0x2041));
+        }
+    
+        [Fact]
+        public void SeveralDevices_ActiveAddressAndGroupWrite()
+        {
+            Start("ai2", "70,72");
+            ComboBox active = (ComboBox)Get(gui, "comboBoxActiveDeviceAddress");
+            Assert.Equal(new[] { "0x70", "0x72" }, active.Items.Cast<string>());
+            Assert.Equal(new List<int> { 0x70, 0x72 }, gui.I2CAddressesOnBus);
+
+            // The active device alone takes a write.
+            active.SelectedIndex = 1;
+            Assert.Equal(0x72, Audio.Universals.I2C_ADDRESS);
+            Click("buttonSWEN1");
+            Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x20FF));
+            Assert.Equal(0, I2CBus.Shared.Peek(0x70, 0x20FF));
+
+            // Group write mode with both devices: a write reaches each.
+            Answer(f =>
+            {
+                ((CheckBox)Get(f, "welrevexToggleButtonEN")).Checked = true;
+                ((Button)Get(f, "welrevexButtonSelectAll")).PerformClick();
+                ((Button)Get(f, "buttonOk")).PerformClick();
+            });
+            Click("groupWriteModeToolStripMenuItem");
+            Assert.True(gui.labelGroupConfig.Visible);
+            Assert.True(gui.Enabled);
+            Click("welrevexButtonReset");
+            Assert.Equal(1, I2CBus.Shared.Peek(0x70, 0x2000));
+            Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x2000));
         }
     }
 }

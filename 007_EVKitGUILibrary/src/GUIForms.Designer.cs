@@ -133,6 +133,8 @@ namespace EVKitGUILibrary
             {
                 this.parentGUI.labelGroupConfig.Visible = false;
             }
+            // As in LoadConfigForm: a modal close only hides the form.
+            if (this.Modal) return;
             
             this.Hide();
             e.Cancel = true;

@@ -20,6 +20,11 @@ namespace EVKitGUILibrary
         public LoadConfigForm(EVKitGUI guiMain)
         {
             InitializeComponent();
+            // The pre-installed files are the program's resources under "<product>.Config_Files.".
+            string prefix = Application.ProductName + ".Config_Files.";
+            System.Reflection.Assembly program = System.Reflection.Assembly.GetEntryAssembly();
+            if (program != null)
+                welrevexComboBoxConfigFiles.Items.AddRange(program.GetManifestResourceNames().Where(x => x.StartsWith(prefix)).Select(x => x.Substring(prefix.Length)).ToArray());
         }
 
         private void LoadConfigForm_Shown(object sender, EventArgs e)
@@ -31,6 +36,9 @@ namespace EVKitGUILibrary
 
         private void LoadConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Closing a modal form only hides it, and Mono leaves the main window disabled after
+            // a modal form hides itself instead.
+            if (Modal) return;
             this.Hide();
             // Hiding and cancelling keeps this instance alive, so the caller can still read fType
             // and the file names after Close(); the load buttons rely on this.
