@@ -162,5 +162,92 @@ namespace Tests
             Assert.Equal(1, I2CBus.Shared.Peek(0x70, 0x2000));
             Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x2000));
         }
+    
+        /// <summary>The text of a file 007 wrote under Desktop\\folder (a Windows path); the file and folder are removed.</summary>
+        static string Desktop(string folder, string file)
+        {
+            folder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + folder;
+            string text = File.ReadAllText(folder + "\\" + file);
+            File.Delete(folder + "\\" + file);
+            Directory.Delete(folder);
+            return text;
+        }
+
+        static readonly Assembly Library = typeof(EVKitGUI).Assembly;
+        static readonly string Product = Library.GetCustomAttribute<AssemblyProductAttribute>().Product;
+
+        /// <summary>Runs a menu item that saves through a file dialog and gives back the file's text.</summary>
+        string Saved(string item)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            FileDialog(path);
+            Click(item);
+            string text = File.ReadAllText(path);
+            File.Delete(path);
+            return text;
+        }
+
+        [Fact]
+        public void TestMode_PasswordRefusesThenEntryReachesTheDevice()
+        {
+            Start("ai2");
+            string status = null;
+            Answer(f =>
+            {
+                All(f).OfType<TextBox>().Single().Text = "password";
+                Press(f, "OK");
+                status = All(f).OfType<Label>().Last().Text;
+                Press(f, "Cancel");
+            }, "PasswordTestRegisters");
+            Call(gui, "ProcessCmdKey", new Message(), Keys.Control | Keys.T);
+            Assert.Equal("Incorrect password", status);
+            TabControl tabs = (TabControl)Get(gui, "welrevexTabControlMain");
+            TabPage testTab = (TabPage)Get(gui, "tabPageTestRegisters");
+            Assert.DoesNotContain(testTab, tabs.TabPages.Cast<TabPage>());
+
+            // Behind the gate: the test registers show and the device enters test mode.
+            gui.showGUITestMode();
+            Assert.Same(testTab, tabs.SelectedTab);
+            Assert.Equal(15, gui.dataGridViewTestReg.RowCount);
+            Click("welrevexButtonEnterTestMode");
+            Assert.Equal((byte)gui.TestModeCode[1], I2CBus.Shared.Peek(Dut, gui.TestModeRegister));
+            Assert.Equal("Test Mode Activated (Device: 0x70)", gui.welrevexStatusStrip1.Items[0].Text);
+            Click("welrevexButtonExitTestMode");
+            Assert.Equal("Test Mode Deactivated (Device: 0x70)", gui.welrevexStatusStrip1.Items[0].Text);
+
+            // The dev tools: the bit field and register tables, and a bit field definition turned into a register map.
+            Assert.Contains("SPK_VOL,0x2041,7,", Saved("generateBFTableToolStripMenuItem"));
+            Assert.Contains("\n0x2041,Speaker Volume,", Saved("generateRegMapTableToolStripMenuItem"));
+            string definition = Path.Combine(Path.GetTempPath(), "TestBitFieldDefinition.txt");
+            File.WriteAllText(definition, "Import\nY\tGAIN\tGain\t2043\t3\tR/W\tread-write\t\t4\t5\tC\n");
+            FileDialog(definition);
+            Click("convertBFTableToRegMapFileToolStripMenuItem");
+            Assert.Contains("GAIN", Desktop("Converted_RegisterDefinitionFiles", "Testregmap_" + (string)Call(gui, "getDateAsString") + ".txt"));
+            File.Delete(definition);
+        }
+
+        [Fact]
+        public void ExportsHelpAndLog()
+        {
+            Start("ai2");
+            gui.showGUITestMode();
+            Click("exportHFileToolStripMenuItem");
+            string header = Desktop(Product + "_Exported_Files\\Register_Definition", Product + DateTime.Now.ToString("_yyyy_MM_dd") + ".h");
+            Assert.Contains("// Speaker Volume (Address 0x2041)", header);
+            Assert.Contains(Product + "_Speaker_Volume_SPK_VOL_Mask", header);
+
+            Click("exportIPXACTXMLToRegMapFileToolStripMenuItem");
+            string version = Library.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion.Replace(".", "");
+            Assert.Contains("<spirit:displayName>Speaker Volume</spirit:displayName>", Desktop(Product + "_Exported_Files\\Register_Map", Product + "_pdp_regmap_" + version + ".txt"));
+
+            // The log tab holds each access.
+            ((RichTextBox)Get(gui, "richTextBoxLog")).Clear();
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x41, 0x55 });
+            Click("readAllToolStripMenuItem");
+            Assert.Contains("(2041,55)", ((RichTextBox)Get(gui, "richTextBoxLog")).Text);
+
+            Answer(f => { Assert.IsType<SplashScreen.SplashScreenForm>(f); f.Close(); });
+            Click("aboutToolStripMenuItem");
+        }
     }
 }
