@@ -185,10 +185,10 @@ namespace EVKitGUILibrary
             }
             else
             {
-                // The code bytes are written in array order to the test-mode register, where
-                // CheckForTestEntrySequence watches for them. The order is part of the entry sequence.
+                // The code bytes are written in array order to RevIDAddress. The order is part of
+                // the entry sequence.
                 foreach (int strRegVal in TestModeCode)
-                    I2C_writeByteAndLog(this.TestModeRegister, (byte)strRegVal, -1);
+                    I2C_writeByteAndLog(this.RevIDAddress, (byte)strRegVal, -1);
 
                 DevAddr_to_TestMode[Audio.Universals.I2C_ADDRESS] = true;
             }
