@@ -16,7 +16,7 @@ namespace Tests
         const int Dut = 0x70;
         EVKitGUI gui;
 
-        void Start(string boards, string duts = null)
+        void Start(string boards, string duts = null, Action<EVKitGUI> settings = null)
         {
             Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
             Environment.SetEnvironmentVariable("STUB_BOARDS", boards);
@@ -25,6 +25,7 @@ namespace Tests
             Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
             MAX98396.Program.UniversalizeDeviceInfo();
             gui = MAX98396.Program.CreateGUI();
+            settings?.Invoke(gui);
             gui.Show();
             Application.DoEvents();
         }
@@ -38,6 +39,10 @@ namespace Tests
             I2CBus.Shared.Reset();
             Audio.Universals.ConfigMode_GroupEnabled = false;
             Audio.Universals.ConfigMode_SelectedAddresses.Clear();
+            Audio.Universals.soundWireCapable = false;
+            Audio.Universals.activeAudioMode = Audio.Universals.AudioMode.PDM;
+            Audio.Universals.dict_DUTSWID_TO_SWENUM.Clear();
+            GlobalBFC.BFC2 = null;
         }
 
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -248,6 +253,54 @@ namespace Tests
 
             Answer(f => { Assert.IsType<SplashScreen.SplashScreenForm>(f); f.Close(); });
             Click("aboutToolStripMenuItem");
+        }
+    
+        /// <summary>A SoundWire master register map: one register at 0x220 of two fields.</summary>
+        static RegmapInputReader.BitFieldCollection MasterMap()
+        {
+            string xml = "<spirit:component xmlns:spirit=\"http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009\"><spirit:memoryMaps><spirit:memoryMap>"
+                + "<spirit:addressBlock><spirit:baseAddress>0x200</spirit:baseAddress><spirit:register><spirit:displayName>Master Control</spirit:displayName>"
+                + "<spirit:addressOffset>0x20</spirit:addressOffset><spirit:reset><spirit:value>0</spirit:value></spirit:reset>"
+                + "<spirit:field><spirit:name>MST_RATE</spirit:name><spirit:description>rate</spirit:description><spirit:bitOffset>1</spirit:bitOffset><spirit:bitWidth>7</spirit:bitWidth><spirit:access>read-write</spirit:access></spirit:field>"
+                + "<spirit:field><spirit:name>MST_EN</spirit:name><spirit:description>enable</spirit:description><spirit:bitOffset>0</spirit:bitOffset><spirit:bitWidth>1</spirit:bitWidth><spirit:access>read-write</spirit:access></spirit:field>"
+                + "</spirit:register></spirit:addressBlock></spirit:memoryMap></spirit:memoryMaps></spirit:component>";
+            string text;
+            new PDPInputReader.PDPParser().ReadMainRegMapFile(out text, xml);
+            RegmapInputReader.FileReader reader = new RegmapInputReader.FileReader();
+            reader.ReadMainRegMapFile(text);
+            reader.fillDictionaries();
+            return new RegmapInputReader.BitFieldCollection(reader);
+        }
+
+        static int Master(int register)
+        {
+            byte[] read;
+            SoundWireMaster.Shared.Transfer(new[] { (byte)(register >> 8), (byte)register }, 1, out read);
+            return read[0];
+        }
+
+        [Fact]
+        public void SoundWire_EnumerationFindsTheSlaveAndTheMasterGridReadsAndWrites()
+        {
+            // What a SoundWire part's program sets: the capability, its slaves' ID and part ID, the master's map.
+            Audio.Universals.soundWireCapable = true;
+            GlobalBFC.attachToBFC2(MasterMap());
+            Start("ai2", null, g => { g.ValidSWAddresses = new[] { (Dut >> 1) & 0x0F }; g.SW_PARTID = 0x9601; });
+
+            ((RadioButton)Get(gui, "welrevexRadioButtonSoundWire")).Checked = true;
+            Assert.Equal("Connect", ((Button)Get(gui, "buttonConnect")).Text);
+            Click("buttonConnect");
+            Assert.Equal(new List<int> { 8 }, gui.I2CAddressesOnBus);
+            Assert.Equal(1, Audio.Universals.dict_DUTSWID_TO_SWENUM[8]);
+            Assert.Equal("EV System Ready", gui.welrevexStatusStrip1.Items[3].Text);
+
+            DataGridView grid = (DataGridView)Get(gui, "dataGridViewSWINT");
+            Assert.Equal("MST_EN", grid.Rows[0].Cells[9].Value);
+            SoundWireMaster.Shared.Transfer(new byte[] { 0x02, 0x20, 0x84 }, 0, out _);
+            Click("welrevexButtonSWReadINT");
+            Assert.Equal("0x84", grid.Rows[0].Cells[10].Value);
+            Call(gui, "dataGridViewSWINT_CellClick", grid, new DataGridViewCellEventArgs(9, 0));
+            Assert.Equal(0x85, Master(0x220));
         }
     }
 }
