@@ -34,6 +34,10 @@ namespace Tests
         {
             gui?.Close();
             gui?.Dispose();
+            // The CMOD link and the AI3 back end's board poller let go, as in EVKitGUITests.
+            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
+            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
             Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
             I2CBus.Shared.Reset();
@@ -301,6 +305,28 @@ namespace Tests
             Assert.Equal("0x84", grid.Rows[0].Cells[10].Value);
             Call(gui, "dataGridViewSWINT_CellClick", grid, new DataGridViewCellEventArgs(9, 0));
             Assert.Equal(0x85, Master(0x220));
+        }
+    
+        [Fact]
+        public void Advanced_OffersTheAi2WindowOnTheAi2Board()
+        {
+            // The window itself reads the program's entry assembly, which a test run lacks: it is opened from the program.
+            Start("ai2");
+            ToolStripMenuItem item = (ToolStripMenuItem)Get(gui, "audioInterface2AdvancedUsersToolStripMenuItem");
+            Assert.True(item.Available && item.Enabled);
+            Assert.False(((ToolStripMenuItem)Get(gui, "audioInterface3AdvancedUsersToolStripMenuItem")).Available);
+        }
+
+        [Fact]
+        public void Advanced_OpensTheAi3WindowOnTheAi3Board()
+        {
+            Start("ai3");
+            Assert.False((bool)Get(gui, "demoMode"));
+            Click("audioInterface3AdvancedUsersToolStripMenuItem");
+            Form ai3 = Application.OpenForms.OfType<AUDINT003Interface.MainForm>().Single();
+            Assert.Same(SingletonINT.GlobalAI3.AI3, Get(ai3, "board"));
+            Assert.Equal(1.89, ((AUDINT003Interface.SupplyLimits)Get(ai3, "supplyLimits")).DVDD.max);
+            ai3.Close();
         }
     }
 }

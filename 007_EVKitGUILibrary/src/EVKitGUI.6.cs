@@ -114,6 +114,8 @@ namespace EVKitGUILibrary
             I2C.Communication communication = new I2C.Communication();
             SingletonRW.GlobalRW.attachToGRW(communication.i2cRW);
             SingletonConn.GlobalConn.attachToGCON(communication.intConn);
+            // The AI3 back end lists its boards on a timer from a second on; Load connects sooner.
+            SingletonINT.GlobalAI3.AI3.CheckConnection();
         }
 
         /// <summary>

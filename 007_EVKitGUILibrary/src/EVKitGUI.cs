@@ -602,6 +602,8 @@ namespace EVKitGUILibrary
 							{
 								audioInterface2ToolStripMenuItem.Enabled = true;
 							}
+							audioInterface2AdvancedUsersToolStripMenuItem.Visible = true;
+							audioInterface2AdvancedUsersToolStripMenuItem.Enabled = true;
 							if (Universals.activeInterface == Universals.InterfaceID.Hid6Ch)
 							{
 								audioInterface2ToolStripMenuItem.Checked = true;
