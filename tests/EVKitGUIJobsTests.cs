@@ -23,6 +23,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", duts);
             I2CBus.Shared.Reset();
             Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
+            Audio.Universals.ConfigMode_GroupEnabled = false;   // as the program starts (I2CTests leaves it set)
             MAX98396.Program.UniversalizeDeviceInfo();
             gui = MAX98396.Program.CreateGUI();
             settings?.Invoke(gui);
