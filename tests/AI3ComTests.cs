@@ -30,7 +30,8 @@ namespace Tests
             Connect();
             Board.RestoreFactoryDefaults();
             Board.ResetBoard();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            StandIns.StopPolling(Board);
+            StandIns.Unplug();
             AI3Board.InBootloader = false;
         }
 

@@ -87,6 +87,8 @@ namespace Tests
         public void Dispose()
         {
             Ui(() => Form.Close());
+            StandIns.StopPolling(Board);
+            StandIns.Unplug();
         }
     }
 

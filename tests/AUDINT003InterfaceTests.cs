@@ -22,10 +22,7 @@ namespace Tests
 
         public AUDINT003InterfaceTests()
         {
-            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", "ai3");
-            AI3Board.InBootloader = false;
-            I2CBus.Shared.Reset();
+            StandIns.Plug("ai3");
             board = new AI3COM();
             WaitFor(() => board.deviceList.Count > 0);
             form = new MainForm(board, limits);
@@ -36,8 +33,8 @@ namespace Tests
         public void Dispose()
         {
             form.Dispose();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
-            AI3Board.InBootloader = false;
+            StandIns.StopPolling(board);
+            StandIns.Unplug();
         }
 
         private static void WaitFor(Func<bool> done, int ms = 8000)

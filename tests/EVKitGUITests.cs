@@ -68,9 +68,7 @@ namespace Tests
 
         public EVKitGUITests()
         {
-            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", "ai2");
-            I2CBus.Shared.Reset();
+            StandIns.Plug("ai2");
             Audio.Universals.ADDRESS_LENGTH = 4;
             Audio.Universals.testRegStart = 0x2110;
             Audio.Universals.testRegEnd = 0x21F0;
@@ -101,12 +99,7 @@ namespace Tests
         {
             gui.Close();
             gui.Dispose();
-            // The GUI's I2C.Communication holds the CMOD link and an AI3 back end that polls for
-            // boards for the process's life: both let go here, as in I2CTests.
-            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
-            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            StandIns.Unplug();
         }
 
         static List<string> Column(DataGridView grid, int column)

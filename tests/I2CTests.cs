@@ -21,19 +21,7 @@ namespace Tests
         /// <summary>Plugs in the named stand-in boards (amplifiers at duts), puts the shared state back and makes the front.</summary>
         static Communication Plug(string boards, string duts = "70")
         {
-            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", boards);
-            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", duts);
-            I2CBus.Shared.Reset();
-            foreach (Universals.InterfaceID id in Universals.interface_ConnStat.Keys.ToList())
-                Universals.interface_ConnStat[id] = false;
-            Universals.activeInterface = Universals.InterfaceID.UNASSIGNED;
-            Universals.activeAudioMode = Universals.AudioMode.DUT;
-            Universals.regAddrLenNibble = Universals.RegAddrNibbles.TWO;
-            Universals.I2C_ADDRESS = 0x70;
-            Universals.I2C_GROUP_ADDRESS = -1;
-            Universals.ConfigMode_GroupEnabled = false;
-            Universals.dict_DUTSWID_TO_SWENUM.Clear();
+            StandIns.Plug(boards, duts);
             Communication comm = new Communication();
             // AI3COM lists its boards on a timer, from a second after it is made
             for (int i = 0; i < 60 && Stubs.StubBoards.Plugged("ai3") && SingletonINT.GlobalAI3.AI3.deviceList.Count == 0; i++)
@@ -42,15 +30,7 @@ namespace Tests
         }
 
         /// <summary>Lets go of the boards: the CMOD link, and the AI3 back end's board poller, which would run for the process's life.</summary>
-        public void Dispose()
-        {
-            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
-            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
-            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
-            I2CBus.Shared.Reset();
-        }
+        public void Dispose() { StandIns.Unplug(); }
 
         [Theory]
         [InlineData("cmod,bridge,ai2,ai3", "ai3")]

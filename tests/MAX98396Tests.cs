@@ -17,9 +17,7 @@ namespace Tests
 
         void Start(string boards)
         {
-            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", boards);
-            I2CBus.Shared.Reset();
+            StandIns.Plug(boards);
             Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
             MAX98396.Program.UniversalizeDeviceInfo();
             gui = MAX98396.Program.CreateGUI();
@@ -31,7 +29,7 @@ namespace Tests
         {
             gui?.Close();
             gui?.Dispose();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
+            StandIns.Unplug();
         }
 
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
