@@ -136,10 +136,11 @@ namespace Tests
             Assert.False(comm.intConn.isSoundWireMasterPresent_operator()); // DUT mode has none
 
             Universals.activeAudioMode = Universals.AudioMode.LOCAL;
+            byte[] before = new byte[2], port = new byte[2];
+            Assert.True(comm.i2cRW.ai2_FpgaReadDataPortSettings_operator(ref before));
             Assert.True(comm.i2cRW.ai2_FpgaConfigForSoundWire_operator());
-            byte[] port = new byte[2];
             Assert.True(comm.i2cRW.ai2_FpgaReadDataPortSettings_operator(ref port));
-            Assert.Equal(new byte[] { 0xE5, 0x00 }, port);
+            Assert.Equal(new[] { (byte)((before[0] & 0x10) | 0xE5), (byte)(before[1] & 0xFE) }, port);
 
             Assert.True(comm.intConn.isSoundWireMasterPresent_operator());
             int attached = 0;
