@@ -7,8 +7,12 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>One AI3COM for the class: it finds boards on its own timer, as the programs use it.</summary>
-    public class AI3ComFixture
+    /// <summary>
+    /// One AI3COM for the class: it finds boards on its own timer, as the programs use it. The board
+    /// stays plugged in between tests, so that the timer does not drop it in the middle of one, and
+    /// is left with its factory settings.
+    /// </summary>
+    public class AI3ComFixture : IDisposable
     {
         public readonly AI3COM Board;
         public string LastLog = "";
@@ -19,6 +23,16 @@ namespace Tests
             Board = new AI3COM();
             Board._log.LogEnable = true;
             Board._log.cbAppendLog += log => LastLog = log;
+        }
+
+        public void Dispose()
+        {
+            Connect();
+            Board.RestoreFactoryDefaults();
+            Board.ResetBoard();
+            StandIns.StopPolling(Board);
+            StandIns.Unplug();
+            AI3Board.InBootloader = false;
         }
 
         public static void Plug()
@@ -44,7 +58,7 @@ namespace Tests
     }
 
     /// <summary>004's AI3COM through CommClass, with the stand-in AI3 board plugged in.</summary>
-    public class AI3ComTests : IClassFixture<AI3ComFixture>, IDisposable
+    public class AI3ComTests : IClassFixture<AI3ComFixture>
     {
         private readonly AI3ComFixture fixture;
         private readonly AI3COM board;
@@ -55,11 +69,6 @@ namespace Tests
             board = fixture.Board;
             I2CBus.Shared.Reset();
             fixture.Connect();
-        }
-
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
         }
 
         [Fact]
@@ -133,7 +142,7 @@ namespace Tests
         [Fact]
         public void DaiConfigAndChannelMaps_RoundTrip()
         {
-            Assert.True(board.SetDAIMode(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_SLAVE, true));
+            Assert.True(board.SetDAIMode(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_MASTER, true));
             Assert.True(board.SetPlaybackSource(AI3COM.DAI_PB_SOURCE.SIGGEN));
             Assert.True(board.EnableDAIOutputs(true, false, true));
             AI3COM.DAI_MODE mode = 0;
@@ -141,7 +150,7 @@ namespace Tests
             byte enables = 0;
             bool inverted = false;
             Assert.True(board.GetDAIInfo(ref mode, ref enables, ref source, ref inverted));
-            Assert.Equal(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_SLAVE, mode);
+            Assert.Equal(AI3COM.DAI_MODE.DAI_8CH_16BIT_TDM1_MASTER, mode);
             Assert.Equal(AI3COM.DAI_PB_SOURCE.SIGGEN, source);
             Assert.Equal(0x12, enables);
             Assert.True(inverted);

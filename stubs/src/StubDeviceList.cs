@@ -16,6 +16,7 @@ namespace Stubs
             new AI2Bootloader(),
             new BridgeBoard(),
             new AI3Board(),
+            new AI3Bootloader(),
         };
 
         public override IEnumerable<Device> GetAllDevices()
