@@ -16,14 +16,9 @@ namespace Tests
         const int Dut = 0x70;
         EVKitGUI gui;
 
-        void Start(string boards, string duts = null, Action<EVKitGUI> settings = null)
+        void Start(string boards, string duts = "70", Action<EVKitGUI> settings = null)
         {
-            Environment.SetEnvironmentVariable("HID_DEVICE_LIST", "Stubs.StubDeviceList, Stubs");
-            Environment.SetEnvironmentVariable("STUB_BOARDS", boards);
-            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", duts);
-            I2CBus.Shared.Reset();
-            Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
-            Audio.Universals.ConfigMode_GroupEnabled = false;   // as the program starts (I2CTests leaves it set)
+            StandIns.Plug(boards, duts);
             MAX98396.Program.UniversalizeDeviceInfo();
             gui = MAX98396.Program.CreateGUI();
             settings?.Invoke(gui);
@@ -35,13 +30,7 @@ namespace Tests
         {
             gui?.Close();
             gui?.Dispose();
-            // The CMOD link and the AI3 back end's board poller let go, as in EVKitGUITests.
-            SingletonINT.GlobalMINIQ.MNQ?.CmodBoardDisconnect();
-            ((System.Threading.Timer)typeof(AUDINT003Comms.AI3COM).GetField("ConnectionTimer", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(SingletonINT.GlobalAI3.AI3))?.Dispose();
-            Environment.SetEnvironmentVariable("STUB_BOARDS", null);
-            Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
-            I2CBus.Shared.Reset();
+            StandIns.Unplug();
             Audio.Universals.ConfigMode_GroupEnabled = false;
             Audio.Universals.ConfigMode_SelectedAddresses.Clear();
             Audio.Universals.soundWireCapable = false;
@@ -183,8 +172,8 @@ namespace Tests
             return text;
         }
 
-        static readonly Assembly Library = typeof(EVKitGUI).Assembly;
-        static readonly string Product = Library.GetCustomAttribute<AssemblyProductAttribute>().Product;
+        /// <summary>The product name as 007 reads it (from the entry assembly, which a test run may lack or take from another program).</summary>
+        string Product { get { return ((SplashScreen.SplashScreenForm)Get(gui, "splashScreen")).welrevexSplashScreen1.VersionString.Split(' ')[0]; } }
 
         /// <summary>Runs a menu item that saves through a file dialog and gives back the file's text.</summary>
         string Saved(string item)
@@ -247,8 +236,8 @@ namespace Tests
             Assert.Contains(Product + "_Speaker_Volume_SPK_VOL_Mask", header);
 
             Click("exportIPXACTXMLToRegMapFileToolStripMenuItem");
-            string version = Library.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion.Replace(".", "");
-            Assert.Contains("<spirit:displayName>Speaker Volume</spirit:displayName>", Desktop(Product + "_Exported_Files\\Register_Map", Product + "_pdp_regmap_" + version + ".txt"));
+            string version = ((string)Get(gui, "exeVer")).Replace(".", "");
+            Assert.Contains("<spirit:displayName>Speaker Volume</spirit:displayName>", Desktop(Product + "_Exported_Files\\Register_Map", gui.ProductName + "_pdp_regmap_" + version + ".txt"));
 
             // The log tab holds each access.
             ((RichTextBox)Get(gui, "richTextBoxLog")).Clear();
@@ -290,7 +279,7 @@ namespace Tests
             // What a SoundWire part's program sets: the capability, its slaves' ID and part ID, the master's map.
             Audio.Universals.soundWireCapable = true;
             GlobalBFC.attachToBFC2(MasterMap());
-            Start("ai2", null, g => { g.ValidSWAddresses = new[] { (Dut >> 1) & 0x0F }; g.SW_PARTID = 0x9601; });
+            Start("ai2", "70", g => { g.ValidSWAddresses = new[] { (Dut >> 1) & 0x0F }; g.SW_PARTID = 0x9601; });
 
             ((RadioButton)Get(gui, "welrevexRadioButtonSoundWire")).Checked = true;
             Assert.Equal("Connect", ((Button)Get(gui, "buttonConnect")).Text);
