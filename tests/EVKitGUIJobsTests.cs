@@ -131,7 +131,7 @@ namespace Tests
             Assert.Equal("There is no config data for the device at address: 0x70.", prompt);
             Assert.Equal(0x66, I2CBus.Shared.Peek(Dut, 0x2041));
         }
-    
+
         [Fact]
         public void SeveralDevices_ActiveAddressAndGroupWrite()
         {
@@ -161,14 +161,15 @@ namespace Tests
             Assert.Equal(1, I2CBus.Shared.Peek(0x70, 0x2000));
             Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x2000));
         }
-    
-        /// <summary>The text of a file 007 wrote under Desktop\\folder (a Windows path); the file and folder are removed.</summary>
+
+        /// <summary>The text of a file 007 wrote under Desktop\\folder (a Windows path); the file and its folders are removed.</summary>
         static string Desktop(string folder, string file)
         {
-            folder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\" + folder;
-            string text = File.ReadAllText(folder + "\\" + file);
-            File.Delete(folder + "\\" + file);
-            Directory.Delete(folder);
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
+            string text = File.ReadAllText(desktop + folder + "\\" + file);
+            File.Delete(desktop + folder + "\\" + file);
+            for (string dir = folder; dir != ""; dir = dir.Contains("\\") ? dir.Substring(0, dir.LastIndexOf('\\')) : "")
+                if (Directory.Exists(desktop + dir)) Directory.Delete(desktop + dir);
             return text;
         }
 
@@ -248,7 +249,7 @@ namespace Tests
             Answer(f => { Assert.IsType<SplashScreen.SplashScreenForm>(f); f.Close(); });
             Click("aboutToolStripMenuItem");
         }
-    
+
         /// <summary>A SoundWire master register map: one register at 0x220 of two fields.</summary>
         static RegmapInputReader.BitFieldCollection MasterMap()
         {
@@ -296,7 +297,7 @@ namespace Tests
             Call(gui, "dataGridViewSWINT_CellClick", grid, new DataGridViewCellEventArgs(9, 0));
             Assert.Equal(0x85, Master(0x220));
         }
-    
+
         [Fact]
         public void Advanced_OffersTheAi2WindowOnTheAi2Board()
         {
