@@ -31,11 +31,7 @@ namespace Tests
             gui?.Close();
             gui?.Dispose();
             StandIns.Unplug();
-            Audio.Universals.ConfigMode_GroupEnabled = false;
-            Audio.Universals.ConfigMode_SelectedAddresses.Clear();
             Audio.Universals.soundWireCapable = false;
-            Audio.Universals.activeAudioMode = Audio.Universals.AudioMode.PDM;
-            Audio.Universals.dict_DUTSWID_TO_SWENUM.Clear();
             GlobalBFC.BFC2 = null;
         }
 

@@ -72,7 +72,6 @@ namespace Tests
             Audio.Universals.ADDRESS_LENGTH = 4;
             Audio.Universals.testRegStart = 0x2110;
             Audio.Universals.testRegEnd = 0x21F0;
-            Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
 
             gui = new EVKitGUI(new EVKitGUIInfo
             {

@@ -18,7 +18,6 @@ namespace Tests
         void Start(string boards)
         {
             StandIns.Plug(boards);
-            Audio.Universals.activeInterface = Audio.Universals.InterfaceID.unknown;
             MAX98396.Program.UniversalizeDeviceInfo();
             gui = MAX98396.Program.CreateGUI();
             gui.Show();
