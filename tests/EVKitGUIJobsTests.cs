@@ -205,11 +205,14 @@ namespace Tests
             gui.showGUITestMode();
             Assert.Same(testTab, tabs.SelectedTab);
             Assert.Equal(15, gui.dataGridViewTestReg.RowCount);
+            ((RichTextBox)Get(gui, "richTextBoxLog")).Clear();
             Click("welrevexButtonEnterTestMode");
-            Assert.Equal((byte)gui.TestModeCode[1], I2CBus.Shared.Peek(Dut, gui.TestModeRegister));
+            Assert.Contains(string.Format("Reg 0x{0:X4}, Data 0x{1:X2}", gui.TestModeRegister, (byte)gui.TestModeCode[1]), ((RichTextBox)Get(gui, "richTextBoxLog")).Text);
             Assert.Equal("Test Mode Activated (Device: 0x70)", gui.welrevexStatusStrip1.Items[0].Text);
             Click("welrevexButtonExitTestMode");
             Assert.Equal("Test Mode Deactivated (Device: 0x70)", gui.welrevexStatusStrip1.Items[0].Text);
+            // The device keeps its revision ID, so its settings still save.
+            Assert.Contains("0x2041\t", Saved("saveSettingsToolStripMenuItem"));
 
             // The dev tools: the bit field and register tables, and a bit field definition turned into a register map.
             Assert.Contains("SPK_VOL,0x2041,7,", Saved("generateBFTableToolStripMenuItem"));
@@ -226,6 +229,21 @@ namespace Tests
         public void ExportsHelpAndLog()
         {
             Start("ai2");
+            // The log tab holds each access.
+            ((RichTextBox)Get(gui, "richTextBoxLog")).Clear();
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x41, 0x55 });
+            Click("readAllToolStripMenuItem");
+            Assert.Contains("(2041,55)", ((RichTextBox)Get(gui, "richTextBoxLog")).Text);
+
+            // Hiding the log while its tab is shown, its Clear button holding the focus.
+            TabControl tabs = (TabControl)Get(gui, "welrevexTabControlMain");
+            tabs.SelectedTab = (TabPage)Get(gui, "tabPageLog");
+            Click("welrevexButtonClearCommLog");
+            ((Button)Get(gui, "welrevexButtonClearCommLog")).Select();
+            Click("communicationLogToolStripMenuItem");
+            Assert.DoesNotContain((TabPage)Get(gui, "tabPageLog"), tabs.TabPages.Cast<TabPage>());
+            gui.Refresh();
+
             gui.showGUITestMode();
             Click("exportHFileToolStripMenuItem");
             string header = Desktop(Product + "_Exported_Files\\Register_Definition", Product + DateTime.Now.ToString("_yyyy_MM_dd") + ".h");
@@ -235,12 +253,6 @@ namespace Tests
             Click("exportIPXACTXMLToRegMapFileToolStripMenuItem");
             string version = ((string)Get(gui, "exeVer")).Replace(".", "");
             Assert.Contains("<spirit:displayName>Speaker Volume</spirit:displayName>", Desktop(Product + "_Exported_Files\\Register_Map", gui.ProductName + "_pdp_regmap_" + version + ".txt"));
-
-            // The log tab holds each access.
-            ((RichTextBox)Get(gui, "richTextBoxLog")).Clear();
-            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x41, 0x55 });
-            Click("readAllToolStripMenuItem");
-            Assert.Contains("(2041,55)", ((RichTextBox)Get(gui, "richTextBoxLog")).Text);
 
             Answer(f => { Assert.IsType<SplashScreen.SplashScreenForm>(f); f.Close(); });
             Click("aboutToolStripMenuItem");

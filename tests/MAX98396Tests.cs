@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -110,6 +111,10 @@ namespace Tests
             Assert.Equal(0x55, Value("SPK_VOL"));
             Assert.Equal("0x55", Row(gui.dataGridViewCtrlReg, 0x2041).Cells[10].Value);
 
+            // The board's temperature sensor, read with the program's register address.
+            Click("buttonReadTemp");
+            Assert.Equal("25.5°C", ((TextBox)Get(gui, "textBoxTemp")).Text);
+
             // Toggling bit 0 of the playback register in the grid writes the byte.
             gui.dataGridViewCtrlReg.Rows[Row(gui.dataGridViewCtrlReg, 0x2040).Index].Cells[9].Selected = true;
             Call(gui, "dataGridViewCtrlReg_CellClick", gui.dataGridViewCtrlReg, new DataGridViewCellEventArgs(9, Row(gui.dataGridViewCtrlReg, 0x2040).Index));
@@ -126,6 +131,17 @@ namespace Tests
             Assert.Equal(0, I2CBus.Shared.Peek(Dut, 0x20FF));
             Click("welrevexButtonReset");
             Assert.Equal(1, I2CBus.Shared.Peek(Dut, 0x2000));
+
+            // With the Registers tab shown, a Read All paints the bit marks anew: RST is set.
+            ((TabControl)Get(gui, "welrevexTabControlMain")).SelectedTab = (TabPage)Get(gui, "tabPageCtrlRegisters");
+            Application.DoEvents();
+            bool? rstBold = null;
+            gui.dataGridViewCtrlReg.CellPainting += (s, e) =>
+            {
+                if (e.RowIndex == 0 && e.ColumnIndex == 9 && e.ClipBounds.IntersectsWith(e.CellBounds)) rstBold = e.CellStyle.Font.Bold;
+            };
+            Click("buttonReadAll");
+            Assert.True(rstBold);
         }
 
         /// <summary>One control of each dialog: (dialog, field, new value).</summary>
@@ -145,7 +161,14 @@ namespace Tests
             Control c = All(form).First(x => Convert.ToString(x.Tag) == field);
             EventArgs e = EventArgs.Empty;
             if (c is CheckBox) ((CheckBox)c).Checked = value == 1;
-            else if (c is ComboBox) ((ComboBox)c).SelectedIndex = value;
+            else if (c is ComboBox)
+            {
+                // As a user picks: the list opens and closes on the new item.
+                ((ComboBox)c).DroppedDown = true;
+                ((ComboBox)c).SelectedIndex = value;
+                ((ComboBox)c).DroppedDown = false;
+                return;
+            }
             else if (c is TrackBar) ((TrackBar)c).Value = 127 - value;     // the volume slider runs mirrored
             else { c.Text = "0x" + value.ToString("X2"); e = new KeyPressEventArgs('\r'); }
             Call(form, "welrevexControl_Changed", c, e);
@@ -186,6 +209,7 @@ namespace Tests
             Change(dialogs["BPEForm"], "MEAS_ADC_VBAT_DATA", 0);
             Assert.Equal(100, Value("MEAS_ADC_VBAT_DATA"));
             Assert.Equal(string.Format("{0}V", 100 * 0.01904 + 1.25), All(dialogs["BPEForm"]).First(x => x.Name == "labelVBAT").Text);
+            Assert.Equal(string.Format("{0}V", 100 * 0.01904 + 1.25), All(dialogs["MEASADCForm"]).First(x => x.Name == "labelVBAT").Text);
         }
 
         [Fact]
@@ -199,6 +223,8 @@ namespace Tests
             I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x09, 0x01 });     // THERMSHDN_BGN_FLAG
             Call(panel, "buttonReadInterruptRegisters_Click", panel, EventArgs.Empty);     // its tab is not shown: no PerformClick
             Assert.Equal(1, Value("THERMSHDN_BGN_FLAG"));
+            Assert.Equal(new[] { Color.Gray, Color.Gray, Color.Red }.Select(c => c.ToArgb()),
+                new[] { 1, 2, 3 }.Select(i => ((Bitmap)grid.Rows[row].Cells[i].Value).GetPixel(6, 6).ToArgb()));
 
             Call(panel, "dataGridViewInterrupts_CellClick", grid, new DataGridViewCellEventArgs(5, row));
             Assert.Equal(0x01, I2CBus.Shared.Peek(Dut, Address("THERMSHDN_BGN_CLR")));
@@ -208,6 +234,11 @@ namespace Tests
 
             Call(panel, "dataGridViewInterrupts_CellClick", grid, new DataGridViewCellEventArgs(4, row));
             Assert.Equal(0x01, I2CBus.Shared.Peek(Dut, Address("THERMSHDN_BGN_EN")));
+            Call(panel, "buttonReadInterruptRegisters_Click", panel, EventArgs.Empty);
+            Assert.Equal(true, grid.Rows[row].Cells[4].FormattedValue);
+            Call(panel, "dataGridViewInterrupts_CellClick", grid, new DataGridViewCellEventArgs(4, row));
+            Assert.Equal(0x00, I2CBus.Shared.Peek(Dut, Address("THERMSHDN_BGN_EN")));
+            Assert.Equal(false, grid.Rows[row].Cells[4].FormattedValue);
         }
     }
 }

@@ -41,7 +41,10 @@ namespace EVKitGUILibrary
         private bool blockForm_RequestBitFieldRead(object sender, string name, out int value)
         {
             value = 0;
-            return RequestBitFieldRead != null && RequestBitFieldRead(sender, name, out value);
+            bool read = RequestBitFieldRead != null && RequestBitFieldRead(sender, name, out value);
+            if (read)
+                updateOtherDialogs(sender, name, value);
+            return read;
         }
 
         /// <summary>
@@ -107,7 +110,7 @@ namespace EVKitGUILibrary
         }
 
         /// <summary>
-        /// Called after a dialog changed a bit field that other dialogs may show too.
+        /// Called after a dialog changed or read a bit field that other dialogs may show too.
         /// </summary>
         protected virtual void updateOtherDialogs(object sender, string bfName, int value) { }
 

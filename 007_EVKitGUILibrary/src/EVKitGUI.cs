@@ -958,6 +958,8 @@ namespace EVKitGUILibrary
 			else
 			{
 				// Removing the tab hides the log. Showing it again is left to makeTabPageVisible.
+				// Mono throws on every paint once the selected tab, holding the focus, is removed: select another first.
+				if (this.welrevexTabControlMain.SelectedTab == this.tabPageLog) this.welrevexTabControlMain.SelectedIndex = 0;
 				this.welrevexTabControlMain.Controls.Remove(this.tabPageLog);
 			}
 		}

@@ -10,7 +10,7 @@ namespace EVKitGUILibrary
     /// <summary>
     /// Grid with one row per interrupt base name. Each row uses the bit fields
     /// base+_RAW/_STATE/_FLAG/_EN/_CLR. Cells 1–3 hold status images, cell 4 holds the enable as
-    /// int 1/0, and cell 5 is the Clear button.
+    /// bool, and cell 5 is the Clear button.
     /// </summary>
     public class InterruptRawStateFlagEnClrForm : InterruptStatusForm
     {
@@ -158,8 +158,8 @@ namespace EVKitGUILibrary
                 // _EN, _STATE and _FLAG are looked up without a check and throw if they are
                 // missing from the map. _RAW is optional and is checked first.
                 bfValue = (int)GlobalBFC.BFC.name_to_BitField_Dict[enBFName].BitFieldBitsValue;
-                // Stored as int because CellClick casts the value back with (int).
-                dataGridViewInterrupts.Rows[bf_to_RowIndex[intrBase]].Cells[4].Value = (bfValue > 0) ? 1 : 0;
+                // Stored as bool (Mono ticks a check-box cell only for bool true); CellClick casts it back with (bool).
+                dataGridViewInterrupts.Rows[bf_to_RowIndex[intrBase]].Cells[4].Value = bfValue > 0;
 
                 string rawBFName = intrBase + rawSuffix;
                 if (GlobalBFC.BFC.name_to_BitField_Dict.ContainsKey(rawBFName))
@@ -192,17 +192,17 @@ namespace EVKitGUILibrary
                 DataGridViewCell cell = dataGridViewInterrupts.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // A null value counts as disabled, so the first click enables.
                 if(cell.Value == null)
-                    cell.Value = 0;
+                    cell.Value = false;
  
                 int enValue;
-                if ((int)cell.Value == 1)
+                if ((bool)cell.Value)
                 {
-                    cell.Value = 0;
+                    cell.Value = false;
                     enValue = 0;
                 }
                 else
                 {
-                    cell.Value = 1;
+                    cell.Value = true;
                     cell.Style.Font = new Font(dataGridViewInterrupts.Font, FontStyle.Bold);
                     enValue = 1;
                 }

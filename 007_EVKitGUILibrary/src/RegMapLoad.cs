@@ -532,6 +532,8 @@ namespace EVKitGUILibrary
                     DGV.Rows[rowIndex].Cells[bfCol(x)].Style.Font = regFont;
                 }
             }
+            // Mono does not repaint a cell whose style alone changed.
+            DGV.InvalidateRow(rowIndex);
         }
 
         public void updateBoldnessFromBFC2(int rowIndex, int hexAddress, DataGridView DGV)

@@ -788,7 +788,7 @@ namespace MAX98396
             // 
             this.welrevexComboBoxVBATSR.BackColor = System.Drawing.Color.White;
             this.welrevexComboBoxVBATSR.DropDownHeight = 200;
-            this.welrevexComboBoxVBATSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
+            this.welrevexComboBoxVBATSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.welrevexComboBoxVBATSR.DropDownWidth = 136;
             this.welrevexComboBoxVBATSR.Items.AddRange(new object[] {
             "300kHz",
@@ -821,7 +821,7 @@ namespace MAX98396
             // 
             this.welrevexComboBoxTEMPSR.BackColor = System.Drawing.Color.White;
             this.welrevexComboBoxTEMPSR.DropDownHeight = 200;
-            this.welrevexComboBoxTEMPSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
+            this.welrevexComboBoxTEMPSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.welrevexComboBoxTEMPSR.DropDownWidth = 136;
             this.welrevexComboBoxTEMPSR.Items.AddRange(new object[] {
             "300kHz",
@@ -854,7 +854,7 @@ namespace MAX98396
             // 
             this.welrevexComboBoxPVDDSR.BackColor = System.Drawing.Color.White;
             this.welrevexComboBoxPVDDSR.DropDownHeight = 200;
-            this.welrevexComboBoxPVDDSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.Simple;
+            this.welrevexComboBoxPVDDSR.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.welrevexComboBoxPVDDSR.DropDownWidth = 136;
             this.welrevexComboBoxPVDDSR.Items.AddRange(new object[] {
             "300kHz",

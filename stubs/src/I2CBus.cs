@@ -1,7 +1,8 @@
 // Stand-in: the emulated I2C bus behind every stand-in board (no real board or amplifier is attached here).
 // One bus per process: the amplifier (DUT) at the 8-bit addresses named by STUB_DUT_ADDRESSES
 // (hex, comma separated; default 70) with 16-bit register addresses, and the board's temperature
-// sensor at 0x90 with 8-bit register addresses. Writes are stored, reads return them.
+// sensor at 0x90 with 8-bit register addresses. Writes are stored, reads return them; the read-only
+// registers (the amplifier's REVID/DEVID, the sensor's temperature) ignore writes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +14,8 @@ namespace Stubs
     {
         public readonly int AddressBytes;
         public readonly byte[] Bank;
+        /// <summary>Registers that ignore a write; it leaves the pointer where it is.</summary>
+        public readonly HashSet<int> ReadOnly = new HashSet<int>();
         int pointer;
 
         public I2CDevice(int addressBytes)
@@ -30,7 +33,11 @@ namespace Stubs
                 pointer = 0;
                 for (; i < AddressBytes; i++) pointer = (pointer << 8) | data[i];
             }
-            for (; i < data.Count; i++) { Bank[pointer] = data[i]; pointer = (pointer + 1) % Bank.Length; }
+            for (; i < data.Count; i++)
+            {
+                if (ReadOnly.Contains(pointer)) continue;
+                Bank[pointer] = data[i]; pointer = (pointer + 1) % Bank.Length;
+            }
         }
 
         public byte[] Read(int count)
@@ -67,11 +74,13 @@ namespace Stubs
                     dut.Bank[RevId] = RevIdValue;
                     dut.Bank[DevIdHigh] = DevIdHighValue;
                     dut.Bank[DevIdLow] = DevIdLowValue;
+                    dut.ReadOnly.UnionWith(new[] { RevId, DevIdHigh, DevIdLow });
                     Devices[(byte)(Convert.ToByte(a.Trim(), 16) & 0xFE)] = dut;
                 }
                 I2CDevice sensor = new I2CDevice(1);
                 sensor.Bank[0] = 25;
                 sensor.Bank[1] = 0x80;
+                sensor.ReadOnly.UnionWith(new[] { 0, 1 });     // the temperature register: its pointer is the first byte written
                 Devices[TemperatureSensor] = sensor;
             }
         }

@@ -4,13 +4,21 @@ namespace EVKitGUILibrary.Properties
 {
     /// <summary>
     /// Status images of the GUI (test-mode lamp, interrupt lamps). The images themselves are not
-    /// part of the sources: each one is a blank placeholder of its size.
+    /// part of the sources: each one is a placeholder square of its size, filled with its colour.
     /// </summary>
     internal static class Resources
     {
-        internal static Bitmap GreyStatus_15px { get { return new Bitmap(15, 15); } }
-        internal static Bitmap YellowStatus_15px { get { return new Bitmap(15, 15); } }
-        internal static Bitmap GreyStatus_12px { get { return new Bitmap(12, 12); } }
-        internal static Bitmap RedStatus_12px { get { return new Bitmap(12, 12); } }
+        internal static Bitmap GreyStatus_15px { get { return Lamp(15, Color.Gray); } }
+        internal static Bitmap YellowStatus_15px { get { return Lamp(15, Color.Yellow); } }
+        internal static Bitmap GreyStatus_12px { get { return Lamp(12, Color.Gray); } }
+        internal static Bitmap RedStatus_12px { get { return Lamp(12, Color.Red); } }
+
+        private static Bitmap Lamp(int size, Color color)
+        {
+            Bitmap lamp = new Bitmap(size, size);
+            using (Graphics g = Graphics.FromImage(lamp))
+                g.Clear(color);
+            return lamp;
+        }
     }
 }
