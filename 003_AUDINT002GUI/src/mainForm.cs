@@ -180,8 +180,11 @@ namespace AUDINT002GUI
             splashScreenSetup();
             // Reading Handle forces the window handle to exist now, so InvokeRequired and Invoke
             // in appendOutputText and setVersionString work even if cbConnect fires from another
-            // thread before the form is shown.
+            // thread before the form is shown. Mono answers InvokeRequired from a child control's
+            // own handle, so the log box's and status strip's are made too.
             IntPtr handle = this.Handle;
+            handle = txtOutput.Handle;
+            handle = ssStatus.Handle;
 
             board = new ai2Comm.ai2Comm();
             board.cbConnect += cbBoardConnected;
@@ -222,6 +225,8 @@ namespace AUDINT002GUI
             // Forces handle creation for the same cross-thread reason as in the parameterless
             // constructor.
             IntPtr handle = this.Handle;
+            handle = txtOutput.Handle;
+            handle = ssStatus.Handle;
 
             board = brd;
             board.cbConnect += cbBoardConnected;
