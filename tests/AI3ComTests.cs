@@ -118,18 +118,18 @@ namespace Tests
             try
             {
                 Assert.True(board.EnableAsyncReports(true));
-                BoardSupplies supplies = new BoardSupplies { AVDD = 1.5, DVDD = 1.2, DVDDIO = 1.8, HPVDD = 3.3, I2CVDD = 1.8, IOVDD = 2.5 };
+                BoardSupplies supplies = new BoardSupplies { AVDD = 1.5, DVDD = 1.2, DVDDIO = 1.8, HPVDD = 3.3, I2CVDD = 1.8, IOVDD = 2.3 };
                 supplies.EN_AVDD = supplies.EN_DVDD = supplies.EN_5V = true;
                 Assert.Equal(0x23, supplies.enables);
                 Assert.True(board.SetBoardSupplies(supplies));
                 Assert.True(board.UpdateDeviceInfo());
 
                 BoardSupplies read = board.connectedDevice.SupplyVoltages;
-                Assert.Equal(new[] { 1.5, 1.2, 1.8, 3.3, 1.8, 2.5 }, new[] { read.AVDD, read.DVDD, read.DVDDIO, read.HPVDD, read.I2CVDD, read.IOVDD });
+                Assert.Equal(new[] { 1.5, 1.2, 1.8, 3.3, 1.8, 2.3 }, new[] { read.AVDD, read.DVDD, read.DVDDIO, read.HPVDD, read.I2CVDD, read.IOVDD });
                 Assert.True(read.EN_AVDD && read.EN_DVDD && read.EN_5V);
                 Assert.False(read.EN_DVDDIO || read.EN_HPVDD || read.EN_3V3 || read.SupplyAuto);
                 AI3ComFixture.WaitFor(() => reported != null);
-                Assert.Equal(2.5, reported.Supplies.IOVDD);
+                Assert.Equal(2.3, reported.Supplies.IOVDD);
                 Assert.Equal(0x23, reported.Supplies.enables);
             }
             finally
@@ -168,6 +168,8 @@ namespace Tests
             Assert.Equal(playback.GetWord(), pbRead.GetWord());
             Assert.Equal(8, recRead.GetChannel(5));
             Assert.Equal(1, recRead.GetChannel(1));
+            Assert.True(board.SetDAIRecordChannelMap(recRead));
+            Assert.Equal(record.GetWord(), recRead.GetWord());
         }
 
         [Fact]

@@ -312,6 +312,8 @@ namespace Tests
             string defaults = BoardFile("/settings", "defaults.mxc");
             FpgaUpdate fu = Open<FpgaUpdate>("fPGAUpdateToolStripMenuItem", "fpgaUpdateForm");
             AI2Program.Wait(() => p.Ui(() => AI2Program.Get<WelrevexButton>(fu, "btnOpenFile").Enabled));
+            p.Ui(() => { AI2Program.Get<WelrevexComboBox>(fu, "cmbFileList").SelectedIndex = -1; AI2Program.Call(fu, "btnProgFpgaFromList_Click", null, EventArgs.Empty); });
+            Assert.Equal("No file selected", p.Ui(() => AI2Program.Get<ToolStripStatusLabel>(fu, "slStatus").Text));
             string image = Path.Combine(Path.GetTempPath(), "update.mxf");
             File.WriteAllBytes(image, Enumerable.Range(0, 500).Select(i => (byte)(i * 7)).ToArray());
             p.Ui(() =>
@@ -336,6 +338,8 @@ namespace Tests
             string defaults = BoardFile("/settings", "defaults.mxc");
             DefaultsForm df = Open<DefaultsForm>("setDefaultsToolStripMenuItem", "DefForm");
             Assert.Equal("Defaults file successfully read", p.Ui(() => AI2Program.Get<ToolStripStatusLabel>(df, "slStatus").Text));
+            p.Ui(() => { AI2Program.Get<TextBox>(df, "txtPllRatio").Text = "123456789"; AI2Program.Call(df, "WriteDefaults"); });
+            Assert.Equal("Invalid value", p.Ui(() => AI2Program.Get<ToolStripStatusLabel>(df, "slStatus").Text));
             p.Ui(() =>
             {
                 AI2Program.Get<WelrevexNumericUpDown[]>(df, "numSupplies")[0].ValueFloat = 2.5;
@@ -382,6 +386,7 @@ namespace Tests
 
             p.ConnectHandled();
             p.Ui(() => fw.Close());
+            StandIns.StopPolling(AI2Program.Get<btlComm.btlComm>(fw, "bootloader"));
         }
     }
 }

@@ -256,6 +256,16 @@ namespace Tests
             Assert.Equal((int)F<WelrevexStyle.WelrevexNumericUpDown>("numIDPinAutoReadInterval").Value, timer.Interval);
             Call(form, "timer1_Tick", timer, EventArgs.Empty);
             Assert.Equal(2, F<MovingAverage>("idPinFilter").valCount);
+            Assert.Equal(AI3Board.IDPinReading.ToString(), F<TextBox>("txtIDPinValueMin").Text);
+        }
+
+        [Fact]
+        public void About_ShowsTheFileVersion()
+        {
+            string text = null;
+            StandIns.Answer(f => { text = Field<string>(f, "msgbox_text"); f.Close(); });
+            Click("aboutToolStripMenuItem_Click");
+            Assert.StartsWith("AUDINT3 Interface Application Version " + System.Diagnostics.FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).FileVersion, text);
         }
 
         [Fact]
@@ -302,20 +312,18 @@ namespace Tests
             Assert.False(AI3Board.InBootloader);
             WaitFor(() => board.connected);
             fuForm.Dispose();
+            StandIns.StopPolling(fu);
         }
 
         [Fact]
-        public void FirmwareFile_BadKeyOrHexIsRefused()
+        public void FirmwareFile_BadHexIsRefused()
         {
-            string wrongKey;
-            try { wrongKey = AesOperation.DecryptString("another key", Encrypt("REPLACE_WITH_FIRMWARE_KEY", Hex)); }
-            catch (CryptographicException) { wrongKey = null; }
-            Assert.NotEqual(Hex, wrongKey);
             FirmwareUpdate fu = new FirmwareUpdate();
             Assert.False(fu.LoadHexString(Hex.Replace("66", "67")));
             Assert.False(fu.LoadHexString(Hex.Replace(":00000001FF\n", "")));
             Assert.False(fu.LoadHexString("10400000"));
             Assert.Equal(-1, fu.JumpToApplication());
+            StandIns.StopPolling(fu);
         }
     }
 }

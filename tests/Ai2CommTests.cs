@@ -24,6 +24,7 @@ namespace Tests
 
         public void Dispose()
         {
+            StandIns.StopPolling(board);
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
             AI2Board.InBootloader = false;
         }
@@ -32,13 +33,14 @@ namespace Tests
         public void GetBoardInfo_ReportsFirmwareAndSupplies()
         {
             ai2Comm.BoardInfo info = new ai2Comm.BoardInfo();
-            ai2Comm.BoardSupplies supplies = new ai2Comm.BoardSupplies { AVDD = 1.8, DVDD = 1.2, DVDDIO = 1.8, HPVDD = 5.0, I2CVDD = 3.3, CNVDD = 1.8 };
+            ai2Comm.BoardSupplies supplies = new ai2Comm.BoardSupplies { AVDD = 1.8, DVDD = 1.2, DVDDIO = 1.8, HPVDD = 5.0, I2CVDD = 3.3, CNVDD = 1.14 };
             Assert.True(board.SetSupplies(ref supplies));
             Assert.True(board.GetBoardInfo(ref info));
             Assert.Equal(AI2Board.FirmwareRevision, info.FWRev);
             Assert.StartsWith("AUDINT002", info.productString);
             Assert.Equal(5.0, info.supplyVoltages.HPVDD);
             Assert.Equal(3.3, info.supplyVoltages.I2CVDD);
+            Assert.Equal(1.14, info.supplyVoltages.CNVDD);
         }
 
         [Fact]

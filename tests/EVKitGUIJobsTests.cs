@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using EVKitGUILibrary;
 using Stubs;
 using Xunit;
+using static Tests.StandIns;
 
 namespace Tests
 {
@@ -55,20 +56,6 @@ namespace Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
-        }
-
-        /// <summary>Once a modal window is up (a file dialog, a prompt), hands it to answer.</summary>
-        static void Answer(Action<Form> answer, string type = null)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (type == null || x.GetType().Name == type));
-                if (f == null) return;
-                Application.Idle -= idle;
-                answer(f);
-            };
-            Application.Idle += idle;
         }
 
         /// <summary>Types path into a file dialog's name box and presses Save / Open.</summary>
@@ -222,6 +209,13 @@ namespace Tests
             FileDialog(definition);
             Click("convertBFTableToRegMapFileToolStripMenuItem");
             Assert.Contains("GAIN", Desktop("Converted_RegisterDefinitionFiles", "Testregmap_" + (string)Call(gui, "getDateAsString") + ".txt"));
+            // A definition with no Import line is refused with a message.
+            File.WriteAllText(definition, "title\n");
+            bool refused = false;
+            FileDialog(definition);
+            Answer(f => { refused = true; Press(f, "OK"); }, "MessageBoxForm");
+            Click("convertBFTableToRegMapFileToolStripMenuItem");
+            Assert.True(refused);
             File.Delete(definition);
         }
 
@@ -254,8 +248,10 @@ namespace Tests
             string version = ((string)Get(gui, "exeVer")).Replace(".", "");
             Assert.Contains("<spirit:displayName>Speaker Volume</spirit:displayName>", Desktop(Product + "_Exported_Files\\Register_Map", gui.ProductName + "_pdp_regmap_" + version + ".txt"));
 
-            Answer(f => { Assert.IsType<SplashScreen.SplashScreenForm>(f); f.Close(); });
+            Form about = null;
+            Answer(f => { about = f; f.Close(); });
             Click("aboutToolStripMenuItem");
+            Assert.IsType<SplashScreen.SplashScreenForm>(about);
         }
 
         /// <summary>A SoundWire master register map: one register at 0x220 of two fields.</summary>

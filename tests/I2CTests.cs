@@ -63,11 +63,13 @@ namespace Tests
             byte[] found = new byte[128];
             byte count = comm.intConn.deviceSearch_operator(ref found);
             Assert.Equal(new byte[] { 0x70, 0x90 }, found.Take(count));
-            Assert.True(comm.intConn.isDUTPresent_operator(0x70));
             Assert.False(comm.intConn.isDUTPresent_operator(0x72));
 
             var writes = new List<Tuple<int, int>> { Tuple.Create(0x2000, 0x12), Tuple.Create(0x2001, 0x34), Tuple.Create(0x2040, 0x56) };
             Assert.True(comm.i2cRW.I2C_WriteBytes_List_operator(writes));
+            // A presence probe stores nothing, also with the amplifier's pointer on a written register.
+            I2CBus.Shared.Write(0x70, new byte[] { 0x20, 0x40 });
+            Assert.True(comm.intConn.isDUTPresent_operator(0x70));
             Assert.Equal(0x56, I2CBus.Shared.Peek(0x70, 0x2040));
 
             var read = new List<Tuple<int, int>>();

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Audio;
 using AUDINT003Comms;
 using Stubs;
@@ -45,11 +46,25 @@ namespace Tests
             I2CBus.Shared.Reset();
         }
 
-        /// <summary>An AI3COM or ai2Comm looks for its board on a timer for the process's life (and connects to it): stop it.</summary>
+        /// <summary>Once a modal window is up (a file dialog, a prompt), hands it to answer.</summary>
+        public static void Answer(Action<Form> answer, string type = null)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (type == null || x.GetType().Name == type));
+                if (f == null) return;
+                Application.Idle -= idle;
+                answer(f);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>An AI3COM, ai2Comm or bootloader link looks for its board on a timer for the process's life (and connects to it): stop it.</summary>
         public static void StopPolling(object board)
         {
             if (board == null) return;
-            string timer = board is AI3COM ? "ConnectionTimer" : "tmrConnect";
+            string timer = board is AI3COM ? "ConnectionTimer" : board is AUDINT003Interface.FirmwareUpdate ? "connectionTimer" : "tmrConnect";
             ((System.Threading.Timer)board.GetType().GetField(timer, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(board))?.Dispose();
         }
     }

@@ -566,12 +566,12 @@ namespace ai2Comm
             txBuffer[1] = 0x30; //Command
             // Volts are sent in 20 mV units; 3.3 V becomes 165. Anything above 5.1 V no longer
             // fits in one byte.
-            txBuffer[3] = (byte)(supplySettings.AVDD * 50);
-            txBuffer[4] = (byte)(supplySettings.DVDD * 50);
-            txBuffer[5] = (byte)(supplySettings.DVDDIO * 50);
-            txBuffer[6] = (byte)(supplySettings.HPVDD * 50);
-            txBuffer[7] = (byte)(supplySettings.I2CVDD * 50);
-            txBuffer[8] = (byte)(supplySettings.CNVDD * 50);
+            txBuffer[3] = (byte)Math.Round(supplySettings.AVDD * 50);
+            txBuffer[4] = (byte)Math.Round(supplySettings.DVDD * 50);
+            txBuffer[5] = (byte)Math.Round(supplySettings.DVDDIO * 50);
+            txBuffer[6] = (byte)Math.Round(supplySettings.HPVDD * 50);
+            txBuffer[7] = (byte)Math.Round(supplySettings.I2CVDD * 50);
+            txBuffer[8] = (byte)Math.Round(supplySettings.CNVDD * 50);
 
             if (!USBSendAndReceive(txBuffer, 0)) return false;
             if (inputBuffer[2] != 1) return false;

@@ -108,7 +108,7 @@ namespace AUDINT002GUI
                 fileOps.PllRatio = uint.Parse(txtPllRatio.Text.Trim(), NumberStyles.HexNumber);
                 fileOps.PllHiRes = chkPllHiRes.Checked;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 slStatus.Text = "Invalid value";
                 return false;

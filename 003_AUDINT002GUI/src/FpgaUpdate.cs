@@ -133,7 +133,7 @@ namespace AUDINT002GUI
 
         private void btnProgFpgaFromList_Click(object sender, EventArgs e)
         {
-            if (((string) this.cmbFileList.SelectedItem) == string.Empty)
+            if (string.IsNullOrEmpty((string) this.cmbFileList.SelectedItem))
             {
                 this.slStatus.Text = "No file selected";
             }

@@ -1230,12 +1230,12 @@ namespace AUDINT003Comms
             txBuffer[1] = (byte)Commands.BoardSupplies;
             // Each voltage is scaled by 50 and truncated to a byte. For example, 1.8 V gives 90.
             // Values above 5.1 V wrap around.
-            txBuffer[3] = (byte)(supplies.AVDD * 50);
-            txBuffer[4] = (byte)(supplies.DVDD * 50);
-            txBuffer[5] = (byte)(supplies.DVDDIO * 50);
-            txBuffer[6] = (byte)(supplies.HPVDD * 50);
-            txBuffer[7] = (byte)(supplies.I2CVDD * 50);
-            txBuffer[8] = (byte)(supplies.IOVDD * 50);
+            txBuffer[3] = (byte)Math.Round(supplies.AVDD * 50);
+            txBuffer[4] = (byte)Math.Round(supplies.DVDD * 50);
+            txBuffer[5] = (byte)Math.Round(supplies.DVDDIO * 50);
+            txBuffer[6] = (byte)Math.Round(supplies.HPVDD * 50);
+            txBuffer[7] = (byte)Math.Round(supplies.I2CVDD * 50);
+            txBuffer[8] = (byte)Math.Round(supplies.IOVDD * 50);
             txBuffer[10] = (byte)(supplies.SupplyAuto ? 0x01 : 0x00);
             txBuffer[11] = supplies.enables;
 
@@ -1578,13 +1578,11 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Board returned fail status");
                 return false;
             }
-            // In the reply, the playback map stays in bytes 5 to 8 even when only the record map
-            // was set. The record map passed in is therefore overwritten with the playback map's
-            // bytes.
-            map.SetByte(0, this.rxBuf[5]);
-            map.SetByte(1, this.rxBuf[6]);
-            map.SetByte(2, this.rxBuf[7]);
-            map.SetByte(3, this.rxBuf[8]);
+            // The reply holds the record map actually applied in bytes 9 to 12.
+            map.SetByte(0, this.rxBuf[9]);
+            map.SetByte(1, this.rxBuf[10]);
+            map.SetByte(2, this.rxBuf[11]);
+            map.SetByte(3, this.rxBuf[12]);
             _log.LogEntryFinish(true, "Record map = 0x" + map.GetWord().ToString("X8"));
             return true;
         }

@@ -82,6 +82,7 @@ namespace AUDINT003Interface
 
             valArray = new int[count];
             arraySize = count;
+            clear();
 
         }
 
@@ -90,8 +91,8 @@ namespace AUDINT003Interface
             valCount = 0;
             arrayIndex = 0;
             sum = 0;
-            // The constructor does not call this, so min starts at 0; int.MaxValue here lets the
-            // first value set the minimum. max starts at 0, so it never reports below 0.
+            // int.MaxValue lets the first value set the minimum. max starts at 0, so it never
+            // reports below 0.
             min = int.MaxValue;
             max = 0;
         }

@@ -868,7 +868,13 @@ namespace AUDINT003Interface
         /// </summary>
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // ClickOnce has no types under Mono: its TypeLoadException falls back to the file version.
+            try { aboutDeployedVersion(); }
+            catch (TypeLoadException) { aboutFileVersion(); }
+        }
 
+        private void aboutDeployedVersion()
+        {
             // Network-deployed installs report the deployment version. Other installs report the
             // entry assembly's file version.
             if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
@@ -878,9 +884,14 @@ namespace AUDINT003Interface
             }
             else
             {
-                System.Diagnostics.FileVersionInfo appInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
-                MessageBox.Show("AUDINT3 Interface Application Version " + appInfo.FileVersion + Environment.NewLine + "(c) 2020 Contoso Audio Corp.");
+                aboutFileVersion();
             }
+        }
+
+        private void aboutFileVersion()
+        {
+            System.Diagnostics.FileVersionInfo appInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location);
+            MessageBox.Show("AUDINT3 Interface Application Version " + appInfo.FileVersion + Environment.NewLine + "(c) 2020 Contoso Audio Corp.");
         }
 
         /// <summary>

@@ -19,8 +19,7 @@ namespace EVKitGUILibrary
         public int RSTAddress = -1;
         public int TestModeRegister = -1;
         /// <summary>
-        /// The two bytes that put the device in test mode. The sources hold no code: -1 matches no
-        /// byte written.
+        /// The two bytes that put the device in test mode; -1 matches no byte written.
         /// </summary>
         public int[] TestModeCode = { -1, -1 };
         public string ENBitName;

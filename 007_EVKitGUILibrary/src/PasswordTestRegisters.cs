@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace EVKitGUILibrary
 {
     /// <summary>
-    /// The Ctrl+T gate in front of the test registers (EVKitGUI.showGUITestMode). The password is
-    /// not part of these sources, so no entry opens the gate.
+    /// The Ctrl+T gate in front of the test registers (EVKitGUI.showGUITestMode). Every entry is
+    /// refused as an incorrect password, so the gate stays shut.
     /// </summary>
     internal class PasswordTestRegisters : Form
     {

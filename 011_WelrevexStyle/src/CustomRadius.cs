@@ -1,8 +1,8 @@
 namespace WelrevexStyle
 {
     /// <summary>
-    /// The corner radius the drop-down's model holds. The view draws its corners with a fixed arc,
-    /// so nothing reads a value from it yet.
+    /// The corner radius the drop-down's model holds. It holds no value: the view draws its
+    /// corners with a fixed arc.
     /// </summary>
     class CustomRadius
     {

@@ -2,7 +2,8 @@
 // One bus per process: the amplifier (DUT) at the 8-bit addresses named by STUB_DUT_ADDRESSES
 // (hex, comma separated; default 70) with 16-bit register addresses, and the board's temperature
 // sensor at 0x90 with 8-bit register addresses. Writes are stored, reads return them; the read-only
-// registers (the amplifier's REVID/DEVID, the sensor's temperature) ignore writes.
+// registers (the amplifier's REVID/DEVID, the sensor's temperature) ignore writes, and a write shorter
+// than the register address stores nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,12 +28,11 @@ namespace Stubs
         /// <summary>First AddressBytes bytes (big-endian) set the pointer; the rest are stored from there.</summary>
         public void Write(IList<byte> data)
         {
+            // A write shorter than the register address is only part of an address: nothing is stored.
+            if (data.Count < AddressBytes) return;
             int i = 0;
-            if (data.Count >= AddressBytes)
-            {
-                pointer = 0;
-                for (; i < AddressBytes; i++) pointer = (pointer << 8) | data[i];
-            }
+            pointer = 0;
+            for (; i < AddressBytes; i++) pointer = (pointer << 8) | data[i];
             for (; i < data.Count; i++)
             {
                 if (ReadOnly.Contains(pointer)) continue;

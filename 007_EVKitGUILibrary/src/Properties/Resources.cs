@@ -3,8 +3,8 @@ using System.Drawing;
 namespace EVKitGUILibrary.Properties
 {
     /// <summary>
-    /// Status images of the GUI (test-mode lamp, interrupt lamps). The images themselves are not
-    /// part of the sources: each one is a placeholder square of its size, filled with its colour.
+    /// Status images of the GUI (test-mode lamp, interrupt lamps): each one is a square of its
+    /// size, filled with its colour.
     /// </summary>
     internal static class Resources
     {

@@ -355,16 +355,18 @@ namespace RegmapInputReader
                 using (StreamReader bf_reader = bfDefFileStream)
                                 {
                 int ind = 0;
-                // Skips lines until one whose first cell is "Import". Finding it on exactly the
-                // tenth line is still treated as a failure because ind equals 10.
+                // Skips lines until one whose first cell is "Import", or to the end of the file.
+                // Finding it on exactly the tenth line is still treated as a failure because ind
+                // equals 10.
                 do
                 {
                     line = bf_reader.ReadLine();
+                    if (line == null) break;
                     string[] snippets = line.Split(charsDelim);
                     ind++;
                 } while ((line.Split(charsDelim)[0] != "Import") && (ind != 10));
 
-                if (ind == 10)
+                if (ind == 10 || line == null)
                 {
                     MessageBox.Show("Could not parse Bitfield definition resource");
                     return regmapFileAsString;
