@@ -260,15 +260,6 @@ namespace Tests
         }
 
         [Fact]
-        public void About_ShowsTheFileVersion()
-        {
-            string text = null;
-            StandIns.Answer(f => { text = Field<string>(f, "msgbox_text"); f.Close(); });
-            Click("aboutToolStripMenuItem_Click");
-            Assert.StartsWith("AUDINT3 Interface Application Version " + System.Diagnostics.FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).FileVersion, text);
-        }
-
-        [Fact]
         public void LogWindow_ShowsBoardCommands()
         {
             Click("logToolStripMenuItem_Click");

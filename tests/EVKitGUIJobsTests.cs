@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using EVKitGUILibrary;
 using Stubs;
 using Xunit;
-using static Tests.StandIns;
 
 namespace Tests
 {
@@ -56,6 +55,20 @@ namespace Tests
                 yield return c;
                 foreach (Control d in All(c)) yield return d;
             }
+        }
+
+        /// <summary>Once a modal window is up (a file dialog, a prompt), hands it to answer.</summary>
+        static void Answer(Action<Form> answer, string type = null)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (type == null || x.GetType().Name == type));
+                if (f == null) return;
+                Application.Idle -= idle;
+                answer(f);
+            };
+            Application.Idle += idle;
         }
 
         /// <summary>Types path into a file dialog's name box and presses Save / Open.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Windows.Forms;
 using Audio;
 using AUDINT003Comms;
 using Stubs;
@@ -44,20 +43,6 @@ namespace Tests
             Environment.SetEnvironmentVariable("STUB_BOARDS", null);
             Environment.SetEnvironmentVariable("STUB_DUT_ADDRESSES", null);
             I2CBus.Shared.Reset();
-        }
-
-        /// <summary>Once a modal window is up (a file dialog, a prompt), hands it to answer.</summary>
-        public static void Answer(Action<Form> answer, string type = null)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && (type == null || x.GetType().Name == type));
-                if (f == null) return;
-                Application.Idle -= idle;
-                answer(f);
-            };
-            Application.Idle += idle;
         }
 
         /// <summary>An AI3COM, ai2Comm or bootloader link looks for its board on a timer for the process's life (and connects to it): stop it.</summary>
