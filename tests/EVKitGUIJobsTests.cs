@@ -18,12 +18,7 @@ namespace Tests
 
         void Start(string boards, string duts = "70", Action<EVKitGUI> settings = null)
         {
-            StandIns.Plug(boards, duts);
-            MAX98396.Program.UniversalizeDeviceInfo();
-            gui = MAX98396.Program.CreateGUI();
-            settings?.Invoke(gui);
-            gui.Show();
-            Application.DoEvents();
+            gui = StandIns.Start009(boards, duts, settings);
         }
 
         public void Dispose()

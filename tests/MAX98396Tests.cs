@@ -18,11 +18,7 @@ namespace Tests
 
         void Start(string boards)
         {
-            StandIns.Plug(boards);
-            MAX98396.Program.UniversalizeDeviceInfo();
-            gui = MAX98396.Program.CreateGUI();
-            gui.Show();
-            Application.DoEvents();
+            gui = StandIns.Start009(boards);
         }
 
         public void Dispose()

@@ -34,6 +34,18 @@ namespace Tests
             Universals.dict_DUTSWID_TO_SWENUM.Clear();
         }
 
+        /// <summary>Plugs in the boards and opens 009's window as its Program does; settings act before it shows.</summary>
+        public static EVKitGUILibrary.EVKitGUI Start009(string boards, string duts = "70", Action<EVKitGUILibrary.EVKitGUI> settings = null)
+        {
+            Plug(boards, duts);
+            MAX98396.Program.UniversalizeDeviceInfo();
+            EVKitGUILibrary.EVKitGUI gui = MAX98396.Program.CreateGUI();
+            settings?.Invoke(gui);
+            gui.Show();
+            System.Windows.Forms.Application.DoEvents();
+            return gui;
+        }
+
         /// <summary>Unplugs every board and lets go of the links the last I2C.Communication made.</summary>
         public static void Unplug()
         {
