@@ -292,13 +292,14 @@ namespace Tests
             // What a SoundWire part's program sets: the capability, its slaves' ID and part ID, the master's map.
             Audio.Universals.soundWireCapable = true;
             GlobalBFC.attachToBFC2(MasterMap());
-            Start("ai2", "70", g => { g.ValidSWAddresses = new[] { (Dut >> 1) & 0x0F }; g.SW_PARTID = 0x9601; });
+            Start("ai2", "70,72", g => { g.ValidSWAddresses = new[] { 8, 9 }; g.SW_PARTID = 0x9601; });
 
             ((RadioButton)Get(gui, "welrevexRadioButtonSoundWire")).Checked = true;
             Assert.Equal("Connect", ((Button)Get(gui, "buttonConnect")).Text);
             Click("buttonConnect");
-            Assert.Equal(new List<int> { 8 }, gui.I2CAddressesOnBus);
+            Assert.Equal(new List<int> { 8, 9 }, gui.I2CAddressesOnBus);
             Assert.Equal(1, Audio.Universals.dict_DUTSWID_TO_SWENUM[8]);
+            Assert.Equal(2, Audio.Universals.dict_DUTSWID_TO_SWENUM[9]);
             Assert.Equal("EV System Ready", gui.welrevexStatusStrip1.Items[3].Text);
 
             DataGridView grid = (DataGridView)Get(gui, "dataGridViewSWINT");

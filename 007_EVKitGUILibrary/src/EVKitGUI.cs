@@ -415,17 +415,14 @@ namespace EVKitGUILibrary
 
 				Dictionary<int, byte[]> detectedSWStatus = new Dictionary<int, byte[]>();
 
-				byte[] swEnumID = new byte[6];
 				// Slave number 0 is skipped, and only slots flagged by
 				// extractDevAddrFromSlvAttached are queried. The loop stops before 12, matching
 				// the 12-entry array.
 				for (byte slv_num = 1; slv_num < 12; slv_num++)
 				{
+					byte[] swEnumID = new byte[6];
 					if (enumeration_slaves[slv_num] != 0 && SingletonConn.GlobalConn.GCON.ai2_LocI2CWriteAndRead_GetWelrevexEnumerations_operator(slv_num, SW_PARTID, ref swEnumID))
 					{
-						// Each entry holds the same swEnumID array by reference, because swEnumID
-						// is allocated once outside the loop. Every entry therefore ends up
-						// showing the contents of the last successful read.
 						detectedSWStatus.Add(slv_num, swEnumID);
 						deviceFound = true;
 						writeToStatusStrip("Soundwire Device Detected", ssIndex.Hardware);
