@@ -1228,7 +1228,7 @@ namespace AUDINT003Comms
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.BoardSupplies;
-            // Each voltage is scaled by 50 and truncated to a byte. For example, 1.8 V gives 90.
+            // Each voltage is scaled by 50 and rounded to a byte. For example, 1.8 V gives 90.
             // Values above 5.1 V wrap around.
             txBuffer[3] = (byte)Math.Round(supplies.AVDD * 50);
             txBuffer[4] = (byte)Math.Round(supplies.DVDD * 50);
