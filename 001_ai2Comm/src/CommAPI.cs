@@ -637,10 +637,9 @@ namespace ai2Comm
                 txBuffer[3] = (byte)(i+1); //This is a 1-based index
                 if (!USBSendAndReceive(txBuffer, 0)) return false;
                 if (inputBuffer[2] != 1) return false;
-                // If the board returns a different index than the one asked for, the same index is
-                // asked for again on the next pass. The name in that reply is still added, and
-                // there is no limit on retries.
-                if (inputBuffer[4] != txBuffer[3]) i--;
+                // If the board returns a different index than the one asked for, the listing
+                // fails and that reply's name is not added.
+                if (inputBuffer[4] != txBuffer[3]) return false;
                 int count = 0;
                 while (inputBuffer[5 + count] != 0) count++;
                 fileList.Add(Encoding.UTF8.GetString(inputBuffer, 5, count));
