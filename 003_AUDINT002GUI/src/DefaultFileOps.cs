@@ -83,6 +83,11 @@ namespace AUDINT002GUI
         {           
             lines = File.ReadAllLines(path);
 
+            // forget tag positions from any earlier file
+            lineSupplyAVDD = lineSupplyDVDD = lineSupplyDVDDIO = lineSupplyHPVDD = -1;
+            lineActionSW1 = lineActionSW2 = lineActionSW3 = lineActionInt = lineActionPU = -1;
+            lineFpgaFile = lineI2CBaud = lineUSBMode = linePLLRatio = -1;
+
             // see what lines have desired tags
             for (int i = 0; i < lines.Length; i++)
             {
@@ -136,7 +141,7 @@ namespace AUDINT002GUI
                     // see which type it is
                     if (actionStr.Contains("i2c"))
                         type = ACTION_TYPES.I2C;
-                    else if (actionStr.Contains("boardreset"))
+                    else if (actionStr.Contains("boardreset") || actionStr.Contains("cpureset"))
                         type = ACTION_TYPES.CPURESET;
                     else if (actionStr.Contains("fpgareset"))
                         type = ACTION_TYPES.FPGARESET;
