@@ -146,7 +146,15 @@ namespace AUDINT002GUI
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     // Create file
-                    outFile = new FileStream(saveFileDialog.FileName, FileMode.Create, FileAccess.Write);
+                    try
+                    {
+                        outFile = new FileStream(saveFileDialog.FileName, FileMode.Create, FileAccess.Write);
+                    }
+                    catch (Exception)
+                    {
+                        board.FileClose();
+                        throw;
+                    }
 
                     slStatus.Text = "Reading file";
 
@@ -212,7 +220,15 @@ namespace AUDINT002GUI
                     return;
                 }
 
-                inFile = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
+                try
+                {
+                    inFile = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
+                }
+                catch (Exception)
+                {
+                    board.FileClose();
+                    throw;
+                }
 
                 slStatus.Text = "Writing file";
 
