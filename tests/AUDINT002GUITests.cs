@@ -221,6 +221,8 @@ namespace Tests
             Assert.Contains("Baud rate changed to 100kHz", p.Log);
             Enter("txtI2CBaudRate", "5000", "txtI2CBaudRate_KeyPress");
             Assert.Contains("Desired baud rate of 5000kHz is out of range.", p.Log);
+            Enter("txtI2CBaudRate", "", "txtI2CBaudRate_KeyPress");
+            Assert.EndsWith("Desired baud rate of 0kHz is out of range.", p.Log);
             Enter("txtI2CBaudRate", "400", "txtI2CBaudRate_KeyPress");
         }
 
@@ -254,6 +256,8 @@ namespace Tests
             Assert.Equal(0x02, FpgaRegister(2));
             Assert.Equal(0x02, FpgaRegister(3));
 
+            Enter("txtBoardConfigPllOutFrequency", "", "txtBoardConfigPll_KeyPress");
+            Assert.EndsWith("Invalid PLL frequency", p.Log);
             Enter("txtBoardConfigPllOutFrequency", "24576", "txtBoardConfigPll_KeyPress");
             Assert.Contains("PLL Ratio successfully set to 0x0020C49B", p.Log);
         }

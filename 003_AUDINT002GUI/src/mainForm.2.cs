@@ -467,7 +467,7 @@ namespace AUDINT002GUI
             if (e.KeyChar == '\r')
             {
                 // try to update the speed
-                desiredspeed = (Double.Parse(tb.Text) * 1000);
+                desiredspeed = (Double.TryParse(tb.Text, out desiredspeed) ? desiredspeed * 1000 : 0);
                 // range check it
                 if ((desiredspeed >= 50e3) && (desiredspeed <= 2e6))
                 {
@@ -560,8 +560,15 @@ namespace AUDINT002GUI
             if (e.KeyChar == '\r')
             {
                 // Both boxes are read in kHz, so 12000 becomes 12 MHz.
-                reffreq = double.Parse(this.txtBoardConfigPllRefFrequency.Text) * 1e3;
-                outfreq = double.Parse(this.txtBoardConfigPllOutFrequency.Text) * 1e3;
+                if (!double.TryParse(this.txtBoardConfigPllRefFrequency.Text, out reffreq) ||
+                    !double.TryParse(this.txtBoardConfigPllOutFrequency.Text, out outfreq) ||
+                    reffreq == 0)
+                {
+                    appendOutputText("Invalid PLL frequency");
+                    return;
+                }
+                reffreq *= 1e3;
+                outfreq *= 1e3;
                 ratio = outfreq / reffreq;
                 // check to see if we can use the integer bit
                 if (ratio < 4096)
@@ -717,7 +724,7 @@ namespace AUDINT002GUI
             else if ((e.KeyCode == Keys.Add) || (e.KeyCode == Keys.Oemplus))
             {
                 e.Handled = true;
-                this.numI2CReadCount.Value++;
+                if (this.numI2CReadCount.Value < this.numI2CReadCount.Maximum) this.numI2CReadCount.Value++;
                 return;
             }
             else if ((e.KeyCode == Keys.OemMinus) || (e.KeyCode == Keys.Subtract))
