@@ -260,6 +260,12 @@ namespace AUDINT002GUI
         /// </summary>
         private void cbBoardConnected(bool cnect)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action<bool>(cbBoardConnected), new object[] { cnect });
+                return;
+            }
+
             if (!cnect)
             {
                 connected = false;
