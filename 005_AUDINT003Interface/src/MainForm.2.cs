@@ -281,6 +281,8 @@ namespace AUDINT003Interface
                             str += cmbI2CSlaveAddress.Text[sIndex].ToString();
                     }
                     str = str.ToUpper();
+                    if (str.Length == 0)
+                        return;
 
                     // A typed "0x" prefix is dropped, so "0x3a" becomes "3A" before padding.
                     if (str.Length == 4 && str.Substring(0, 2) == "0X")
