@@ -290,11 +290,11 @@ namespace AUDINT003Interface
                 else
                 {
                     byte[] myWriteDataBytes = { };
-                    if ((string)cmbI2CDataOut.SelectedItem != "")
+                    if (cmbI2CDataOut.Text != "")
                     {
                         // Non-hex characters such as spaces and "0x" separators are dropped first.
                         // "1A 2B" becomes the ASCII bytes of "1A2B".
-                        myWriteDataBytes = Encoding.ASCII.GetBytes(((string)cmbI2CDataOut.SelectedItem).Where(Uri.IsHexDigit).ToArray());
+                        myWriteDataBytes = Encoding.ASCII.GetBytes(cmbI2CDataOut.Text.Where(Uri.IsHexDigit).ToArray());
 
                         int j = 0;
                         // Packs hex digit pairs in place, so j always trails i. For example,
@@ -453,6 +453,7 @@ namespace AUDINT003Interface
 
             // The old items are cleared, but i2cDeviceAddressList is not. Results from earlier
             // searches build up in it, and Distinct below removes exact repeats only.
+            cmbI2CSlaveAddress.DataSource = null;
             cmbI2CSlaveAddress.Items.Clear();
 
             this.AddTextOutputStringApi("Find all I2C Devices", Color.Black);
@@ -505,6 +506,7 @@ namespace AUDINT003Interface
             {
                 // The "Not Found" placeholder is what UpdateModeSelection checks to leave only the
                 // I2C tab enabled.
+                cmbI2CSlaveAddress.DataSource = null;
                 cmbI2CSlaveAddress.Items.Add("Not Found");
                 this.AddTextOutputString(string.Format("Search Complete, No Devices Found at {0}\r\n", DateTime.Now.ToString("h:mm:ss")), Color.Purple, 25);
             }
@@ -592,43 +594,43 @@ namespace AUDINT003Interface
                     else
                         myAudioDevice.SetRegisterBit(registerIndex, 4, stateChar);
 
-                    // In these cases the enable bit is always written as '0', whatever the
-                    // checkbox state. Each supply has its own bit, 1 through 7.
+                    // In these cases the enable bit follows the checkbox state. Each supply
+                    // has its own bit, 1 through 7.
                     switch (cbName)
                     {
                         case "chkBoardConfigEnSupplyDVDD":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE;// Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 1, stateChar);
                             break;
                         case "chkBoardConfigEnSupplyDVDDIO":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 2, stateChar);
                             break;
                         case "chkBoardConfigEnSupply5V":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 3, stateChar);
                             break;
                         case "chkBoardConfigEnSupply3V3":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 4, stateChar);
                             break;
                         case "chkBoardConfigEnSupplyHPVDD":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 5, stateChar);
                             break;
                         case "chkBoardConfigEnSupplyI2CVDD":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 6, stateChar);
                             break;
                         case "chkBoardConfigEnSupplyIOVDD":
                             registerIndex = CodecRegisters.POWER_SUPPLY_ENABLE; // Supply Enable Register
-                            stateChar = '0';
+                            stateChar = cb.Checked ? '1' : '0';
                             myAudioDevice.SetRegisterBit(registerIndex, 7, stateChar);
                             break;
                         default:
@@ -1224,13 +1226,15 @@ namespace AUDINT003Interface
 
         /// <summary>
         /// Enter recalibrates using 256 times the entered sample rate. Text that does not parse
-        /// throws out of this handler.
+        /// is ignored.
         /// </summary>
         private void txtMclkControlFrequency_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
             {
-                FrequencyCalibrate(Double.Parse(txtAudioControlSampleRate.Text) * 256);
+                double enteredRate;
+                if (Double.TryParse(txtAudioControlSampleRate.Text, out enteredRate))
+                    FrequencyCalibrate(enteredRate * 256);
                 e.Handled = true;
             }
         }
@@ -1507,7 +1511,7 @@ namespace AUDINT003Interface
 
                     // The reference is in millivolts: setting + 4500 + 218 per offset step,
                     // divided by 1000. For example, 0 and 0 give 4.5 V.
-                    refValue = (numIDPinReferenceVoltage.Value + 4500 + (218 * numIDPinReferenceOffset.Value)) / 1000.0;
+                    refValue = (double)(numIDPinReferenceVoltage.Value + 4500 + (218 * numIDPinReferenceOffset.Value)) / 1000.0;
 
                     // The code is a sixteenth of the reference. For example, code 8 with 4.5 V
                     // gives 2.250 V.
@@ -1526,7 +1530,7 @@ namespace AUDINT003Interface
 
                     // Divider formula: R = code / (16 - code) x pull-up. For example, code 8 with
                     // 49900 gives 49900.0. Code 16 cannot occur because of the range check above.
-                    txtIDReadingOhms.Text = ((IDbyte / (double)(0x10 - IDbyte)) * numIDPinPullupResistance.Value).ToString("0.0");
+                    txtIDReadingOhms.Text = ((IDbyte / (double)(0x10 - IDbyte)) * (double)numIDPinPullupResistance.Value).ToString("0.0");
                 }
                 else
                 {
