@@ -206,6 +206,8 @@ namespace AUDINT003Interface
         /// </summary>
         ~MainForm() 
         {
+            if (_automationServer == null) return;
+
             // Detach callbacks
             board.cbConnect -= ConnectionEventHandler;
             board._log.cbAppendLog -= LogEventHandler;
@@ -374,6 +376,7 @@ namespace AUDINT003Interface
             board.EnableAsyncReports(false);         
 
             _automationServer.Dispose();
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>
@@ -790,7 +793,7 @@ namespace AUDINT003Interface
             else if (e.KeyCode == Keys.Oemplus || e.KeyCode == Keys.Add) // + or Num+
             {
                 e.Handled = true;
-                numI2CReadCount.Value++;
+                if (numI2CReadCount.Value < numI2CReadCount.Maximum) numI2CReadCount.Value++;
             }
             else if (e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract) // - or Num-
             {
