@@ -707,6 +707,7 @@ namespace I2C
             List<List<Tuple<int, int>>> Collection = new List<List<Tuple<int, int>>>();
             foreach (List<int> block in shortList)
             {
+                if (block.Count == 0) { continue; }
                 reqdRegs = new List<Tuple<int, int>>();
                 retry = 0;
                 do
@@ -1012,6 +1013,7 @@ namespace I2C
                 result = SingletonINT.GlobalAI2.AI2.LocI2CDeviceSearch(ref numAddrs, ref deviceAddrs);      // dev scan in LOCAL mode
                 if (result == true)
                 {
+                    result = false;
                     // check for the sample addr
                     for (int devCnt = 0; devCnt < numAddrs; devCnt++)
                     {
