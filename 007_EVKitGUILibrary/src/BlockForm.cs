@@ -631,7 +631,7 @@ namespace EVKitGUILibrary
                                         value = (int)(Convert.ToInt32(tb.Text, 16));
                     RaiseBitFieldChanged(bfName, value);
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is ArgumentOutOfRangeException)
                 {
                     MessageBox.Show("Enter value in hexadecimal format");
                     value = 0;
@@ -937,7 +937,7 @@ namespace EVKitGUILibrary
         /// </summary>
         protected void updateWelrevexComboBox_Factor(object comp, int value, int factor)
         {
-            if (factor % 2 > 0)
+            if (factor == 0)
             {
                 return;
             }
