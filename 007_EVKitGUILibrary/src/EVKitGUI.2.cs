@@ -172,7 +172,7 @@ namespace EVKitGUILibrary
             List<int> except = new List<int> { hasRevID ? RevIDAddress : -1 };
             // Test registers are written only when they are shown and the active device is in test
             // mode. Otherwise they are excluded from the write.
-            if (Universals.testRegisterShown && DevAddr_to_TestMode[Universals.I2C_ADDRESS])
+            if (Universals.testRegisterShown && DevAddr_to_TestMode.ContainsKey(Universals.I2C_ADDRESS) && DevAddr_to_TestMode[Universals.I2C_ADDRESS])
             {
                 if (devID_regs.Count > 0)
                 {
@@ -645,6 +645,7 @@ namespace EVKitGUILibrary
                     tempFileReader.ReadMainRegMapFile(REVID_to_RegMapFile[revId]);
                     tempFileReader.fillDictionaries();
                     revIdToControlRegs.Add(revId, tempFileReader.regname_to_RegAddress_Dict.Values.ToList());
+                    revIdToControlRegs[revId].RemoveAll(x => tempFileReader.BitField_byAddr_List.Any(b => b.isTestBF() && b.address == x));
 
                     // We don't want the revid register
                     revIdToControlRegs[revId].RemoveAll(x => x == RevIDAddress);
@@ -779,9 +780,8 @@ namespace EVKitGUILibrary
                     {
                         tdat.Add(new RegisterAddressValuePair(p.Item1, p.Item2));
                     }
-                    // This lookup requires a revision ID entry for each device address, even when
-                    // none is displayed.
-                    configData.AddDevice(Universals.I2C_ADDRESS, dict_I2C_ADDR_TO_REVID[Universals.I2C_ADDRESS], cdat, tdat);
+                    // When no revision IDs are known, 255 is stored as the revision.
+                    configData.AddDevice(Universals.I2C_ADDRESS, dict_I2C_ADDR_TO_REVID.Count == 0 ? 255 : dict_I2C_ADDR_TO_REVID[Universals.I2C_ADDRESS], cdat, tdat);
                 }
                 Universals.I2C_ADDRESS = orgI2CAddr;
             }
