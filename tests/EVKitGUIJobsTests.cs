@@ -118,9 +118,16 @@ namespace Tests
             string prompt = null;
             Answer(f => { prompt = All(f).Select(c => c.Text).FirstOrDefault(t => t.Contains("no config data")); Press(f, "Load"); }, "DeviceMismatchForm");
             Load(path);
-            File.Delete(path);
             Assert.Equal("There is no config data for the device at address: 0x70.", prompt);
             Assert.Equal(0x66, I2CBus.Shared.Peek(Dut, 0x2041));
+
+            // In demo mode, skipping the prompt for that file loads nothing.
+            Dispose();
+            Start(null);
+            Answer(f => Press(f, "Skip"), "DeviceMismatchForm");
+            Load(path);
+            File.Delete(path);
+            Assert.Equal("File Load Canceled", gui.welrevexStatusStrip1.Items[0].Text);
         }
 
         [Fact]

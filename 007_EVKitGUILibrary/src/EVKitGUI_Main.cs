@@ -67,7 +67,16 @@ namespace EVKitGUILibrary
             else if (loadForm.fType == LoadConfigForm.FileType.userFile)
             {
                 string filePath = loadForm.userFileName;
-                file = new FileStream(filePath, FileMode.Open);
+                try
+                {
+                    file = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                }
+                catch
+                {
+                    writeToStatusStrip("File Access Failed", ssIndex.Alert);
+                    GUILogger.logMessage_TimeStamp(string.Format("File Load Canceled - File Access Error ({0})", filePath), Logger.logAction.logMsg);
+                    return;
+                }
 
                 writeToStatusStrip("File Loading", ssIndex.Alert);
                 GUILogger.logMessage(string.Format("Loading Configuration File ({0})", filePath), Logger.logAction.logMsg);
@@ -259,7 +268,11 @@ namespace EVKitGUILibrary
 
             // Demo mode updates only the GUI register model and never writes to a device; the same
             // revision, reset and device-ID registers are skipped as in the live path.
-            if (demoMode)
+            if (demoMode && addressToConfigDataKey[255] == -1)
+            {
+                // The user chose no file data for the demo device, so nothing is loaded.
+            }
+            else if (demoMode)
             {
                 // Only parse default reg map and load stuff quickly
                 foreach (RegisterAddressValuePair x in configData[addressToConfigDataKey[255]].AllRegisters)
@@ -379,10 +392,9 @@ namespace EVKitGUILibrary
                         }
                     }
 
-                    // anyErrors is reset per device and ANDed with each group write, so despite
-                    // its name it is true only when every group write for the last processed
+                    // anyErrors starts true and is ANDed with each group write of every device, so
+                    // despite its name it is true only when every group write of every processed
                     // device succeeded; it is what the method returns as success.
-                    anyErrors = true;
                     // Start writing regs by groups
                     foreach (RegistersWithConditions regGroup in registersGroupedByConditions)
                     {
