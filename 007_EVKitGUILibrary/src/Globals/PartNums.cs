@@ -37,7 +37,7 @@ namespace Globals
         public static string mHZ14_98513 = "MAX98513";
 
         public static string mHZ16_98709 = "MAX98709";
-        public static string mHZ16_98395 = "MAX98709";
+        public static string mHZ16_98395 = "MAX98395";
 
         public static string mHZ17_98050 = "MAX98050";
 
