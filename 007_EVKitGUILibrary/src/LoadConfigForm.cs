@@ -39,6 +39,8 @@ namespace EVKitGUILibrary
             // Closing a modal form only hides it, and Mono leaves the main window disabled after
             // a modal form hides itself instead.
             if (Modal) return;
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             this.Hide();
             // Hiding and cancelling keeps this instance alive, so the caller can still read fType
             // and the file names after Close(); the load buttons rely on this.
@@ -96,6 +98,8 @@ namespace EVKitGUILibrary
         private void label1_VisibleChanged(object sender, EventArgs e)
         {
             // The label is always visible, so this runs as the form shows or hides.
+            if (this.Visible)
+                fType = FileType.undefined;
             statusStripLoadForm.Items[0].Text = "";
         }
     }
