@@ -37,6 +37,8 @@ namespace Tests
             double actual = bridge.I2CSetBaudRate(400000);
             Assert.InRange(actual, 380000, 420000);
             Assert.Equal(actual, bridge.I2CGetBaudRate(), 3);
+            // Below the slowest rate, the board is set to that rate.
+            Assert.InRange(bridge.I2CSetBaudRate(50000), 78000, 80000);
             Assert.True(bridge.I2CDevicePresent(0x70));
         }
 

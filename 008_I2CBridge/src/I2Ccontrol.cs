@@ -545,7 +545,7 @@ namespace I2CBridge
         {
             // Inverse of the readback curve, with the rate taken in kHz. 100000 Hz gives 32083 ×
             // 100^-1.107 ≈ 196, which reads back as about 100.2 kHz.
-            Byte BRGvalue = (Byte)Math.Round(32083.0 * Math.Pow(desiredBaud / 1000.0, -1.107));
+            Byte BRGvalue = (Byte)Math.Min(255.0, Math.Round(32083.0 * Math.Pow(desiredBaud / 1000.0, -1.107)));
 
             if (!I2CSetBRG(BRGvalue))
                 return -1.0;
