@@ -1361,10 +1361,11 @@ namespace Welrevex.CmodComm.Firmware
 
             // Fall back to one byte at a time, framed by the chip select pin
             bool success = true;
-            // The fallback drives the chip select pin to 0 before the bytes and to 1 after them.
+            // The fallback drives the chip select pin to its active level before the bytes and to
+            // its inactive level after them.
             // It uses the numeric pin ID through CmodPinWrite, which sends a command only for pins
             // 0 to 15.
-            success &= this.CmodPinWrite(this.SpiConfigCSPinId, 0);
+            success &= this.CmodPinWrite(this.SpiConfigCSPinId, this.SpiConfigCSActiveHigh ? 1 : 0);
             for( i = 0; i < payloadLength; ++i)
             {
                 byte misoByte = 0xAA;
@@ -1374,7 +1375,7 @@ namespace Welrevex.CmodComm.Firmware
                         mosiData[i], out misoByte);
                 misoBuffer[i] = misoByte;
             }
-            success &= this.CmodPinWrite(this.SpiConfigCSPinId, 1);
+            success &= this.CmodPinWrite(this.SpiConfigCSPinId, this.SpiConfigCSActiveHigh ? 0 : 1);
 
             return success;
         }
@@ -1550,18 +1551,26 @@ namespace Welrevex.CmodComm.Firmware
                 int i = 0;
                 byte receivedDataSingleByte;
                 // All bytes but the last are read with ACK, and the final one with NACK to end the
-                // read. For a count of 3 that is two ACK reads and one NACK read. The read calls'
-                // return values are not checked.
+                // read. For a count of 3 that is two ACK reads and one NACK read. A failed read
+                // sends the stop and fails the call.
                 for( int j=(payloadReadCount - 1); j > 0; --j)
                 {
-                    this.LowLevelCommandWrappers.CmdA201_I2CReadACKMore(out
-                                       receivedDataSingleByte);
+                    if( this.LowLevelCommandWrappers.CmdA201_I2CReadACKMore(out
+                                       receivedDataSingleByte) == false )
+                    {
+                        this.LowLevelCommandWrappers.CmdA3_I2CStop();
+                        return (false);
+                    }
 
                     receivedData[i++] = receivedDataSingleByte;
                 }
 
-                this.LowLevelCommandWrappers.CmdA200_I2CReadNACKLast(out
-                               receivedDataSingleByte);
+                if( this.LowLevelCommandWrappers.CmdA200_I2CReadNACKLast(out
+                               receivedDataSingleByte) == false )
+                {
+                    this.LowLevelCommandWrappers.CmdA3_I2CStop();
+                    return (false);
+                }
 
                 receivedData[i++] = receivedDataSingleByte;
             }
