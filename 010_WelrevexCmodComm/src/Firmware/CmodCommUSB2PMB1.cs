@@ -310,9 +310,9 @@ namespace Welrevex.CmodComm.Firmware
         /// </summary>
         public void HoldReset()
         {
-            // Only an exact DTRsetLow value takes the low branch. Any combined value, such as the
-            // constructor default DTRsetHigh | SendCR, falls to the default and drives DTR high.
-            switch (this.HowResetFlags)
+            // The SendCR bit is masked off before the switch, so only the DTR setting picks the
+            // branch. Any other value falls to the default and drives DTR high.
+            switch (this.HowResetFlags & ~Datalink.HardwareResetImplementationEnum.SendCR)
             {
                 case Datalink.HardwareResetImplementationEnum.DTRsetLow:
                     CmodLogComment("--- ! ---", string.Format(" HoldReset:    DTRSet(false)"));
@@ -344,7 +344,7 @@ namespace Welrevex.CmodComm.Firmware
         {
             // This mirrors HoldReset: the same flag value chooses the opposite DTR level, so a
             // Hold/Release pair always returns DTR to its idle state.
-            switch (this.HowResetFlags)
+            switch (this.HowResetFlags & ~Datalink.HardwareResetImplementationEnum.SendCR)
             {
                 case Datalink.HardwareResetImplementationEnum.DTRsetLow:
                     CmodLogComment("--- ! ---", string.Format(" ReleaseReset: DTRSet(true)"));
@@ -1231,13 +1231,12 @@ namespace Welrevex.CmodComm.Firmware
         }
 
         /// <summary>
-        /// SPI write without collecting the received bytes, followed by a full-duplex transfer of the same data.
+        /// SPI write without collecting the received bytes.
         /// </summary>
         public bool CmodSpiTransfer(byte[] mosiData)
         {
             string methodName = MethodBase.GetCurrentMethod().Name;
             int byteCount = mosiData.Length;
-            byte[] misoBuffer;
 
             int maxBytesLogged = 4;
             string strLogLine = methodName + " send (";
@@ -1292,9 +1291,8 @@ namespace Welrevex.CmodComm.Firmware
                 return false;
             }
 
-            // After the write-only pass, the same data is sent again as a full-duplex transfer, so
-            // the device sees mosiData twice.
-            return CmodSpiTransfer(mosiData, out misoBuffer);
+            // The write-only pass is the whole transfer, so the device sees mosiData once.
+            return true;
         }
 
         /// <summary>
@@ -1367,20 +1365,22 @@ namespace Welrevex.CmodComm.Firmware
                 byte dataByte;
                 // Every byte except the last is acknowledged, and the last is NACKed to end the
                 // read. For payloadReadCount 3, that is two ACK reads and then one NACK read.
-                for (int remaining = payloadReadCount - 1; remaining > 0; --remaining)
+                for (int remaining = payloadReadCount - 1; succeeded && remaining > 0; --remaining)
                 {
-                    // Read results are not checked. A failed read still stores whatever dataByte
-                    // holds.
-                    this.LowLevelCommandWrappers.CmdA201_I2CReadACKMore(out dataByte);
+                    // Reading stops at the first failed byte, and the stop below is still sent.
+                    succeeded = this.LowLevelCommandWrappers.CmdA201_I2CReadACKMore(out dataByte);
                     receivedData[index++] = dataByte;
                 }
-                this.LowLevelCommandWrappers.CmdA200_I2CReadNACKLast(out dataByte);
-                receivedData[index++] = dataByte;
+                if (succeeded)
+                {
+                    succeeded = this.LowLevelCommandWrappers.CmdA200_I2CReadNACKLast(out dataByte);
+                    receivedData[index++] = dataByte;
+                }
             }
 
-            // The overall result is the result of the stop, so earlier read failures do not show
-            // here.
-            return this.LowLevelCommandWrappers.CmdA3_I2CStop();
+            // The stop is always sent. The overall result also reflects any read failure.
+            bool stopped = this.LowLevelCommandWrappers.CmdA3_I2CStop();
+            return succeeded && stopped;
         }
 
         /// <summary>
