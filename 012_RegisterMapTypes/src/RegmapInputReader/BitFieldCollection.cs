@@ -586,8 +586,8 @@ namespace RegmapInputReader
         }
 
         /// <summary>
-        /// Restricted ranges are inclusive, high then low. The mask is built by ORing bit
-        /// positions, not bit masks, so value is ANDed with that combined number.
+        /// Restricted ranges are inclusive, high then low. The mask is built by ORing the bit
+        /// masks of those positions, and value is ANDed with that mask.
         /// </summary>
         public void checkRegisterRestrictions(int regAddress, ref int value)
         {
@@ -604,7 +604,7 @@ namespace RegmapInputReader
                             if (bitDesc.address == regAddress)
                             {
                                 if ((bitDesc.bitPos <= restrict.Value.Item1) && (bitDesc.bitPos >= restrict.Value.Item2))
-                                    fullRestrict = fullRestrict | bitDesc.bitPos;
+                                    fullRestrict = fullRestrict | (1 << bitDesc.bitPos);
                             }
                         }
                         value = value & fullRestrict;
