@@ -71,7 +71,16 @@ namespace AUDINT002GUI
                 }
                 else
                 {
-                    FileStream fs = new FileStream(this.localFileName, FileMode.Open, FileAccess.Read);
+                    FileStream fs;
+                    try
+                    {
+                        fs = new FileStream(this.localFileName, FileMode.Open, FileAccess.Read);
+                    }
+                    catch (Exception)
+                    {
+                        this.board.FileClose();
+                        throw;
+                    }
                     this.slStatus.Text = "Writing file";
                     // hFile is reused to hold the local file length.
                     hFile = (int)fs.Length;
