@@ -57,7 +57,7 @@ namespace Tests
         }
     }
 
-    /// <summary>004's AI3COM through CommClass, with the stand-in AI3 board plugged in.</summary>
+    /// <summary>AUDINT003Comms's AI3COM through CommClass, with the stand-in AI3 board plugged in.</summary>
     public class AI3ComTests : IClassFixture<AI3ComFixture>
     {
         private readonly AI3ComFixture fixture;

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 003 started as a user starts it, its Program.Main, once for all of its tests, and the AI2 stand-in board
+    /// AUDINT002GUI started as a user starts it, its Program.Main, once for all of its tests, and the AI2 stand-in board
     /// plugged in; the tests work its window on the program's own UI thread.
     /// </summary>
     public class AI2Program : IDisposable
@@ -76,7 +76,7 @@ namespace Tests
         {
             for (int i = 0; i < 400; i++)
             {
-                if (ended != null) throw new Exception("003 ended", ended);
+                if (ended != null) throw new Exception("AUDINT002GUI ended", ended);
                 T v = f();
                 if (!EqualityComparer<T>.Default.Equals(v, default(T))) return v;
                 Thread.Sleep(50);

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>005's MainForm and FirmwareUtility on the stand-in AI3 board, driven through their handlers.</summary>
+    /// <summary>AUDINT003Interface's MainForm and FirmwareUtility on the stand-in AI3 board, driven through their handlers.</summary>
     public class AUDINT003InterfaceTests : IDisposable
     {
         private readonly AI3COM board;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>001's ai2Comm through CommClass, with the stand-in AI2 board plugged in.</summary>
+    /// <summary>ai2Comm through CommClass, with the stand-in AI2 board plugged in.</summary>
     public class Ai2CommTests : IDisposable
     {
         private readonly ai2Comm.ai2Comm board;

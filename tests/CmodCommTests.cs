@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>010's MINIQUSB and USB2PMB1 as 006 uses them, with the stand-in FTDI boards.</summary>
+    /// <summary>WelrevexCmodComm's MINIQUSB and USB2PMB1 as I2C uses them, with the stand-in FTDI boards.</summary>
     public class CmodCommTests : IDisposable
     {
         private readonly MINIQUSB board = new MINIQUSB { CmodLogCommentToConsole = false };
@@ -71,7 +71,7 @@ namespace Tests
         {
             Assert.True(board.CmodBoardConnect());
             byte[] read;
-            // 006's presence probe: a write of nothing, no read.
+            // I2C's presence probe: a write of nothing, no read.
             Assert.True(board.CmodI2CWriteAndReadBytes(0x90, new byte[0], 0, out read));
             Assert.False(board.CmodI2CWriteAndReadBytes(0x52, new byte[0], 0, out read));
             Assert.False(board.CmodI2CWriteAndReadBytes(0x52, new byte[] { 0x21, 0xFF }, 1, out read));

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>007's EVKitGUI jobs beside the register grids, on the window 009's Program builds, with the stand-in boards.</summary>
+    /// <summary>EVKitGUILibrary's EVKitGUI jobs beside the register grids, on the window MAX98396's Program builds, with the stand-in boards.</summary>
     public class EVKitGUIJobsTests : IDisposable
     {
         const int Dut = 0x70;
@@ -160,7 +160,7 @@ namespace Tests
             Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x2000));
         }
 
-        /// <summary>The text of a file 007 wrote under Desktop\\folder (a Windows path); the file and its folders are removed.</summary>
+        /// <summary>The text of a file EVKitGUILibrary wrote under Desktop\\folder (a Windows path); the file and its folders are removed.</summary>
         static string Desktop(string folder, string file)
         {
             string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
@@ -171,7 +171,7 @@ namespace Tests
             return text;
         }
 
-        /// <summary>The product name as 007 reads it (from the entry assembly, which a test run may lack or take from another program).</summary>
+        /// <summary>The product name as EVKitGUILibrary reads it (from the entry assembly, which a test run may lack or take from another program).</summary>
         string Product { get { return ((SplashScreen.SplashScreenForm)Get(gui, "splashScreen")).welrevexSplashScreen1.VersionString.Split(' ')[0]; } }
 
         /// <summary>Runs a menu item that saves through a file dialog and gives back the file's text.</summary>

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>007's EVKitGUI on a small register map, connected to the amplifier behind the stand-in AI2 board.</summary>
+    /// <summary>EVKitGUILibrary's EVKitGUI on a small register map, connected to the amplifier behind the stand-in AI2 board.</summary>
     public class EVKitGUITests : IDisposable
     {
         const int Dut = 0x70;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>008's I2Ccontrol through CommClass, with the stand-in I2C bridge plugged in.</summary>
+    /// <summary>I2CBridge's I2Ccontrol through CommClass, with the stand-in I2C bridge plugged in.</summary>
     public class I2CBridgeTests : IDisposable
     {
         private readonly I2Ccontrol bridge = new I2Ccontrol();

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>006: Communication's Connect and ReadWrite fronts over the four stand-in boards.</summary>
+    /// <summary>I2C: Communication's Connect and ReadWrite fronts over the four stand-in boards.</summary>
     public class I2CTests : IDisposable
     {
         static readonly Dictionary<string, Universals.InterfaceID> Board = new Dictionary<string, Universals.InterfaceID>

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>009: the program's window as Program builds it, on the amplifier behind a stand-in board.</summary>
+    /// <summary>MAX98396: the program's window as Program builds it, on the amplifier behind a stand-in board.</summary>
     public class MAX98396Tests : IDisposable
     {
         const int Dut = 0x70;

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>012: PDP (IP-XACT) XML -> text -> BitFieldCollection, the stricter RegMapStore, and the bit-field table conversion.</summary>
+    /// <summary>RegisterMapTypes: PDP (IP-XACT) XML -> text -> BitFieldCollection, the stricter RegMapStore, and the bit-field table conversion.</summary>
     public class RegisterMapTests
     {
         static string Field(string name, int offset, int width, string access)

@@ -34,7 +34,7 @@ namespace Tests
             Universals.dict_DUTSWID_TO_SWENUM.Clear();
         }
 
-        /// <summary>Plugs in the boards and opens 009's window as its Program does; settings act before it shows.</summary>
+        /// <summary>Plugs in the boards and opens MAX98396's window as its Program does; settings act before it shows.</summary>
         public static EVKitGUILibrary.EVKitGUI Start009(string boards, string duts = "70", Action<EVKitGUILibrary.EVKitGUI> settings = null)
         {
             Plug(boards, duts);

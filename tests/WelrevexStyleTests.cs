@@ -22,7 +22,7 @@ namespace Tests
         {
             var num = Counting(out Func<int> changes);
             num.Minimum = 0; num.Maximum = 100; num.Increment = 20;
-            // A designer sets 500 with Maximum 100; the 005 window uses it as a timer interval.
+            // A designer sets 500 with Maximum 100; the AUDINT003Interface window uses it as a timer interval.
             num.Value = 500;
             num.Value = 500;
             Assert.Equal(500, num.Value);
@@ -57,7 +57,7 @@ namespace Tests
             num.ValueFloat = 359.9;
             num.Step(1);
             Assert.Equal(360, num.ValueFloat);
-            // 003 sets the amplitude in dB from a zero register: minus infinity.
+            // AUDINT002GUI sets the amplitude in dB from a zero register: minus infinity.
             num.ValueFloat = Math.Log10(0);
             Assert.Equal(6, changes());
         }
@@ -107,7 +107,7 @@ namespace Tests
             var bar = new Slider { Maximum = 127, TickStyle = TickStyle.Both, ValuesMirror = true };
             int scrolls = 0;
             bar.TrackBarScroll += (s, e) => scrolls++;
-            // 009's volume form sets the slider from the register: that must not write it back.
+            // MAX98396's volume form sets the slider from the register: that must not write it back.
             bar.Value = 27;
             Assert.Equal(0, scrolls);
             bar.UserScroll();
@@ -149,7 +149,7 @@ namespace Tests
                 Application.DoEvents();
             Assert.False(splash.Visible);
 
-            // The about menus of 003 and 007 show it again, without the timer.
+            // The about menus of AUDINT002GUI and EVKitGUILibrary show it again, without the timer.
             splash.EnableTimer = false;
             splash.Show();
             end = DateTime.Now.AddSeconds(3.5);

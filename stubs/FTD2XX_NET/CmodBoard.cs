@@ -1,6 +1,6 @@
 // Stand-in: the CMOD board (STUB_BOARDS "cmod") behind its FTDI UART: the board's firmware.
 // Held in reset while DTR is set, it sends its banner when DTR is released (a CR restarts it too),
-// then answers the commands that 010's Wrapper sends, its I2C on the shared emulated bus
+// then answers the commands that WelrevexCmodComm's Wrapper sends, its I2C on the shared emulated bus
 // (Stubs.I2CBus.Shared). No SPI device is attached: MISO reads high.
 // Reply to each Wrapper command (the format Wrapper reads): a status byte (0x00 done or ACK, 0x01 NACK,
 // 0x02 no I2C transaction open, 0x03 value out of range, 0xFF unknown command), then the data bytes

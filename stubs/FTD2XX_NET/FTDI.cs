@@ -1,5 +1,5 @@
 // Stand-in: FTDI's D2XX driver and its managed API, which no package registry serves. Only the
-// members that the project's datalinks (010 src/Datalink/FTDI*.cs) call. Behind it answer the
+// members that the project's datalinks (WelrevexCmodComm/src/Datalink/FTDI*.cs) call. Behind it answer the
 // emulated devices that STUB_BOARDS names: "cmod" (the CMOD board on an FTDI UART, CmodBoard.cs)
 // and "usb2pmb1" (an FT232H whose MPSSE engine has nothing attached, FT232HMpsse.cs).
 using System;

@@ -1,5 +1,5 @@
 // Stand-in: the AI2 audio interface board (USB HID 0x0B6A:0x0038, STUB_BOARDS name "ai2"); no board is
-// attached here. It answers the commands of 001's ai2Comm from its own state: I2C on its DUT and local
+// attached here. It answers the commands of ai2Comm from its own state: I2C on its DUT and local
 // buses (both on the shared emulated bus; the local one also holds the SoundWire master of SoundWireMaster.cs), supplies, PLL, I2C baud rate, sine generator, a 256-byte FPGA
 // register bank and an SD card folder tree. After SoftReset it leaves the device list (InBootloader).
 using System;

@@ -1,6 +1,6 @@
 // Stand-in: the AI2 board's firmware bootloader (USB HID 0x0B6A:0x0039, plugged with the "ai2" board of
 // STUB_BOARDS); no board is attached here. It is on the device list while the AI2 board is in its
-// bootloader (after SoftReset) and answers 003's btlComm: 0x10 erases the image, 0x11 writes [2] bytes
+// bootloader (after SoftReset) and answers AUDINT002GUI's btlComm: 0x10 erases the image, 0x11 writes [2] bytes
 // from [7] at the big-endian address [3-6], 0x12 starts the application, which brings the AI2 board back.
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stand-in: the AI3 audio interface board (USB HID 0x0B6A:0x0046, STUB_BOARDS name "ai3"); no board is
-// attached here. It answers the commands of 004's AI3COM from its own state: supplies, DAI mode, enables and
+// attached here. It answers the commands of AUDINT003Comms's AI3COM from its own state: supplies, DAI mode, enables and
 // playback source, channel maps, MCLK, signal generator, GPIO, the ID pin, a 32 KB NVM of sequences and
 // packets, USB mode and saved/factory defaults. I2C goes to the shared emulated bus. Supply and clock
 // changes are also reported unasked (async reports) once AsyncStatus enables them. After ResetBoard it

@@ -1,5 +1,5 @@
 // Stand-in: the AI3 board's USB HID bootloader (no board is attached here). It is on the bus while the
-// AI3 stand-in board has reset into it (AI3Board.InBootloader) and answers 005's FirmwareUpdate:
+// AI3 stand-in board has reset into it (AI3Board.InBootloader) and answers AUDINT003Interface's FirmwareUpdate:
 // 0x01 erase, 0x02 program [6] bytes from [7] at the little-endian address [2..5], 0x03 start the
 // application (the board comes back). Flash is 256 KB; programming a byte not erased is refused.
 using System;

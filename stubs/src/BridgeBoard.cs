@@ -1,5 +1,5 @@
 // Stand-in: the I2C bridge board (USB HID 0x0B6A:0x0253, STUB_BOARDS name "bridge"); no board is attached
-// here. It answers the commands of 008's I2Ccontrol from its own state: status, I2C on the shared emulated
+// here. It answers the commands of I2CBridge's I2Ccontrol from its own state: status, I2C on the shared emulated
 // bus, the bit-rate generator value (BRG), GPIO, ADC, the Vout boost loop and its I2C script memory (NVM).
 // Script memory, erased to 0xFF: sequences from row SequenceStartRow, SequenceSize bytes each, listing
 // 1-based packet numbers up to the first 0x00/0xFF; packets from row PacketStartRow, PacketSize bytes each:
