@@ -106,8 +106,8 @@ namespace I2C
                 {
                     // Element 0 of the current run is its first address, and it fixes which window
                     // later addresses are tested against.
-                    int last_freeSpace = splitAddresses.Last()[0];
-                    int numSeg = last_freeSpace / len_Add;
+                    int runFirstAddr = splitAddresses.Last()[0];
+                    int numSeg = runFirstAddr / len_Add;
 
                     // The input is taken as ascending. Any address outside the current window,
                     // lower ones included, starts a new run instead of joining an earlier one.
@@ -980,7 +980,7 @@ namespace I2C
             result = false;
             // Only the low two bits count. 0 and 1 count as success, 2 and 3 as failure. With code
             // 1 the returned data is not meaningful even though the call succeeds.
-            switch (regData & 0x03)
+            switch (regData & SoundWireMaster.BCP.NACK_ACK_MASK)
             {
                 case (0x00):
                     result = true; //key status flags say OK
@@ -1086,7 +1086,7 @@ namespace I2C
             // The command frame is: the DEVADDR register pointer, the device code, the 16-bit
             // register address (high byte first), two zero bytes, and a trailing 0x01. The
             // transfer writes only and reads no bytes.
-            writeBuf = new byte[] { SoundWireMaster.BCP.DEVADDRH, SoundWireMaster.BCP.DEVADDRL, deviceAddr, (byte)(regAddr >> 8), (byte)(regAddr ) , 0, 0, 0x01 };
+            writeBuf = new byte[] { SoundWireMaster.BCP.DEVADDRH, SoundWireMaster.BCP.DEVADDRL, deviceAddr, (byte)(regAddr >> 8), (byte)(regAddr ) , 0, (byte)SWEXE.NOEXE, (byte)SWEXE.EXE };
 
             retry = 0;
             do
@@ -1139,7 +1139,7 @@ namespace I2C
             byte checkByte = 0;
             // The write frame matches the read frame except that the data byte replaces the two
             // zero bytes. The status read's data byte is thrown away.
-            writeBuf = new byte[] { SoundWireMaster.BCP.DEVADDRH, SoundWireMaster.BCP.DEVADDRL, deviceAddr, (byte)(regAddr >> 8), (byte)(regAddr), regData, 0x01 };
+            writeBuf = new byte[] { SoundWireMaster.BCP.DEVADDRH, SoundWireMaster.BCP.DEVADDRL, deviceAddr, (byte)(regAddr >> 8), (byte)(regAddr), regData, (byte)SWEXE.EXE };
 
             retry = 0;
             do

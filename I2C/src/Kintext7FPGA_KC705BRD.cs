@@ -182,7 +182,7 @@ namespace I2C
             int val1 = -1;
             success = i2c.readI2CByte(Universals.activeInterface, NAK_ACK, ref val1);
             // Success requires the two-bit status to equal exactly 01; 00, 10 and 11 all fail.
-            if ((val1 & 0x03) == 0x01)
+            if ((val1 & SoundWireMaster.BCP.NACK_ACK_MASK) == 0x01)
             {
                 return true;
             }
