@@ -510,13 +510,13 @@ namespace Welrevex.CmodComm.Firmware
             this.CmodLogComment("--- ! ---", "CmodBoardConnect() success");
 
             // On a confirmed connection, capabilities are queried first. Then SPI speed, SPI
-            // config and I2C speed are each requested at 128, with the board's replies stored in
+            // config and I2C speed are each requested with the query value, with the board's replies stored in
             // the caches.
             this.LowLevelCommandWrappers.CmdA002_QueryCapabilities();
 
-            this.LowLevelCommandWrappers.CmdAD_SpiSpeed(128, out _spiSpeed);
+            this.LowLevelCommandWrappers.CmdAD_SpiSpeed((byte)CmodFrequencyDescriptor.CmdFreq_Query, out _spiSpeed);
             this.LowLevelCommandWrappers.CmdAE_SpiConfig(128, out _spiConfig);
-            this.LowLevelCommandWrappers.CmdA6_I2CSpeed(128, out _i2cSpeed);
+            this.LowLevelCommandWrappers.CmdA6_I2CSpeed((byte)CmodFrequencyDescriptor.CmdFreq_Query, out _i2cSpeed);
 
             // The chip select option is reset to the default frame state on every connect, which
             // is the state the SPI fast paths check for.
@@ -634,8 +634,7 @@ namespace Welrevex.CmodComm.Firmware
                     chars[i] = (char)byteResultArray[i];
                     i++;
                 }
-                string str = new string(chars);
-                return str;
+                return new string(chars);
             }
         }
 
@@ -659,9 +658,7 @@ namespace Welrevex.CmodComm.Firmware
             }
 
             // SUCCESS.
-            uint responseLen = (uint)(this.byteResultArray.Length);
-
-            this.CmodCommResultCharCount = responseLen;
+            this.CmodCommResultCharCount = (uint)this.byteResultArray.Length;
             this.CmodLogComment(new byte[]{ },
                     this.byteResultArray, strLogCol3Comment);
 
@@ -1310,7 +1307,7 @@ namespace Welrevex.CmodComm.Firmware
                 strLogCol3Comment +=
                         String.Format(
                                 " 0x{0:x2}", mosiData[j]);
-                if( (uint)(j + 1) < payloadLength )
+                if( j + 1 < payloadLength )
                 {
                     strLogCol3Comment += ",";
                 }
@@ -1401,7 +1398,7 @@ namespace Welrevex.CmodComm.Firmware
                 strLogCol3Comment +=
                         String.Format(
                                 " 0x{0:x2}", mosiData[j]);
-                if( (uint)(j + 1) < payloadLength )
+                if( j + 1 < payloadLength )
                 {
                     strLogCol3Comment += ",";
                 }
@@ -1466,8 +1463,8 @@ namespace Welrevex.CmodComm.Firmware
 
             // Bit 0 of the 8-bit address is the read/write bit. For 0xA0 or 0xA1, the write form
             // is 0xA0 and the read form is 0xA1, whatever the caller passed in bit 0.
-            byte deviceAddr8NoRnW = (byte)(deviceAddr8 & ~(byte)(0x01));
-            byte deviceAddr8WithRnW = (byte)(deviceAddr8 | (byte)(0x01));
+            byte deviceAddr8NoRnW = (byte)(deviceAddr8 & ~0x01);
+            byte deviceAddr8WithRnW = (byte)(deviceAddr8 | 0x01);
 
             // The result array is sized to the requested count before any bus traffic, so on a
             // failed transaction it may hold zeros in unread positions.
@@ -2155,67 +2152,67 @@ namespace Welrevex.CmodComm.Firmware
             switch (pinID)
             {
                 case 0:
-                    commandBuffer = new byte[]{ 0xe0, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K0, 0x00 };
                     break;
 
                 case 1:
-                    commandBuffer = new byte[]{ 0xe1, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K1, 0x00 };
                     break;
 
                 case 2:
-                    commandBuffer = new byte[]{ 0xe2, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K2, 0x00 };
                     break;
 
                 case 3:
-                    commandBuffer = new byte[]{ 0xe3, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K3, 0x00 };
                     break;
 
                 case 4:
-                    commandBuffer = new byte[]{ 0xe4, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K4, 0x00 };
                     break;
 
                 case 5:
-                    commandBuffer = new byte[]{ 0xe5, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K5, 0x00 };
                     break;
 
                 case 6:
-                    commandBuffer = new byte[]{ 0xe6, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K6, 0x00 };
                     break;
 
                 case 7:
-                    commandBuffer = new byte[]{ 0xe7, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K7, 0x00 };
                     break;
 
                 case 8:
-                    commandBuffer = new byte[]{ 0xe8, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K8, 0x00 };
                     break;
 
                 case 9:
-                    commandBuffer = new byte[]{ 0xe9, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K9, 0x00 };
                     break;
 
                 case 10:
-                    commandBuffer = new byte[]{ 0xea, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K10, 0x00 };
                     break;
 
                 case 11:
-                    commandBuffer = new byte[]{ 0xeb, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K11, 0x00 };
                     break;
 
                 case 12:
-                    commandBuffer = new byte[]{ 0xec, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K12, 0x00 };
                     break;
 
                 case 13:
-                    commandBuffer = new byte[]{ 0xed, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K13, 0x00 };
                     break;
 
                 case 14:
-                    commandBuffer = new byte[]{ 0xee, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K14, 0x00 };
                     break;
 
                 case 15:
-                    commandBuffer = new byte[]{ 0xef, 0x00 };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOget_K15, 0x00 };
                     break;
             }
             // Exactly one reply byte is expected, and it is returned as the pin value.
@@ -2257,67 +2254,67 @@ namespace Welrevex.CmodComm.Firmware
             switch (pinID)
             {
                 case 0:
-                    commandBuffer = new byte[]{ 0xf0, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K0, (byte)pinValue };
                     break;
 
                 case 1:
-                    commandBuffer = new byte[]{ 0xf1, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K1, (byte)pinValue };
                     break;
 
                 case 2:
-                    commandBuffer = new byte[]{ 0xf2, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K2, (byte)pinValue };
                     break;
 
                 case 3:
-                    commandBuffer = new byte[]{ 0xf3, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K3, (byte)pinValue };
                     break;
 
                 case 4:
-                    commandBuffer = new byte[]{ 0xf4, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K4, (byte)pinValue };
                     break;
 
                 case 5:
-                    commandBuffer = new byte[]{ 0xf5, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K5, (byte)pinValue };
                     break;
 
                 case 6:
-                    commandBuffer = new byte[]{ 0xf6, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K6, (byte)pinValue };
                     break;
 
                 case 7:
-                    commandBuffer = new byte[]{ 0xf7, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K7, (byte)pinValue };
                     break;
 
                 case 8:
-                    commandBuffer = new byte[]{ 0xf8, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K8, (byte)pinValue };
                     break;
 
                 case 9:
-                    commandBuffer = new byte[]{ 0xf9, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K9, (byte)pinValue };
                     break;
 
                 case 10:
-                    commandBuffer = new byte[]{ 0xfa, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K10, (byte)pinValue };
                     break;
 
                 case 11:
-                    commandBuffer = new byte[]{ 0xfb, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K11, (byte)pinValue };
                     break;
 
                 case 12:
-                    commandBuffer = new byte[]{ 0xfc, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K12, (byte)pinValue };
                     break;
 
                 case 13:
-                    commandBuffer = new byte[]{ 0xfd, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K13, (byte)pinValue };
                     break;
 
                 case 14:
-                    commandBuffer = new byte[]{ 0xfe, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K14, (byte)pinValue };
                     break;
 
                 case 15:
-                    commandBuffer = new byte[]{ 0xff, (byte)pinValue };
+                    commandBuffer = new byte[]{ (byte)CommandCodeEnum.CMOD_GPIOset_K15, (byte)pinValue };
                     break;
             }
             // One reply byte is read after the write, but its content is not checked; only the

@@ -427,7 +427,7 @@ namespace Welrevex.CmodComm.Firmware
 
             // Under the MPSSE command set, 0x84 and 0x85 bracket the sequence with loopback on and
             // off. The two data bytes 0x4D and 0x55 are the ones expected back below.
-            byte[] bytesToEcho = { 0x84, 0x30, 0x01, 0x00, (byte)0x4D, (byte)0x55, (byte)0x85 };
+            byte[] bytesToEcho = { (byte)MPSSEopcodeEnum.Loopback_AD1_to_AD2_Enable, (byte)MPSSEopcodeEnum.ByteMSBfirst_AD2DataInPosEdge_AD1DataOutPosEdge, 0x01, 0x00, (byte)0x4D, (byte)0x55, (byte)MPSSEopcodeEnum.Loopback_AD1_to_AD2_Disable };
 
             // Expected reply: the same two bytes, 'M' (0x4D) and 'U' (0x55), read back through the
             // loopback.
@@ -450,11 +450,9 @@ namespace Welrevex.CmodComm.Firmware
             if (!this.DataLink.RawReadBytes(ref dataReadBack, bytecount_rx, timeout_msec))
                 succeeded = false;
 
-            // dataReadBack is dereferenced even when RawReadBytes reported failure, so this relies
-            // on the read always leaving a non-null array.
-            UInt32 dataSize = (UInt32)dataReadBack.Length;
-
-            // check to see if we got all the bytes that we expected
+            // check to see if we got all the bytes that we expected. dataReadBack is dereferenced
+            // even when RawReadBytes reported failure, so this relies on the read always leaving a
+            // non-null array.
             if (dataReadBack.Length != bytesEchoReceived.Length)
                 succeeded = false;
 
@@ -620,14 +618,12 @@ namespace Welrevex.CmodComm.Firmware
             {
                 // Each byte is widened to a char one-to-one with no text decoding, so byte 0xB5
                 // becomes U+00B5.
-                char[] dummy_dat_but_kinda_cool = new char[MPSSEbyteResultArray.Length];
+                char[] chars = new char[MPSSEbyteResultArray.Length];
                 for (int i = 0; i < MPSSEbyteResultArray.Length; ++i)
                 {
-                    dummy_dat_but_kinda_cool[i] = (char)MPSSEbyteResultArray[i];
+                    chars[i] = (char)MPSSEbyteResultArray[i];
                 }
-                string dat_or_not = new string(dummy_dat_but_kinda_cool);
-
-                return dat_or_not;
+                return new string(chars);
             }
         }
 
@@ -644,8 +640,7 @@ namespace Welrevex.CmodComm.Firmware
                 return false;
             }
 
-            UInt32 charCount = (UInt32)MPSSEbyteResultArray.Length;
-            MPSSEResultCharCount = charCount;
+            MPSSEResultCharCount = (UInt32)MPSSEbyteResultArray.Length;
 
             // Received bytes are logged only after a successful read.
             CmodLogComment(new byte[0], MPSSEbyteResultArray, strLogCol3Comment);
@@ -694,14 +689,12 @@ namespace Welrevex.CmodComm.Firmware
         {
             get
             {
-                char[] dummy_dat_but_kinda_cool = new char[byteResultArray.Length];
+                char[] chars = new char[byteResultArray.Length];
                 for (int i = 0; i < byteResultArray.Length; ++i)
                 {
-                    dummy_dat_but_kinda_cool[i] = (char)byteResultArray[i];
+                    chars[i] = (char)byteResultArray[i];
                 }
-                string dat_or_not = new string(dummy_dat_but_kinda_cool);
-
-                return dat_or_not;
+                return new string(chars);
             }
         }
         private byte[] byteResultArray;
@@ -1024,10 +1017,10 @@ namespace Welrevex.CmodComm.Firmware
                 int divisor = (int)(divisorNumber + 0.5);
                 // The divisor is sent low byte first and then high byte, after the MPSSE
                 // clock-divisor opcode 0x86.
-                Byte cByte = (byte)(divisor & 0x00FF);
-                Byte dByte = (byte)((divisor & 0xFF00) >> 8);
+                Byte divisorLow = (byte)(divisor & 0x00FF);
+                Byte divisorHigh = (byte)((divisor & 0xFF00) >> 8);
 
-                byte[] cmdByte = { 0x86, cByte, dByte, 0x8a };
+                byte[] cmdByte = { (byte)MPSSEopcodeEnum.ClockDivider_LH, divisorLow, divisorHigh, (byte)MPSSEopcodeEnum.FT2232H_60MHzMasterClock };
 
                 uint bytecount_rx = 0;
 
@@ -1175,19 +1168,19 @@ namespace Welrevex.CmodComm.Firmware
             // The layout is 3 bytes to set the pins with CS low, 3 bytes of opcode and length, the
             // data, and 3 bytes to restore the pins. For 4 data bytes that makes 13.
             byte[] commandBuffer = new byte[6 + byteCount + 3];
-            commandBuffer[0] = 0x80;
+            commandBuffer[0] = (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable;
             commandBuffer[1] = valueWithCSLow;
             commandBuffer[2] = this.AD70_OutputEnableBitMask;
             // Opcode 0x31 clocks bytes out and in at the same time, so one byte comes back for
             // each byte sent.
-            commandBuffer[3] = 0x31;
+            commandBuffer[3] = (byte)MPSSEopcodeEnum.ByteMSBfirst_AD2DataInPosEdge_AD1DataOutNegEdge;
             commandBuffer[4] = lengthLow;
             commandBuffer[5] = lengthHigh;
             for (int i = 0; i < byteCount; ++i)
             {
                 commandBuffer[6 + i] = mosiData[i];
             }
-            commandBuffer[6 + byteCount] = 0x80;
+            commandBuffer[6 + byteCount] = (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable;
             // Restoring the stored value byte raises CS again and leaves the other pins as they
             // were before the transfer.
             commandBuffer[7 + byteCount] = this.AD70_ValueBitMask;
@@ -1263,18 +1256,18 @@ namespace Welrevex.CmodComm.Firmware
             byte valueWithCSLow = (byte)(this.AD70_ValueBitMask & ~0x08);
 
             byte[] commandBuffer = new byte[6 + byteCount + 3];
-            commandBuffer[0] = 0x80;
+            commandBuffer[0] = (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable;
             commandBuffer[1] = valueWithCSLow;
             commandBuffer[2] = this.AD70_OutputEnableBitMask;
             // Opcode 0x11 clocks bytes out only, so no reply bytes are expected for this pass.
-            commandBuffer[3] = 0x11;
+            commandBuffer[3] = (byte)MPSSEopcodeEnum.ByteMSBfirst_AD1DataOutNegEdge;
             commandBuffer[4] = lengthLow;
             commandBuffer[5] = lengthHigh;
             for (int i = 0; i < byteCount; ++i)
             {
                 commandBuffer[6 + i] = mosiData[i];
             }
-            commandBuffer[6 + byteCount] = 0x80;
+            commandBuffer[6 + byteCount] = (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable;
             commandBuffer[7 + byteCount] = this.AD70_ValueBitMask;
             commandBuffer[8 + byteCount] = this.AD70_OutputEnableBitMask;
 
@@ -1510,11 +1503,11 @@ namespace Welrevex.CmodComm.Firmware
 
             byte[] bytesSendThenReceive =
             {
-                    (byte)0x80,
-                    (byte)this.AD70_ValueBitMask,
-                    (byte)this.AD70_OutputEnableBitMask,
+                    (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable,
+                    this.AD70_ValueBitMask,
+                    this.AD70_OutputEnableBitMask,
 
-                    (byte)0x81
+                    (byte)MPSSEopcodeEnum.AD70_DataIn
             };
 
             uint numBytesReceviedExpected = 1;
@@ -1572,9 +1565,9 @@ namespace Welrevex.CmodComm.Firmware
 
             byte[] bytesSendThenReceive =
             {
-                    (byte)0x80,
-                    (byte)this.AD70_ValueBitMask,
-                    (byte)this.AD70_OutputEnableBitMask
+                    (byte)MPSSEopcodeEnum.AD70_DataOut_OutputEnable,
+                    this.AD70_ValueBitMask,
+                    this.AD70_OutputEnableBitMask
             };
 
             // Nothing is read back, so success means only that the write and the zero-byte read
