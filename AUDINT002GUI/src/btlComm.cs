@@ -29,7 +29,7 @@ namespace btlComm
         private const int MaxData = 56;
         private CommClass boardComm = new CommClass(VID, PID);
         private Timer tmrConnect;
-        private byte[] inputBuffer = new byte[65];
+        private byte[] inputBuffer = new byte[CommClass.ReportLength];
         public bool connected = false;
 
         public btlComm()
@@ -69,7 +69,7 @@ namespace btlComm
                 cbProgress(progressEvent.PROGRESS_MAXIMUM, records.Count);
                 cbProgress(progressEvent.PROGRESS_VALUE, 0);
             }
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[1] = 0x10;
             if (!SendAndReceive(txBuffer, 5000)) return false;
 
@@ -79,7 +79,7 @@ namespace btlComm
                 for (int offset = 0; offset < data.Length; offset += MaxData)
                 {
                     uint address = records[r].Key + (uint)offset;
-                    txBuffer = new byte[65];
+                    txBuffer = new byte[CommClass.ReportLength];
                     txBuffer[1] = 0x11;
                     txBuffer[2] = (byte)Math.Min(MaxData, data.Length - offset);
                     txBuffer[3] = (byte)(address >> 24);
@@ -99,7 +99,7 @@ namespace btlComm
         /// </summary>
         public bool JumpToApp()
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[1] = 0x12;
             return boardComm.USBHIDWrite(txBuffer);
         }

@@ -50,7 +50,7 @@ namespace AUDINT003Comms
         public event DebugMessageEventHandler cbDebugMessage;
 
 
-        private byte[] rxBuf = new byte[65];
+        private byte[] rxBuf = new byte[CommClass.ReportLength];
 
         public AI3COM()
         {
@@ -327,7 +327,7 @@ namespace AUDINT003Comms
 
         private void GetInfoFromDevice(ref DeviceInfo device)
         {
-            byte[] sendBuffer = new byte[65];
+            byte[] sendBuffer = new byte[CommClass.ReportLength];
 
             sendBuffer[0] = 0;
             sendBuffer[1] = (byte)Commands.ConnectionInfo;
@@ -388,7 +388,7 @@ namespace AUDINT003Comms
 
         private bool GetNVMInfoFromDevice(ref DeviceInfo device)
         {
-            byte[] sendBuffer = new byte[65];
+            byte[] sendBuffer = new byte[CommClass.ReportLength];
 
             if (device.DeviceType == AUDINT003Comms.DeviceTypes.UNSUPPORTED)
             {
@@ -493,7 +493,7 @@ namespace AUDINT003Comms
 
         public bool DutI2CSetBaudRate(double desiredBaudRate, ref double actualBaudRate)
         {
-            byte[] buffer = new byte[65];
+            byte[] buffer = new byte[CommClass.ReportLength];
             uint bits;
             bits = (uint)desiredBaudRate;
             buffer[0] = 0;
@@ -570,7 +570,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DutI2CDeviceSearch;
@@ -642,7 +642,7 @@ namespace AUDINT003Comms
                 return DutI2CReadLong(slaveAddress, ref writeBuffer, ref readBuffer, writeCount, readCount);
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DutI2CWriteAndRead;
             txBuffer[2] = slaveAddress;
@@ -690,7 +690,7 @@ namespace AUDINT003Comms
 
         private bool DutI2CWriteLong(byte slaveAddress, ref byte[] writeBuffer, byte writeCount)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             // Long writes carry 59 data bytes per packet, starting at byte 6. For example, 130
             // bytes take 3 packets of 59, 59 and 12.
             byte packetCount = (byte)(((writeCount - 1) / 59) + 1);
@@ -748,7 +748,7 @@ namespace AUDINT003Comms
                 return false;
             }
             StringBuilder msg = new StringBuilder("readCount = " + readCount.ToString() + ", readBuffer[] = ");
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             // Long reads return 60 bytes per packet. For example, readCount 130 gives 3 packets:
             // 60, 60 and 10 bytes.
             byte packetCount = (byte)(((readCount - 1) / 60) + 1);
@@ -961,7 +961,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.LocI2CDeviceSearch;
@@ -1028,7 +1028,7 @@ namespace AUDINT003Comms
                 return LocI2CReadLong(slaveAddress, ref writeBuffer, ref readBuffer, writeCount, readCount);
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.LocI2CWriteAndRead;
             txBuffer[2] = slaveAddress;
@@ -1074,7 +1074,7 @@ namespace AUDINT003Comms
 
         private bool LocI2CWriteLong(byte slaveAddress, ref byte[] writeBuffer, byte writeCount)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             byte packetCount = (byte)(((writeCount - 1) / 59) + 1);
 
             for (byte packetIndx = 1; packetIndx <= packetCount; packetIndx++)
@@ -1125,7 +1125,7 @@ namespace AUDINT003Comms
                 return false;
             }
             StringBuilder msg = new StringBuilder("readCount = " + readCount.ToString() + ", readBuffer[] = ");
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             byte packetCount = (byte)(((readCount - 1) / 60) + 1);
 
             txBuffer[0] = 0;
@@ -1200,7 +1200,7 @@ namespace AUDINT003Comms
 
         public bool SetBoardSupplies(BoardSupplies supplies)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             // The log text is built before the connection check, so a failed call still records
             // the requested values.
             string suppliesString = "AVDD: " + supplies.AVDD.ToString("F2") + "V - " + (supplies.EN_AVDD ? "Enabled, " : "Disabled, ");
@@ -1269,7 +1269,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
@@ -1306,7 +1306,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
@@ -1340,7 +1340,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
@@ -1374,7 +1374,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
@@ -1410,7 +1410,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -1446,7 +1446,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -1483,7 +1483,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIConfig;
@@ -1516,7 +1516,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIChannelMap;
             // Byte 3 applies the playback map in bytes 5 to 8, and byte 4 applies the record map
@@ -1560,7 +1560,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIChannelMap;
             txBuffer[4] = 0x01;
@@ -1602,7 +1602,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIChannelMap;
             txBuffer[3] = 1;
@@ -1652,7 +1652,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.DAIChannelMap;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -1692,7 +1692,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.MasterClockConfig;
             txBuffer[2] = 0x01;
@@ -1727,7 +1727,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.MasterClockConfig;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -1769,7 +1769,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             // Byte 4 is a channel bit mask, so only the selected channel's 4-byte slot, starting
@@ -1812,7 +1812,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             txBuffer[4] = 0xFF;
@@ -1856,7 +1856,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenLevel;
             txBuffer[4] = (byte)(1 << channel);
@@ -1896,7 +1896,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenLevel;
             txBuffer[4] = 0xFF;
@@ -1939,7 +1939,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             // The mode mask for this command is byte 3, not byte 4. Each channel's mode is a 4-bit
@@ -1984,7 +1984,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             txBuffer[3] = 0xFF;
@@ -2031,7 +2031,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -2077,7 +2077,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenLevel;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -2123,7 +2123,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -2172,7 +2172,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.IDPinVoltage;
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
@@ -2217,7 +2217,7 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.NVMInfo;
@@ -2276,7 +2276,7 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0x00;
             txBuffer[1] = (byte)Commands.NVMErase;
@@ -2318,7 +2318,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             
             txBuffer[0] = 0x00;
             txBuffer[1] = (byte)Commands.NVMWriteRow;
@@ -2375,7 +2375,7 @@ namespace AUDINT003Comms
                 return false;
             }
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             
             txBuffer[0] = 0x00;
             txBuffer[1] = (byte)Commands.NVMReadRow;
@@ -2617,7 +2617,7 @@ namespace AUDINT003Comms
                 return false;
             }
             
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0x00;
             txBuffer[1] = (byte)Commands.NVMXfer;
@@ -2647,7 +2647,7 @@ namespace AUDINT003Comms
         /// </summary>
         private bool GPIOAccessAll(byte[] data)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             _log.LogEntryStart(_connectedDevice, "GPIOAccessAll");
 
             txBuffer[0] = 0x00;
@@ -2878,8 +2878,8 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] buffer = new byte[65];
-            for (int i = 0; i < 65; i++) { buffer[i] = 0; }
+            byte[] buffer = new byte[CommClass.ReportLength];
+            for (int i = 0; i < CommClass.ReportLength; i++) { buffer[i] = 0; }
 
             buffer[1] = (byte)Commands.RestoreDefaults;
             // This four-byte key comes before every defaults command. Byte 7 applies the USB mode
@@ -2916,8 +2916,8 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] buffer = new byte[65];
-            for (int i = 0; i < 65; i++) { buffer[i] = 0; }
+            byte[] buffer = new byte[CommClass.ReportLength];
+            for (int i = 0; i < CommClass.ReportLength; i++) { buffer[i] = 0; }
 
             buffer[1] = (byte)Commands.RestoreDefaults;
             buffer[2] = 0x33;
@@ -2954,8 +2954,8 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] buffer = new byte[65];
-            for (int i = 0; i < 65; i++) { buffer[i] = 0; }
+            byte[] buffer = new byte[CommClass.ReportLength];
+            for (int i = 0; i < CommClass.ReportLength; i++) { buffer[i] = 0; }
 
             buffer[1] = (byte)Commands.RestoreDefaults;
             buffer[2] = 0x33;
@@ -2992,8 +2992,8 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] txBuffer = new byte[65];
-            for (int i = 0; i < 65; i++) { txBuffer[i] = 0; }
+            byte[] txBuffer = new byte[CommClass.ReportLength];
+            for (int i = 0; i < CommClass.ReportLength; i++) { txBuffer[i] = 0; }
 
             txBuffer[1] = (byte)Commands.AsyncStatus;
             // The same event mask, 0x0D, is always placed in byte 9, while byte 5 switches it on
@@ -3080,7 +3080,7 @@ namespace AUDINT003Comms
                 _log.LogEntryFinish(false, "Connected board is not supported");
                 return false;
             }
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             txBuffer[0] = 0x00;
             txBuffer[1] = (byte)Commands.ResetBoard;

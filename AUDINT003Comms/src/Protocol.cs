@@ -114,7 +114,7 @@ namespace AUDINT003Comms
     {
         public byte[] GetUsbPacket()
         {
-            return new byte[65];
+            return new byte[CommClass.ReportLength];
         }
     }
 }

@@ -28,7 +28,7 @@ namespace I2CBridge
         /// Every command reads its reply into this one shared buffer. An instance must therefore
         /// run only one command at a time.
         /// </summary>
-        byte[] inputBuffer     = new byte[65];
+        byte[] inputBuffer     = new byte[CommClass.ReportLength];
 
         /// <summary>
         /// The bus and status methods call boardComm.Connect themselves before every command.
@@ -51,7 +51,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             { 
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 // Byte 0 is the HID report ID and stays zero. The command code goes in byte 1, and
                 // the board echoes it in byte 1 of its reply.
@@ -82,7 +82,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x01;
@@ -112,7 +112,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x01;
@@ -140,7 +140,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x01;
@@ -176,7 +176,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x01;
@@ -219,7 +219,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x01;
@@ -293,7 +293,7 @@ namespace I2CBridge
 
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = 0x24;
                 outputBuffer[2] = slaveAddress;
@@ -336,7 +336,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 // Each chunk carries 59 data bytes because its header takes six of the 65: report
                 // ID, command, address, total length, chunk number and chunk total. For writeCount
@@ -396,7 +396,7 @@ namespace I2CBridge
 
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 // For readCount 150 this gives (149 / 60) + 1 = 3 requests, covering bytes 0-59,
                 // 60-119 and 120-149.
@@ -480,7 +480,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = (0x21);
@@ -517,7 +517,7 @@ namespace I2CBridge
         {
             if (boardComm.Connect())
             {
-                byte[] outputBuffer = new byte[65];
+                byte[] outputBuffer = new byte[CommClass.ReportLength];
 
                 outputBuffer[0] = 0x00;
                 outputBuffer[1] = (0x57);
@@ -695,7 +695,7 @@ namespace I2CBridge
             // Unlike the bus and status methods, the NVM, GPIO, ADC and boost methods never call
             // Connect, so the board must already be connected. The two fixed bytes after the
             // command go out as shown, and success needs 0x01 in byte 2 of the reply.
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x60;
@@ -732,7 +732,7 @@ namespace I2CBridge
         {
             // Sends the same request as the two-value overload and decodes five more big-endian
             // fields from bytes 7 to 16.
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x60;
@@ -764,7 +764,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool EraseNVM()
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             // The four fixed bytes after the command go out exactly as shown. Success needs 0x01
             // in byte 2 of the reply.
@@ -795,7 +795,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool WriteNVM(Byte row, ref Byte[] data, UInt16 rowSize)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             // A row moves in 60-byte chunks, with the chunk index in byte 3 and the data from byte
             // 5. A rowSize of 256 gives 256 / 60 + 1 = 5 transfers of 60, 60, 60, 60 and 16 bytes.
@@ -844,7 +844,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ReadNVM(Byte row, ref Byte[] data, UInt16 rowSize)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             // Uses the same chunking as WriteNVM, so data must hold rowSize bytes. A rowSize of
             // 256 takes 5 requests.
@@ -888,7 +888,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ExecuteI2CSequenceFromNVM(Byte sequenceNumber)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x64;
@@ -915,7 +915,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ReadGpio(ref byte direction, ref byte outputs, ref byte inputs)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x73;
@@ -941,7 +941,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool SetGpioDirections(byte bits)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x71;
@@ -967,7 +967,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool SetGpioOutputs(byte bits)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x72;
@@ -992,7 +992,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ReadAdc(ref ushort value)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x74;
@@ -1021,7 +1021,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ReadAdc(ref ushort value, ref UInt32 count)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x74;
@@ -1058,7 +1058,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool SetBoostConfig(byte voutTarget, byte tempWindow, UInt16 loopTime, bool enable)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x91;
@@ -1087,7 +1087,7 @@ namespace I2CBridge
         /// <returns>true if successful, false otherwise</returns>
         public bool ReadBoostStatus(ref byte[] status)
         {
-            byte[] outputBuffer = new byte[65];
+            byte[] outputBuffer = new byte[CommClass.ReportLength];
 
             outputBuffer[0] = 0x00;
             outputBuffer[1] = 0x92;

@@ -35,7 +35,7 @@ namespace ai2Comm
         /// echoed command byte. Callers read results from it right after USBSendAndReceive, so two
         /// commands must not overlap.
         /// </summary>
-        private byte[] inputBuffer = new byte[65];
+        private byte[] inputBuffer = new byte[CommClass.ReportLength];
 
         //Public variables
         public bool connected = false;
@@ -122,7 +122,7 @@ namespace ai2Comm
         //Get some information about the board
         public bool GetBoardInfo(ref BoardInfo info)
         {
-            byte[] txBuffer = new byte[65] ;
+            byte[] txBuffer = new byte[CommClass.ReportLength] ;
             txBuffer[0] = 0;
             txBuffer[1] = 0x01;
 
@@ -152,7 +152,7 @@ namespace ai2Comm
         //Set the baud rate of the DUT I2C port (Physically U2J CP2, J23 EXT_CTRL)
         public bool DutI2CSetBaudRate(double desiredBaudRate, ref double actualBaudRate)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             // The cast truncates the fraction, and a negative or too-large double gives an
             // unspecified value.
             UInt32 bRate = (UInt32)desiredBaudRate;
@@ -177,7 +177,7 @@ namespace ai2Comm
         //Search for I2C devices on the DUT I2C port
         public bool DutI2CDeviceSearch(ref byte numFound, ref byte[] foundList)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x21;
 
@@ -215,7 +215,7 @@ namespace ai2Comm
                 if(boardComm.Connect())
                 {
                     //Set up the buffer with the bytes 
-                    byte[] txBuffer = new byte[65];
+                    byte[] txBuffer = new byte[CommClass.ReportLength];
                     txBuffer[0] = 0;
                     txBuffer[1] = 0x24; //Command
                     txBuffer[2] = slaveAddress;
@@ -250,7 +250,7 @@ namespace ai2Comm
         {
             if (boardComm.Connect())
             {
-                byte[] txBuffer = new byte[65];
+                byte[] txBuffer = new byte[CommClass.ReportLength];
                 //We can handle up to 255 bytes, each packet will reference how many bytes left to write and what position we're currently at.
                 byte packetCount = (byte)((writeCount - 1) / 59 + 1);
 
@@ -303,7 +303,7 @@ namespace ai2Comm
             {
                 if (boardComm.Connect())
                 {
-                    byte[] txBuffer = new byte[65];
+                    byte[] txBuffer = new byte[CommClass.ReportLength];
                     // 60 data bytes come back per packet; for example 150 bytes gives 3 packets.
                     byte packetCount = (byte)((readCount - 1) / 60 + 1);
 
@@ -382,7 +382,7 @@ namespace ai2Comm
         //Same as above, but for the local I2C port.
         public bool LocI2CDeviceSearch(ref byte numFound, ref byte[] foundList)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x22;
 
@@ -416,7 +416,7 @@ namespace ai2Comm
                 if (boardComm.Connect())
                 {
                     //Set up the buffer with the bytes 
-                    byte[] txBuffer = new byte[65];
+                    byte[] txBuffer = new byte[CommClass.ReportLength];
                     txBuffer[0] = 0;
                     txBuffer[1] = 0x27; //Command
                     txBuffer[2] = slaveAddress;
@@ -451,7 +451,7 @@ namespace ai2Comm
         {
             if (boardComm.Connect())
             {
-                byte[] txBuffer = new byte[65];
+                byte[] txBuffer = new byte[CommClass.ReportLength];
                 //We can handle up to 255 bytes, each packet will reference how many bytes left to write and what position we're currently at.
                 byte packetCount = (byte)((writeCount - 1) / 59 + 1);
 
@@ -500,7 +500,7 @@ namespace ai2Comm
             {
                 if (boardComm.Connect())
                 {
-                    byte[] txBuffer = new byte[65];
+                    byte[] txBuffer = new byte[CommClass.ReportLength];
                     byte packetCount = (byte)((readCount - 1) / 60 + 1);
 
                     txBuffer[0] = 0;
@@ -561,7 +561,7 @@ namespace ai2Comm
         //Set the voltages of the 6 OBJ supply rails
         public bool SetSupplies(ref BoardSupplies supplySettings)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x30; //Command
             // Volts are sent in 20 mV units; 3.3 V becomes 165. Anything above 5.1 V no longer
@@ -581,7 +581,7 @@ namespace ai2Comm
         //Set the PLL ratio, along with the 'high resolution' flag
         public bool SetPLLRatio(UInt32 ratio, Boolean hires)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x31; //Command
             // Byte 2 is the hi-res flag; the ratio follows big-endian in bytes 3 to 6.
@@ -599,7 +599,7 @@ namespace ai2Comm
         //Set the working directory on the OBJ for file access.  This will be a consideration when reading and writing firmware and FPGA images
         public bool FileSetWorkingDirectory(string dirPath)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x39; //Command
             // One byte per char, so characters outside 0 to 255 are truncated by the cast; 63
@@ -618,7 +618,7 @@ namespace ai2Comm
         //Get the contents of the current working directory
         public bool FileGetList(ref List<string> fileList)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             byte fileCount = 0;
 
             txBuffer[0] = 0;
@@ -651,7 +651,7 @@ namespace ai2Comm
         //Open a file
         public bool FileOpen(string filename, ref int fileLength)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             // 62 chars, unlike the 63 allowed for directories, which leaves one terminating zero
             // byte within the 65-byte packet.
@@ -675,7 +675,7 @@ namespace ai2Comm
         //Explicit call to close file
         public bool FileClose()
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x3C;
 
@@ -687,7 +687,7 @@ namespace ai2Comm
         //Erase a file
         public bool FileErase(string filename)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
 
             if (filename.Length > 62) return false;
 
@@ -708,7 +708,7 @@ namespace ai2Comm
         public bool FileRead(ref FileStream fs, int length)
         {
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             int consecutiveErrors = 0;
             int currLoc = 0;
             int nextLoc = 0;
@@ -800,7 +800,7 @@ namespace ai2Comm
         public bool FileWrite(ref FileStream fs)
         {
 
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             int bytesRead;
             // The offset field carries only 24 bits, so a file must be under 16 MB.
             int fileLength = (int)fs.Length;
@@ -873,7 +873,7 @@ namespace ai2Comm
         //Get a listing of the available FPGA images and their corresponding versions
         public bool FpgaGetFileList(ref List<string> fileList)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             byte fileCount = 0;
 
             txBuffer[0] = 0;
@@ -902,7 +902,7 @@ namespace ai2Comm
         //Tell the OBJ PIC32 processor to reprogram the FPGA with a valid image (not protected by file locks or anything)
         public bool FpgaProgram(string filename)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x35; //Command
             // The name starts at byte 5 and has no length check; more than 60 chars would run past
@@ -926,7 +926,7 @@ namespace ai2Comm
         //Write a register on the loaded FPGA image
         public bool FpgaWriteRegister(byte regAddress, byte data)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x62; //Command
             txBuffer[2] = 0; //We should never be writing 32 or more bytes anyway, so no need to set this here otherwise
@@ -941,7 +941,7 @@ namespace ai2Comm
         //Write an array of registers on the loaded FPGA image
         public bool FpgaWriteRegisters(byte regAddress, byte[] data, byte length)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x64; //Command
             txBuffer[2] = 0; //We should never be writing 32 or more bytes anyway, so no need to set this here otherwise
@@ -962,7 +962,7 @@ namespace ai2Comm
         //Read a register on the loaded FPGA image
         public bool FpgaReadRegister(byte regAddress, ref byte data)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x61; //Command
             txBuffer[2] = 0; //We should never be reading 32 or more bytes anyway, so no need to set this here otherwise
@@ -977,7 +977,7 @@ namespace ai2Comm
         //Read an array of registers on the loaded FPGA image
         public bool FpgaReadRegisters(byte regAddress, ref byte[] data, byte length)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x63; //Command
             txBuffer[2] = 0; //We should never be reading 32 or more bytes anyway, so no need to set this here otherwise
@@ -999,7 +999,7 @@ namespace ai2Comm
         //Get the device ID and FPGA version ID
         public bool FpgaGetVersionInfo(ref byte deviceId, ref byte versionId)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x63; //Command
             txBuffer[2] = 0; //We should never be reading 32 or more bytes anyway, so no need to set this here otherwise
@@ -1019,7 +1019,7 @@ namespace ai2Comm
         //HID soft reset
         public bool SoftReset()
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x02;
             // A fixed 4-byte pattern must come with the reset command. Only the echo is checked,
@@ -1036,7 +1036,7 @@ namespace ai2Comm
         //Enable, disable or set parameters of the OBJ's in-built sine wave generator
         public bool SetSineGenerator(bool enable, UInt16 frequency, UInt16 phase, UInt32 attenLeft, UInt32 attenRight)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x70; //Command
             txBuffer[2] = 0x00;
@@ -1063,7 +1063,7 @@ namespace ai2Comm
         //Get the current settings of the sine wave generator
         public bool GetSineGeneratorSettings(ref bool enable, ref UInt16 frequency, ref UInt16 phase, ref UInt32 attenLeft, ref UInt32 attenRight)
         {
-            byte[] txBuffer = new byte[65];
+            byte[] txBuffer = new byte[CommClass.ReportLength];
             txBuffer[0] = 0;
             txBuffer[1] = 0x71; //Command
 
