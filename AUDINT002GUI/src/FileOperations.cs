@@ -127,7 +127,7 @@ namespace AUDINT002GUI
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             FileStream outFile;
-            int fileID = 0;
+            int fileLength = 0;
 
             if (cmbFileList.Text == "")
             {
@@ -137,7 +137,7 @@ namespace AUDINT002GUI
 
             // The board file is opened before the save dialog, so each path after this closes it,
             // including cancel.
-            if (board.FileOpen(cmbFileList.Text, ref fileID))
+            if (board.FileOpen(cmbFileList.Text, ref fileLength))
             {
                 // User chooses file
                 saveFileDialog.RestoreDirectory = true;
@@ -158,7 +158,7 @@ namespace AUDINT002GUI
 
                     slStatus.Text = "Reading file";
 
-                    if (board.FileRead(ref outFile, fileID))
+                    if (board.FileRead(ref outFile, fileLength))
                     {
                         outFile.Close();
                         board.FileClose();
@@ -206,7 +206,7 @@ namespace AUDINT002GUI
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             FileStream inFile;
-            int fileID = 0;
+            int fileLength = 0;
 
             openFileDialog.RestoreDirectory = true;
 
@@ -214,7 +214,7 @@ namespace AUDINT002GUI
             {
                 // SafeFileName holds only the file name without its local folder, so that bare
                 // name is what the board opens.
-                if(board.FileOpen(openFileDialog.SafeFileName,ref fileID) == false)
+                if(board.FileOpen(openFileDialog.SafeFileName,ref fileLength) == false)
                 {
                     slStatus.Text = "Failed to create file on SD card";
                     return;
@@ -232,7 +232,7 @@ namespace AUDINT002GUI
 
                 slStatus.Text = "Writing file";
 
-                fileID = (int)inFile.Length;
+                fileLength = (int)inFile.Length;
 
                 if (board.FileWrite(ref inFile))
                 {

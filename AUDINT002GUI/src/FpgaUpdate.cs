@@ -56,7 +56,7 @@ namespace AUDINT002GUI
 
         private void btnDownloadFile_Click(object sender, EventArgs e)
         {
-            int hFile = 0;
+            int fileLength = 0;
             // The download button is enabled only after a file is chosen, so this name is set
             // whenever the handler runs.
             if (this.localFileNameNoPath != string.Empty)
@@ -65,7 +65,7 @@ namespace AUDINT002GUI
                 {
                     this.slStatus.Text = "Error setting working directory";
                 }
-                else if (!this.board.FileOpen(this.localFileNameNoPath, ref hFile))
+                else if (!this.board.FileOpen(this.localFileNameNoPath, ref fileLength))
                 {
                     this.slStatus.Text = "Failed to create file on SD card";
                 }
@@ -82,8 +82,7 @@ namespace AUDINT002GUI
                         throw;
                     }
                     this.slStatus.Text = "Writing file";
-                    // hFile is reused to hold the local file length.
-                    hFile = (int)fs.Length;
+                    fileLength = (int)fs.Length;
                     if (!this.board.FileWrite(ref fs))
                     {
                         this.slStatus.Text = "Error writing file";
@@ -162,7 +161,7 @@ namespace AUDINT002GUI
         /// </summary>
         private bool ChangeDefaultFile(string fileName)
         {
-            int hFile = 0;
+            int fileLength = 0;
             this.fileOps.FpgaFileName = fileName;
             this.fileOps.UpdateLines();
             if (!this.fileOps.SaveFile(this.path))
@@ -185,7 +184,7 @@ namespace AUDINT002GUI
                 fs.Close();
                 return false;
             }
-            if (!this.board.FileOpen("defaults.mxc", ref hFile))
+            if (!this.board.FileOpen("defaults.mxc", ref fileLength))
             {
                 this.slStatus.Text = "Error opening defaults file";
                 fs.Close();
@@ -451,7 +450,7 @@ namespace AUDINT002GUI
         {
             try
             {
-                int hFile = 0;
+                int fileLength = 0;
                 // FileMode.Create truncates the local defaults.mxc before the board is contacted.
                 // If any later step fails, that local copy is left empty or partial.
                 FileStream fs = new FileStream(this.path, FileMode.Create, FileAccess.ReadWrite);
@@ -461,13 +460,13 @@ namespace AUDINT002GUI
                     fs.Close();
                     return false;
                 }
-                if (!this.board.FileOpen("defaults.mxc", ref hFile))
+                if (!this.board.FileOpen("defaults.mxc", ref fileLength))
                 {
                     this.slStatus.Text = "Error opening defaults file";
                     fs.Close();
                     return false;
                 }
-                if (!this.board.FileRead(ref fs, hFile))
+                if (!this.board.FileRead(ref fs, fileLength))
                 {
                     fs.Close();
                     this.board.FileClose();

@@ -370,7 +370,6 @@ namespace AUDINT002GUI
 
         private void chkGpio_CheckedChanged(object sender, EventArgs e)
         {
-            WelrevexCheckBox cb = (WelrevexCheckBox)sender;
             byte[] value = new byte[2];
 
             if (disableCallback)
@@ -556,7 +555,6 @@ namespace AUDINT002GUI
             double outfreq;
             double ratio;
             bool int_bit = false;
-            TextBox tb = (TextBox)sender;
             if (e.KeyChar == '\r')
             {
                 // Both boxes are read in kHz, so 12000 becomes 12 MHz.

@@ -459,8 +459,7 @@ namespace AUDINT002GUI
                 return;
 
             // Normalising first guarantees an even number of hex digits, so the pairs below always
-            // parse. For example, "1 2a3" becomes "01 2A 3" → wait-free form "01 2A 03"? No: the
-            // digits "12a3" are already even, giving "12 A3" and the bytes {0x12, 0xA3}.
+            // parse. For example, "1 2a3" becomes "12 A3", giving the bytes {0x12, 0xA3}.
             FormatI2CDataOutTextBox();
 
             string hex = "";

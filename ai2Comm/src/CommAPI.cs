@@ -751,7 +751,7 @@ namespace ai2Comm
                 }
 
                 //Get the address this packet ended on
-                nextLoc = (int)(inputBuffer[4] << 16) | (int)(inputBuffer[5] << 8) | (int)(inputBuffer[6]);
+                nextLoc = (inputBuffer[4] << 16) | (inputBuffer[5] << 8) | inputBuffer[6];
 
                 //Make sure this is the next linear address to be written
                 if (nextLoc != (recHistory + inputBuffer[2]))
@@ -838,7 +838,7 @@ namespace ai2Comm
                 if (!boardComm.USBHIDRead(inputBuffer)) return false;
 
                 //Get the address this packet ended on
-                nextLoc = (int)(inputBuffer[4] << 16) | (int)(inputBuffer[5] << 8) | (int)(inputBuffer[6]);
+                nextLoc = (inputBuffer[4] << 16) | (inputBuffer[5] << 8) | inputBuffer[6];
 
                 // The board must accept the same count and report the end offset currently
                 // expected.
