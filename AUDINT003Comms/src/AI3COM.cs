@@ -363,12 +363,12 @@ namespace AUDINT003Comms
                 device.I2CBaudRate = ((this.rxBuf[6] << 16) | (this.rxBuf[7] << 8) | this.rxBuf[8]);
                 // Supply voltages are sent in steps of 20 mV, so a byte of 165 means 3.30 V.
                 // SetBoardSupplies uses the same factor of 50.
-                device.SupplyVoltages.AVDD = (double)((double)(this.rxBuf[25] / 50.0));
-                device.SupplyVoltages.DVDD = (double)((double)(this.rxBuf[26] / 50.0));
-                device.SupplyVoltages.DVDDIO = (double)((double)(this.rxBuf[27] / 50.0));
-                device.SupplyVoltages.HPVDD = (double)((double)(this.rxBuf[28] / 50.0));
-                device.SupplyVoltages.I2CVDD = (double)((double)(this.rxBuf[29] / 50.0));
-                device.SupplyVoltages.IOVDD = (double)((double)(this.rxBuf[30] / 50.0));
+                device.SupplyVoltages.AVDD = this.rxBuf[25] / 50.0;
+                device.SupplyVoltages.DVDD = this.rxBuf[26] / 50.0;
+                device.SupplyVoltages.DVDDIO = this.rxBuf[27] / 50.0;
+                device.SupplyVoltages.HPVDD = this.rxBuf[28] / 50.0;
+                device.SupplyVoltages.I2CVDD = this.rxBuf[29] / 50.0;
+                device.SupplyVoltages.IOVDD = this.rxBuf[30] / 50.0;
                 device.SupplyVoltages.SupplyAuto = (this.rxBuf[31] == 0x01);
                 device.SupplyVoltages.enables = rxBuf[32];
 
@@ -1946,12 +1946,12 @@ namespace AUDINT003Comms
             // field in a little-endian word at bytes 5 to 8, for example mode 2 on channel 3 gives
             // 0x2000.
             txBuffer[3] = (byte)(1 << channel);
-            int levelWord = (int)mode;
-            levelWord <<= (channel * 4);
-            txBuffer[5] = (byte)(levelWord & 0xFF);
-            txBuffer[6] = (byte)((levelWord >> 8) & 0xFF);
-            txBuffer[7] = (byte)((levelWord >> 16) & 0xFF);
-            txBuffer[8] = (byte)((levelWord >> 24) & 0xFF);
+            int modeWord = (int)mode;
+            modeWord <<= (channel * 4);
+            txBuffer[5] = (byte)(modeWord & 0xFF);
+            txBuffer[6] = (byte)((modeWord >> 8) & 0xFF);
+            txBuffer[7] = (byte)((modeWord >> 16) & 0xFF);
+            txBuffer[8] = (byte)((modeWord >> 24) & 0xFF);
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
             {
                 _log.LogEntryFinish(false, "USBSendAndReceive");
@@ -1988,17 +1988,17 @@ namespace AUDINT003Comms
             txBuffer[0] = 0;
             txBuffer[1] = (byte)Commands.SigGenControl;
             txBuffer[3] = 0xFF;
-            int levelWord = 0;
+            int modeWord = 0;
             // The loop runs from channel 7 down to 0, so channel 0 ends in the lowest 4 bits.
             for (int ch = 7; ch >= 0; ch--)
             {
-                levelWord <<= 4;
-                levelWord |= (int)modes[ch];
+                modeWord <<= 4;
+                modeWord |= (int)modes[ch];
             }
-            txBuffer[5] = (byte)(levelWord & 0xFF);
-            txBuffer[6] = (byte)((levelWord >> 8) & 0xFF);
-            txBuffer[7] = (byte)((levelWord >> 16) & 0xFF);
-            txBuffer[8] = (byte)((levelWord >> 24) & 0xFF);
+            txBuffer[5] = (byte)(modeWord & 0xFF);
+            txBuffer[6] = (byte)((modeWord >> 8) & 0xFF);
+            txBuffer[7] = (byte)((modeWord >> 16) & 0xFF);
+            txBuffer[8] = (byte)((modeWord >> 24) & 0xFF);
 
             if (!USBSendAndReceive(ref _connectedDevice, txBuffer, ref this.rxBuf))
             {
@@ -2442,7 +2442,7 @@ namespace AUDINT003Comms
 
             eArgs.Action = ProgressEventArgs.ActionType.SetMaximum;
             // The progress maximum is one step per row read.
-            eArgs.Value = (int)(info.SequenceCount / seqPerRow + info.PacketCount / packetPerRow);
+            eArgs.Value = info.SequenceCount / seqPerRow + info.PacketCount / packetPerRow;
             if (cbProgress != null)
             {
                 cbProgress(this, eArgs);
@@ -2522,7 +2522,7 @@ namespace AUDINT003Comms
             int progress = 0;
 
             eArgs.Action = ProgressEventArgs.ActionType.SetMaximum;
-            eArgs.Value = (int)(sequences.Length / seqPerRow + packets.Length / packetPerRow);
+            eArgs.Value = sequences.Length / seqPerRow + packets.Length / packetPerRow;
             if (cbProgress != null)
             {
                 cbProgress(this, eArgs);

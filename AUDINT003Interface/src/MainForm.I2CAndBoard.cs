@@ -528,9 +528,8 @@ namespace AUDINT003Interface
             if (disableCallback)
                 return;
 
-            AUDINT003Comms.BoardSupplies settings = new AUDINT003Comms.BoardSupplies();
             // The current voltages are kept, so only the enables and the auto flag change.
-            settings = board.connectedDevice.SupplyVoltages;
+            AUDINT003Comms.BoardSupplies settings = board.connectedDevice.SupplyVoltages;
 
             settings.EN_AVDD = chkBoardConfigEnSupplyAVDD.Checked;
             settings.EN_DVDD = chkBoardConfigEnSupplyDVDD.Checked;
@@ -565,10 +564,10 @@ namespace AUDINT003Interface
             // Update DAI Controls
             AUDINT003Comms.AI3COM.DAI_MODE mode = AUDINT003Comms.AI3COM.DAI_MODE.SLAVE;
             AUDINT003Comms.AI3COM.DAI_PB_SOURCE pbSrc = AUDINT003Comms.AI3COM.DAI_PB_SOURCE.SP0_32;
-            byte wordLen = 0;
-            bool loopback = false;
-            if (board.GetDAIInfo(ref mode, ref wordLen, ref pbSrc, ref loopback))
-                SetDaiControls(mode, wordLen, pbSrc, loopback);
+            byte enables = 0;
+            bool bclkInvert = false;
+            if (board.GetDAIInfo(ref mode, ref enables, ref pbSrc, ref bclkInvert))
+                SetDaiControls(mode, enables, pbSrc, bclkInvert);
 
             // Update Power Supply Controls
             if (board.UpdateDeviceInfo())
@@ -576,11 +575,11 @@ namespace AUDINT003Interface
 
             // Update MCLK Controls
             int freq = 0;
-            byte freqIndex = 0;
-            if (board.GetMclkFrequency(ref freq, ref freqIndex))
+            byte mclkSource = 0;
+            if (board.GetMclkFrequency(ref freq, ref mclkSource))
             {
                 EnableMclkControls(true);
-                SetMclkControls(freq, freqIndex);
+                SetMclkControls(freq, mclkSource);
             }
             else
                 EnableMclkControls(false);

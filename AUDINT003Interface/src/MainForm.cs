@@ -513,9 +513,9 @@ namespace AUDINT003Interface
                 AI3COM.DAI_MODE dm = 0;
                 AI3COM.DAI_PB_SOURCE dps = 0;
                 byte daiCfg = 0;
-                bool tog = false;
-                if (board.GetDAIInfo(ref dm, ref daiCfg, ref dps, ref tog))
-                    SetDaiControls(dm, daiCfg, dps, tog);
+                bool bclkInvert = false;
+                if (board.GetDAIInfo(ref dm, ref daiCfg, ref dps, ref bclkInvert))
+                    SetDaiControls(dm, daiCfg, dps, bclkInvert);
 
 
                 // Set BCLK invert and defaults controls based on FW version

@@ -634,7 +634,7 @@ namespace AUDINT003Interface
                     amp = val / 100.0;
                     break;
                 case "HEX":
-                    if (val > amplFactor || val < (int)Int32.MinValue)
+                    if (val > amplFactor || val < Int32.MinValue)
                     {
                         return false;
                     }
@@ -947,7 +947,7 @@ namespace AUDINT003Interface
         {
 
             ComboBox cmbObj;
-            WelrevexComboBox mmrObj;
+            WelrevexComboBox cmbModeObj;
 
             for (int i = 0; i < 8; i++)
             {
@@ -964,34 +964,34 @@ namespace AUDINT003Interface
 
                 _parentContainer.Controls.Add(sgenChnlName);
 
-                mmrObj = new WelrevexStyle.WelrevexComboBox();
+                cmbModeObj = new WelrevexStyle.WelrevexComboBox();
 
-                mmrObj.BackColor = System.Drawing.Color.White;
-                mmrObj.DropDownHeight = 200;
-                mmrObj.DropDownWidth = 80;
-                mmrObj.Location = new System.Drawing.Point(88, i * 22 + 47);
-                mmrObj.Name = "cmbSignalGenModeChnl" + i.ToString();
-                mmrObj.Size = new System.Drawing.Size(90, 23);
+                cmbModeObj.BackColor = System.Drawing.Color.White;
+                cmbModeObj.DropDownHeight = 200;
+                cmbModeObj.DropDownWidth = 80;
+                cmbModeObj.Location = new System.Drawing.Point(88, i * 22 + 47);
+                cmbModeObj.Name = "cmbSignalGenModeChnl" + i.ToString();
+                cmbModeObj.Size = new System.Drawing.Size(90, 23);
                 // Tab order runs mode, frequency, level within a row, then row by row.
-                mmrObj.TabIndex = 3 * i + 1;
+                cmbModeObj.TabIndex = 3 * i + 1;
                 // Every handler reads Tag back as the generator index with an unboxing cast, so it
                 // must stay a boxed int.
-                mmrObj.Tag = i;
-                mmrObj.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-                mmrObj.TextAlignDropDownList = System.Windows.Forms.HorizontalAlignment.Left;
+                cmbModeObj.Tag = i;
+                cmbModeObj.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+                cmbModeObj.TextAlignDropDownList = System.Windows.Forms.HorizontalAlignment.Left;
 
-                mmrObj.Items.Add("Disabled");
-                mmrObj.Items.Add("Sine");
-                mmrObj.Items.Add("Square");
-                mmrObj.Items.Add("White");
-                mmrObj.Items.Add("Pink");
-                mmrObj.Items.Add("Constant");
-                mmrObj.ReadOnlyTextField = true;
+                cmbModeObj.Items.Add("Disabled");
+                cmbModeObj.Items.Add("Sine");
+                cmbModeObj.Items.Add("Square");
+                cmbModeObj.Items.Add("White");
+                cmbModeObj.Items.Add("Pink");
+                cmbModeObj.Items.Add("Constant");
+                cmbModeObj.ReadOnlyTextField = true;
                 // Selections made by PopulateModeComboBox also fire this handler. They pass the
                 // cached mode, so SetGenMode sends nothing.
-                mmrObj.SelectedIndexChanged += new EventHandler(CmbSigGenMode_SelectedIndexChanged);
-                cmbModeArray[i] = mmrObj;
-                _parentContainer.Controls.Add(mmrObj);
+                cmbModeObj.SelectedIndexChanged += new EventHandler(CmbSigGenMode_SelectedIndexChanged);
+                cmbModeArray[i] = cmbModeObj;
+                _parentContainer.Controls.Add(cmbModeObj);
 
 
                 cmbObj = new System.Windows.Forms.ComboBox();
