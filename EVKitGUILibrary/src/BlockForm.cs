@@ -214,7 +214,7 @@ namespace EVKitGUILibrary
         {
 
             //---Allow only Enter key to make a change for TextBoxes
-            KeyPressEventArgs key = ((object)e) as KeyPressEventArgs;
+            KeyPressEventArgs key = e as KeyPressEventArgs;
             // Key presses other than Enter are ignored. Events from other controls carry other
             // argument types and pass through.
             if (key != null && key.KeyChar != '\r')
@@ -628,7 +628,7 @@ namespace EVKitGUILibrary
                     TextBox tb = (TextBox)sender;
                                         // Base-16 conversion accepts the text with or without a
                                         // leading "0x".
-                                        value = (int)(Convert.ToInt32(tb.Text, 16));
+                                        value = Convert.ToInt32(tb.Text, 16);
                     RaiseBitFieldChanged(bfName, value);
                 }
                 catch (Exception ex) when (ex is FormatException || ex is OverflowException || ex is ArgumentOutOfRangeException)

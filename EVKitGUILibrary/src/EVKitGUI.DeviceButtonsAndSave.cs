@@ -156,7 +156,7 @@ namespace EVKitGUILibrary
 
             interruptStatusForm?.updateInterruptPanel();
 
-            toolStripProgressBar1.Value = (int)(orgMax * 1);
+            toolStripProgressBar1.Value = orgMax;
             Application.DoEvents();
             // The progress bar is put back to its value from before the read.
             toolStripProgressBar1.Value = orgValue;
@@ -458,8 +458,7 @@ namespace EVKitGUILibrary
                 }
                 if (found)
                 {
-                    int rownum = dgvRownum;
-                    regMap.updateBoldnessFromBFC2(rownum, readByte.Item1, dgvObj);
+                    regMap.updateBoldnessFromBFC2(dgvRownum, readByte.Item1, dgvObj);
                 }
                 else
                 {
@@ -478,7 +477,7 @@ namespace EVKitGUILibrary
             toolStripProgressBar1.Value = (int)(orgMax * .85);
             Application.DoEvents();
 
-            toolStripProgressBar1.Value = (int)(orgMax * 1);
+            toolStripProgressBar1.Value = orgMax;
             Application.DoEvents();
             toolStripProgressBar1.Value = orgValue;
 
@@ -515,9 +514,9 @@ namespace EVKitGUILibrary
                 return;
             }
 
-            bool ret = false;
-            bool ret_SWMaster = false;
-            bool ret_FPGA = false;
+            bool deviceReadFailed = false;
+            bool swMasterReadFailed = false;
+            bool fpgaReadFailed = false;
             ConfigData UIDescription;
             if (demoMode)
             {
@@ -527,13 +526,11 @@ namespace EVKitGUILibrary
             {
                 if (sender == saveCtrlAndTest)
                 {
-                    // ret collects errors, so it is true on failure; this is the opposite sense to
-                    // gatherSaveData's return value.
-                    ret |= !gatherSaveData(out UIDescription, true);
+                    deviceReadFailed |= !gatherSaveData(out UIDescription, true);
                 }
                 else
                 {
-                    ret |= !gatherSaveData(out UIDescription);
+                    deviceReadFailed |= !gatherSaveData(out UIDescription);
                 }
             }
 
@@ -548,14 +545,14 @@ namespace EVKitGUILibrary
                 bytesToWritePerSection = new Dictionary<SectionHeaders, List<Tuple<int, int>>>();
                 List<Tuple<int, int>> fpgaData;
 
-                ret_FPGA |= !gatherFPGAData(out fpgaData);
+                fpgaReadFailed |= !gatherFPGAData(out fpgaData);
 
                 bytesToWritePerSection.Add(SectionHeaders.PDMGEN, fpgaData);
 
                 if (Universals.activeAudioMode == Universals.AudioMode.SOUNDWIRE_MODE)
                 {
                     List<Tuple<int, int>> mstrData;
-                    ret_SWMaster |= !gatherSWMstData(out mstrData);
+                    swMasterReadFailed |= !gatherSWMstData(out mstrData);
                     bytesToWritePerSection.Add(SectionHeaders.SWMSTR, mstrData);
                 }
             }
@@ -595,13 +592,13 @@ namespace EVKitGUILibrary
             {
                 // Non-short-circuit | is used to combine the flags, so all three are always
                 // evaluated for the summary.
-                if (ret | ret_SWMaster | ret_FPGA)
+                if (deviceReadFailed | swMasterReadFailed | fpgaReadFailed)
                 {
                     writeToStatusStrip(string.Format("File Save Complete - Error, See Log"), ssIndex.Alert);
                     GUILogger.logMessage_TimeStamp(String.Format("File Load Complete - Communication Bus Error" + Environment.NewLine), logAction.bufMsg);
-                    if (ret) GUILogger.logMessage("\tOne or more errors reported on the device communication bus\r\n", logAction.bufMsg);
-                    if (ret_SWMaster) GUILogger.logMessage("\tOne or more errors reported on the Soundwire Master communication bus\r\n", logAction.bufMsg);
-                    if (ret_FPGA) GUILogger.logMessage("\tOne or more errors reported on the FPGA communication bus\r\n", logAction.bufMsg);
+                    if (deviceReadFailed) GUILogger.logMessage("\tOne or more errors reported on the device communication bus\r\n", logAction.bufMsg);
+                    if (swMasterReadFailed) GUILogger.logMessage("\tOne or more errors reported on the Soundwire Master communication bus\r\n", logAction.bufMsg);
+                    if (fpgaReadFailed) GUILogger.logMessage("\tOne or more errors reported on the FPGA communication bus\r\n", logAction.bufMsg);
                     GUILogger.logMessage(Environment.NewLine, logAction.logMsg);
                 }
                 else

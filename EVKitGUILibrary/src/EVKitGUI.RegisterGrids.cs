@@ -622,7 +622,7 @@ namespace EVKitGUILibrary
 
             byte lowerRegAddr = (byte)((regAddr) & 0x00ff);
             byte upperRegAddr = (byte)((regAddr >> 8) & 0x00ff);
-            wdata = new byte[] { upperRegAddr, (byte)lowerRegAddr, wData };
+            wdata = new byte[] { upperRegAddr, lowerRegAddr, wData };
             bool success = SingletonRW.GlobalRW.GRW.ai2_LocI2CWriteAndRead_MasterWrite_operator(ref wdata);
             logCommActivity_RWByte(LogType.AI2WRITESWMST, success, regAddr, wData);
             return success;
@@ -667,17 +667,16 @@ namespace EVKitGUILibrary
             if (OTPRemapRegisters != null)
             {
                 // This flag is true while the cache holds plain registers that have not yet been
-                // read. The inline comment below describes the same condition with the value
-                // inverted.
-                bool previousForRemapReg = false;
+                // read.
+                bool hasPendingPlainRegisters = false;
                 List<int> cachedRegAddresses = new List<int>();
                 List<Tuple<int, int>> cachedRegReadData = new List<Tuple<int, int>>();
                 foreach (int regAddress in regAddresses)
                 {
                     if (OTPRemapRegisters.Contains((short)regAddress))
                     {
-                        if (previousForRemapReg)
-                        {   // prev was false, current is remap Reg: send the cachedWrites with bulkspeed
+                        if (hasPendingPlainRegisters)
+                        {   // plain registers are pending, current is remap Reg: send the cached ones with bulkspeed
                             I2CSuccess &= SingletonRW.GlobalRW.GRW.I2C_ReadBytes_List_operator(cachedRegAddresses, ref cachedRegReadData, devAddress);
                             regReadData.AddRange(cachedRegReadData);
                             // The shared list is cleared after each flush, so the next bulk read
@@ -688,12 +687,12 @@ namespace EVKitGUILibrary
                         int regValue;
                         I2CSuccess &= I2C_readByteAndLog(regAddress, out regValue);
                         regReadData.Add(new Tuple<int, int>(regAddress, regValue));
-                        previousForRemapReg = false;
+                        hasPendingPlainRegisters = false;
                     }
                     else
                     {
                         cachedRegAddresses.Add(regAddress);
-                        previousForRemapReg = true;
+                        hasPendingPlainRegisters = true;
                     }
                 }
 
@@ -750,7 +749,7 @@ namespace EVKitGUILibrary
             if (OTPRemapRegisters != null)
             {
                 //cached writes: hold on until OTP write comes along or all the regs are cached > then flush/clear cache
-                bool previousForRemapReg = false;
+                bool hasPendingPlainRegisters = false;
                 List<Tuple<int, int>> cachedWrites = new List<Tuple<int, int>>();
 
                 foreach (Tuple<int, int> regWriteData in regData)
@@ -758,18 +757,18 @@ namespace EVKitGUILibrary
                     // Unlike the single-byte path, this check casts the address to short.
                     if (OTPRemapRegisters.Contains((short)regWriteData.Item1))
                     {
-                        if (previousForRemapReg)
-                        {   // prev was false, current is remap Reg: send the cachedWrites with bulkspeed
+                        if (hasPendingPlainRegisters)
+                        {   // plain registers are pending, current is remap Reg: send the cached ones with bulkspeed
                             I2CSuccess &= SingletonRW.GlobalRW.GRW.I2C_WriteBytes_List_operator(cachedWrites, devAddress);
                             cachedWrites.Clear();
                         }
                         I2CSuccess &= I2C_writeByteAndLog(regWriteData.Item1, regWriteData.Item2);
-                        previousForRemapReg = false;
+                        hasPendingPlainRegisters = false;
                     }
                     else
                     {
                         cachedWrites.Add(regWriteData);
-                        previousForRemapReg = true;
+                        hasPendingPlainRegisters = true;
                     }
                 }
 

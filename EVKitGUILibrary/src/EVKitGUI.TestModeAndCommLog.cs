@@ -187,8 +187,8 @@ namespace EVKitGUILibrary
             {
                 // The code bytes are written in array order to RevIDAddress. The order is part of
                 // the entry sequence.
-                foreach (int strRegVal in TestModeCode)
-                    I2C_writeByteAndLog(this.RevIDAddress, (byte)strRegVal, -1);
+                foreach (int codeByte in TestModeCode)
+                    I2C_writeByteAndLog(this.RevIDAddress, (byte)codeByte, -1);
 
                 DevAddr_to_TestMode[Audio.Universals.I2C_ADDRESS] = true;
             }
@@ -254,8 +254,6 @@ namespace EVKitGUILibrary
                 string s_desktop_folderPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 string s_outputFolder = "Converted_RegisterDefinitionFiles";
                 string s_outputFolder_and_folderPath = s_desktop_folderPath + "\\" + s_outputFolder;
-
-                string s_sourceFileName_noExtension_fromFilePath_long = Path.GetFullPath(s_fileName_long);
 
                 // Example: "ChipBitFieldDefinition.txt" becomes "Chip" + "regmap_" + date +
                 // ".txt". Split('.')[0] cuts at the first dot, so any dotted part of the base name

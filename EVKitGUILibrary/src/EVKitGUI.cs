@@ -19,7 +19,7 @@ namespace EVKitGUILibrary
 		private void InterruptsForm_BitFieldsChanged(object sender, List<BitFieldNameValuePair> bitFields)
 		{
 			// Gather together the ordered list of bit fields
-			List<int> orderedByteAddrToRead = new List<int>();
+			List<int> orderedByteAddrToWrite = new List<int>();
 
 			foreach (BitFieldNameValuePair bitField in bitFields)
 			{
@@ -37,23 +37,23 @@ namespace EVKitGUILibrary
 
 				// Each register address is written only once, even when several changed bit fields
 				// share a byte. The order follows the first field seen for that byte.
-				if (!orderedByteAddrToRead.Contains(bf.address))
+				if (!orderedByteAddrToWrite.Contains(bf.address))
 				{
-					orderedByteAddrToRead.Add(bf.address);
+					orderedByteAddrToWrite.Add(bf.address);
 				}
 			}
 
-			// fill in the origin and new values for a certain register address
-			List<Tuple<int, int>> O_and_N_Values = new List<Tuple<int, int>>();
-			foreach (int regAddr in orderedByteAddrToRead)
+			// fill in the address and new value of each changed register
+			List<Tuple<int, int>> addressValuePairs = new List<Tuple<int, int>>();
+			foreach (int regAddr in orderedByteAddrToWrite)
 			{
 				// The byte value is taken after all field values are applied, so fields sharing a
 				// register are combined into a single write.
-				O_and_N_Values.Add(new Tuple<int, int>(regAddr, GlobalBFC.BFC.getValueOfByte(regAddr)));
+				addressValuePairs.Add(new Tuple<int, int>(regAddr, GlobalBFC.BFC.getValueOfByte(regAddr)));
 				this.regMap.populateHexvalues(regAddr);
 			}
 
-			this.I2C_writeBytesAndLog(O_and_N_Values);
+			this.I2C_writeBytesAndLog(addressValuePairs);
 		}
 
 		private bool InterruptsForm_RequestBitFieldRead(object sender, string name, out int value)

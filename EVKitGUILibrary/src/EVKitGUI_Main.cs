@@ -263,7 +263,7 @@ namespace EVKitGUILibrary
 
             // Both flags start true, so if every device is skipped the load counts as canceled and
             // the read-all refresh is not run.
-            bool anyErrors = true;
+            bool allWritesSucceeded = true;
             bool fileCanceledManually = true;
 
             // Demo mode updates only the GUI register model and never writes to a device; the same
@@ -392,9 +392,9 @@ namespace EVKitGUILibrary
                         }
                     }
 
-                    // anyErrors starts true and is ANDed with each group write of every device, so
-                    // despite its name it is true only when every group write of every processed
-                    // device succeeded; it is what the method returns as success.
+                    // allWritesSucceeded starts true and is ANDed with each group write of every
+                    // device, so it is true only when every group write of every processed device
+                    // succeeded; it is what the method returns as success.
                     // Start writing regs by groups
                     foreach (RegistersWithConditions regGroup in registersGroupedByConditions)
                     {
@@ -408,7 +408,7 @@ namespace EVKitGUILibrary
                         }
 
                         // Write RegGroup
-                        anyErrors &= I2C_writeBytesAndLog(regGroup.Registers.Select(x => (Tuple<int, int>)x).ToList());
+                        allWritesSucceeded &= I2C_writeBytesAndLog(regGroup.Registers.Select(x => (Tuple<int, int>)x).ToList());
                     }
 
                     // Lastly, write the data where configuration data takes precedence over register conditions
@@ -452,7 +452,7 @@ namespace EVKitGUILibrary
             Application.DoEvents();
             Cursor.Current = Cursors.Default;
             Universals.configFileLoading = false;
-            return anyErrors;
+            return allWritesSucceeded;
         }
 
         private bool loadFPGAConfigData(List<RegisterAddressValuePair> pdmData)
@@ -576,7 +576,6 @@ namespace EVKitGUILibrary
                 outputText += string.Format("// {0} (Address {1}){2}", addressName, hexAddress, newLine);
 
                 string temp2;
-                string temp3;
 
                 temp2 = string.Format("{0}_{1}", Application.ProductName, formattedAddressName, newLine);
                 addFormattingSpace(ref temp2);
@@ -593,8 +592,7 @@ namespace EVKitGUILibrary
                     // Ensure BITS in high width are probably implemented via BYHAND directly
                     if (bitField.width >= 5)
                     {
-                        temp3 = "//#BYHAND width >= 5:";
-                        outputText += string.Format("{0}{1}", temp3, newLine);
+                        outputText += "//#BYHAND width >= 5:" + newLine;
 
                         temp2 = string.Format("{0}_{1}_{2}_Mask", Application.ProductName, formattedAddressName, bitField.name.Split('[')[0]);
                         addFormattingSpace(ref temp2);
@@ -676,19 +674,16 @@ namespace EVKitGUILibrary
             try
             {
                 /*** Grab Text ***/
-                string stringToSend1o = "";
+                string revisionHistoryText = "";
                 // The revision history is an embedded resource named from the product name; any
                 // failure in reading or writing is ignored and no file is made.
-                stringToSend1o = new StreamReader(Assembly.GetEntryAssembly().GetManifestResourceStream(Application.ProductName + ".RevisionHistory_" + Application.ProductName + ".txt")).ReadToEnd();
-
-                string tempString3;
-                tempString3 = Application.ProductName + "_RevHistory_" + this.exeVer.Replace(".", "") + ".txt";
+                revisionHistoryText = new StreamReader(Assembly.GetEntryAssembly().GetManifestResourceStream(Application.ProductName + ".RevisionHistory_" + Application.ProductName + ".txt")).ReadToEnd();
 
                 /*** Set up File Directory ***/
                 string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 string folderNameThree = "GUI_Revision_History";
                 string fileDirectoryThree = desktop + "\\" + Application.ProductName + "_Exported_Files\\" + folderNameThree;
-                string fileNameThree = tempString3;
+                string fileNameThree = Application.ProductName + "_RevHistory_" + this.exeVer.Replace(".", "") + ".txt";
                 string filePlusExtensionAndDirectoryThree = fileDirectoryThree + "\\" + fileNameThree;
 
                 /*** Write the file to the specific location ***/
@@ -697,7 +692,7 @@ namespace EVKitGUILibrary
                     Directory.CreateDirectory(fileDirectoryThree);
                 }
 
-                File.WriteAllText(filePlusExtensionAndDirectoryThree, stringToSend1o);
+                File.WriteAllText(filePlusExtensionAndDirectoryThree, revisionHistoryText);
             }
             catch
             {

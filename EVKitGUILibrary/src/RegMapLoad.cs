@@ -105,9 +105,9 @@ namespace EVKitGUILibrary
                 // underscores, and groups 2 and 3 are the msb and lsb. A name containing digits
                 // before the bracket does not match, so the whole name becomes the field name.
                 Match match = Regex.Match(bitField.name, @"^([A-Za-z_]+)\[(\d+):(\d+)\]");
-                bool has4Bitname = match.Success;
+                bool hasBitRange = match.Success;
 
-                if (has4Bitname)
+                if (hasBitRange)
                 {
                     fieldName = match.Groups[1].Value;
                     msb = Convert.ToInt32(match.Groups[2].Value);
@@ -123,7 +123,7 @@ namespace EVKitGUILibrary
                     continue;
 
                 // Skip
-                if (has4Bitname && GlobalBFC.BFC.restrictedBitFields.ContainsKey(fieldName))
+                if (hasBitRange && GlobalBFC.BFC.restrictedBitFields.ContainsKey(fieldName))
                 {
                     var restricted = GlobalBFC.BFC.restrictedBitFields[fieldName];
                     // A field is dropped only when its whole [msb:lsb] range lies inside the
@@ -374,8 +374,8 @@ namespace EVKitGUILibrary
                 int msb = 0;
                 int lsb = 0;
                 Match match = Regex.Match(bitField.name, @"^([A-Za-z_]+)\[(\d+):(\d+)\]");
-                bool has4Bitname = match.Success;
-                if (has4Bitname)
+                bool hasBitRange = match.Success;
+                if (hasBitRange)
                 {
                     fieldName = match.Groups[1].Value;
                     msb = Convert.ToInt32(match.Groups[2].Value);
@@ -391,7 +391,7 @@ namespace EVKitGUILibrary
                     continue;
 
                 // Skip
-                if (has4Bitname && GlobalBFC.BFC.restrictedBitFields.ContainsKey(fieldName))
+                if (hasBitRange && GlobalBFC.BFC.restrictedBitFields.ContainsKey(fieldName))
                 {
                     var restricted = GlobalBFC.BFC.restrictedBitFields[fieldName];
                     if (msb <= restricted.Item1 && lsb >= restricted.Item2)
@@ -626,8 +626,8 @@ namespace EVKitGUILibrary
         {
             int i = 0;
             int j = 0;
-            string new_reg = null;
-            string old_reg;
+            string old_reg = null;
+            string new_reg;
             string fixedCase;
 
             foreach (RegmapInputReader.BitField_byAddr bitField in GlobalBFC.BFC2.BitField_byAddr_List)
@@ -635,12 +635,11 @@ namespace EVKitGUILibrary
                 // Reads the name by the running index i rather than from bitField. i moves once
                 // per entry, so the two stay in step.
                 fixedCase = new CultureInfo("en-US", false).TextInfo.ToTitleCase(GlobalBFC.BFC2.BitField_byAddr_List[i].addressName); // Make name startcase since this is and external regdatabase.
-                old_reg = bitField.getHexAddress();
-                // new_reg holds the previous address here. Only the first entry of each address
-                // adds a row.
-                if (string.Compare(new_reg, old_reg) == 0)
+                new_reg = bitField.getHexAddress();
+                // Only the first entry of each address adds a row.
+                if (string.Compare(old_reg, new_reg) == 0)
                 {
-                    new_reg = old_reg;
+                    old_reg = new_reg;
                     i++;
                 }
                 else
@@ -653,7 +652,7 @@ namespace EVKitGUILibrary
                     mainGUI.dataGridViewSWINT.Rows[j].Cells[bfCol("address_name")].Value = fixedCase;
                     i++;
                     j++;
-                    new_reg = old_reg;
+                    old_reg = new_reg;
                 }
             }
         }
@@ -661,8 +660,8 @@ namespace EVKitGUILibrary
         private void populateBFs()
         {
             int current_BF_index = -1;
-            string new_reg = null;
             string old_reg = null;
+            string new_reg = null;
 
             // Any exception, such as a row index past the end, ends the pass silently. Cells
             // already written stay as they are.
@@ -677,14 +676,14 @@ namespace EVKitGUILibrary
                     foreach (RegmapInputReader.BitField.BitDesc desc in bitField.BitDesc_List)
                     {
                         fieldBit = desc.fieldBit;
-                        old_reg = desc.addressName;
+                        new_reg = desc.addressName;
                         // Moves to the next row whenever the address name changes. This assumes
                         // BitField_List visits addresses in the same order and grouping as
                         // populateAddrs. Two neighbouring addresses with the same name would share
                         // a row.
-                        if (string.Compare(new_reg, old_reg) != 0)
+                        if (string.Compare(old_reg, new_reg) != 0)
                         {
-                            new_reg = old_reg;
+                            old_reg = new_reg;
                             current_BF_index++;
                         }
 
