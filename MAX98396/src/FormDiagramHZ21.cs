@@ -103,8 +103,7 @@ namespace MAX98396
                 // measurement dialog is the reverse direction of the branch above.
                 if (sender == measADCForm2)
                 {
-                    BPEForm bpeForm2 = (BPEForm)dict_FormName_to_FormObject["BPEForm"];
-                    bpeForm2.UpdateBitField(bfName, value);
+                    bpeForm.UpdateBitField(bfName, value);
                     return;
                 }
             }

@@ -137,7 +137,7 @@ namespace WelrevexStyle
             g.Clear(Color.White);
 
             Point boxOrigin = new Point(0, 0);
-            Size boxSzie    = new Size (15,15);
+            Size boxSize    = new Size (15,15);
 
             Point contentOrigin = new Point(0, 0);
             Size contentSize    = new Size (this.ClientRectangle.Width,this.ClientRectangle.Height);
@@ -152,55 +152,55 @@ namespace WelrevexStyle
                     boxOrigin.X    = 0;
                     boxOrigin.Y    = 0;
                     // TopLeft leaves boxOrigin.Y at 0, so the box is pinned to the top edge.
-                    contentOrigin.X    = boxSzie.Width;
-                    contentSize.Width  = this.ClientRectangle.Width - boxSzie.Width;
+                    contentOrigin.X    = boxSize.Width;
+                    contentSize.Width  = this.ClientRectangle.Width - boxSize.Width;
                     break;
                 case System.Drawing.ContentAlignment.TopCenter:
-                    boxOrigin.X        = (this.ClientRectangle.Width / 2)  - (boxSzie.Width / 2);
-                    contentOrigin.Y    = boxSzie.Height;
-                    contentSize.Height = this.ClientRectangle.Height - boxSzie.Height;
+                    boxOrigin.X        = (this.ClientRectangle.Width / 2)  - (boxSize.Width / 2);
+                    contentOrigin.Y    = boxSize.Height;
+                    contentSize.Height = this.ClientRectangle.Height - boxSize.Height;
                     break;
                 case System.Drawing.ContentAlignment.TopRight:
-                    boxOrigin.X = this.ClientRectangle.Width - boxSzie.Width;
-                    contentSize.Width = this.ClientRectangle.Width - boxSzie.Width;
+                    boxOrigin.X = this.ClientRectangle.Width - boxSize.Width;
+                    contentSize.Width = this.ClientRectangle.Width - boxSize.Width;
                     break;
                 case System.Drawing.ContentAlignment.MiddleLeft:
                     boxOrigin.X = 0;
-                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSzie.Height / 2);
+                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSize.Height / 2);
 
-                    contentOrigin.X = boxSzie.Width;
-                    contentSize.Width = this.ClientRectangle.Width - boxSzie.Width;
+                    contentOrigin.X = boxSize.Width;
+                    contentSize.Width = this.ClientRectangle.Width - boxSize.Width;
                     break;
                 case System.Drawing.ContentAlignment.MiddleCenter:
-                    boxOrigin.X = (this.ClientRectangle.Width / 2) - (boxSzie.Width  / 2);
-                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSzie.Height / 2);
+                    boxOrigin.X = (this.ClientRectangle.Width / 2) - (boxSize.Width  / 2);
+                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSize.Height / 2);
                     break;
                 case System.Drawing.ContentAlignment.MiddleRight:
-                    boxOrigin.X = this.ClientRectangle.Width - boxSzie.Width;
-                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSzie.Height / 2);
-                    contentSize.Width = this.ClientRectangle.Width - boxSzie.Width;
+                    boxOrigin.X = this.ClientRectangle.Width - boxSize.Width;
+                    boxOrigin.Y = (this.ClientRectangle.Height / 2) - (boxSize.Height / 2);
+                    contentSize.Width = this.ClientRectangle.Width - boxSize.Width;
                     break;
                 case System.Drawing.ContentAlignment.BottomLeft:
                     boxOrigin.X = 0;
-                    boxOrigin.Y = this.ClientRectangle.Height - boxSzie.Height;
+                    boxOrigin.Y = this.ClientRectangle.Height - boxSize.Height;
 
-                    contentOrigin.X = boxSzie.Width;
-                    contentSize.Width = this.ClientRectangle.Width - boxSzie.Width;
+                    contentOrigin.X = boxSize.Width;
+                    contentSize.Width = this.ClientRectangle.Width - boxSize.Width;
                     break;
                 case System.Drawing.ContentAlignment.BottomCenter:
-                    boxOrigin.X = (this.ClientRectangle.Width / 2) - (boxSzie.Width / 2);
-                    boxOrigin.Y = this.ClientRectangle.Height - boxSzie.Height;
+                    boxOrigin.X = (this.ClientRectangle.Width / 2) - (boxSize.Width / 2);
+                    boxOrigin.Y = this.ClientRectangle.Height - boxSize.Height;
 
-                    contentSize.Height = this.ClientRectangle.Height - boxSzie.Height;
+                    contentSize.Height = this.ClientRectangle.Height - boxSize.Height;
                     break;
                 case System.Drawing.ContentAlignment.BottomRight:
-                    boxOrigin.X = this.ClientRectangle.Width  - boxSzie.Width;
-                    boxOrigin.Y = this.ClientRectangle.Height - boxSzie.Height;
-                    contentSize.Width = this.ClientRectangle.Width - boxSzie.Width;
+                    boxOrigin.X = this.ClientRectangle.Width  - boxSize.Width;
+                    boxOrigin.Y = this.ClientRectangle.Height - boxSize.Height;
+                    contentSize.Width = this.ClientRectangle.Width - boxSize.Width;
                     break;
             }
 
-            Rectangle boxRect     = new Rectangle(boxOrigin, boxSzie);
+            Rectangle boxRect     = new Rectangle(boxOrigin, boxSize);
             Rectangle contentRect = new Rectangle(contentOrigin, contentSize);
 
             // These outlines are wiped at once by the Clear call below, so they never reach the
@@ -262,12 +262,12 @@ namespace WelrevexStyle
             // controlWidth and controlHeight are worked out here but never read again in this
             // class. For a text 80.6 wide, the width is 80 + 15 + 2 = 97.
             SizeF size = g.MeasureString(this.Text, this.Font);
-            controlWidth = (int)size.Width + boxSzie.Width + 2;
+            controlWidth = (int)size.Width + boxSize.Width + 2;
             controlHeight = (int)size.Height;
             // The height gets the 2 extra pixels only when the text is shorter than the box.
             // Otherwise it stays at the text height.
-            if (controlHeight < boxSzie.Height)
-                controlHeight = boxSzie.Height + 2;
+            if (controlHeight < boxSize.Height)
+                controlHeight = boxSize.Height + 2;
 
 
             colorStart = colorDarkGrayStart;
@@ -367,7 +367,7 @@ namespace WelrevexStyle
 
             // Each pass turns the running point (-5,0) by another 15 degrees, so the six entries
             // step through 15 to 90 degrees.
-            var translationMatrix = BuildMatrix(15, 0, 0);
+            var rotationMatrix = BuildMatrix(15, 0, 0);
 
             var p2 = new Point(-5, 0);
 
@@ -376,7 +376,7 @@ namespace WelrevexStyle
 
             for (int i = 0; i < p2In.Length; i++)
             {
-                translationMatrix.TransformPoints(p2Out);
+                rotationMatrix.TransformPoints(p2Out);
                 p2In[i] = new PointF(p2Out[0].X, p2Out[0].Y);
             }
 

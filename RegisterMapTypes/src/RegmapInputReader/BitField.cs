@@ -166,19 +166,19 @@ namespace RegmapInputReader
             int startbit = 0;
             int endbit = 0;
             int width = 0;
-            int startbit_32A = bfA.startBit_leftSide;
+            int rangeStartBit = bfA.startBit_leftSide;
             // A bare name with no brackets resets the start to 0, so the single default character
             // is read at index 0.
-            BitField.parseBitField(bfA.name, ref startbit_32A, ref endbit, ref width);
+            BitField.parseBitField(bfA.name, ref rangeStartBit, ref endbit, ref width);
 
-            if (startbit_32A >= endbit)
+            if (rangeStartBit >= endbit)
             {
-                defaultBit = Convert.ToInt16(bfA.defaultBits.Substring((startbit_32A - (fieldBit)), 1));
+                defaultBit = Convert.ToInt16(bfA.defaultBits.Substring((rangeStartBit - (fieldBit)), 1));
             }
 
-            if (startbit_32A < endbit)
+            if (rangeStartBit < endbit)
             {
-                defaultBit = Convert.ToInt16(bfA.defaultBits.Substring(fieldBit - startbit_32A, 1));
+                defaultBit = Convert.ToInt16(bfA.defaultBits.Substring(fieldBit - rangeStartBit, 1));
             }
             return defaultBit;
 

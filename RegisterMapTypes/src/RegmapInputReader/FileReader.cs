@@ -75,14 +75,13 @@ namespace RegmapInputReader
             excludedBitFields    = new List<string>();
             regname_to_RegAddress_Dict = new Dictionary<string, int>();
 
-            string regMapStr = regMapFile;
-            if (regMapStr == null)
+            if (regMapFile == null)
             {
                 MessageBox.Show("Register Map File not found or Incorrect reference in the projects Properties.Resources (strings)");
                 return;
             }
 
-            MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(regMapStr));
+            MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(regMapFile));
 
             ReadFile(memoryStream, regMapType);
         }
@@ -95,15 +94,13 @@ namespace RegmapInputReader
         {
             regMapType = rmType.regMapSuppl;
 
-            string regMapFile2 = regMapFile;
-
-            if (regMapFile2 == null)
+            if (regMapFile == null)
             {
                 MessageBox.Show("Supplemental Register Map File not found or Incorrect reference in the projects Properties.Resources (strings)");
                 return;
             }
 
-            MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(regMapFile2));
+            MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(regMapFile));
 
             ReadFile(memoryStream, regMapType);
         }
@@ -285,7 +282,7 @@ namespace RegmapInputReader
                                     int tableCntnts = rows * cols;
                                     if (cols == 2)
                                     {
-                                        string emptyStr0 = ""; string emptyStr1 = ""; 
+                                        string valueText = ""; string decodeText = ""; 
                                         BitField_byAddr_List.Last().individual_bit_descriptions = new List<string[]>();
                                         // Reads rows*cols lines and pairs them as value/decode.
                                         // For example, ROWS=3 and COLS=2 reads 6 lines: odd i
@@ -300,9 +297,9 @@ namespace RegmapInputReader
                                             line = line.Trim(charsToTrim);
                                             if ((!line.Contains("##Value")) && (!line.Contains("##Decode")))
                                             {
-                                                if ( (i % cols) == 1) { emptyStr0 = line.Substring(2); }
-                                                if ( (i % cols) == 0) { emptyStr1 = line.Substring(2);
-                                                    BitField_byAddr_List.Last().individual_bit_descriptions.Add(new string[] { emptyStr0, emptyStr1 });
+                                                if ( (i % cols) == 1) { valueText = line.Substring(2); }
+                                                if ( (i % cols) == 0) { decodeText = line.Substring(2);
+                                                    BitField_byAddr_List.Last().individual_bit_descriptions.Add(new string[] { valueText, decodeText });
                                                 }
                                             }
                                         }
@@ -376,7 +373,7 @@ namespace RegmapInputReader
                 string lastKnownName = "";
                 bf_List = new List<BitField_byAddr>();
                 Dictionary<string, BitField_byAddr> name_to_BitFieldAddr_Dict = new Dictionary<string, BitField_byAddr>();
-                Dictionary<string, List<BitField_byAddr>> hexaddress_to_BitFields_Dict = new Dictionary<string, List<BitField_byAddr>>();
+                Dictionary<string, List<BitField_byAddr>> baseName_to_BitFields_Dict = new Dictionary<string, List<BitField_byAddr>>();
 
                 while ((line = bf_reader.ReadLine()) != null)
                 {
@@ -409,25 +406,24 @@ namespace RegmapInputReader
                         name_to_BitFieldAddr_Dict.Add(bf_data.name, bf_data);
                         lastKnownName = bf_data.name;
                         // Names like "gain[3:0]" are grouped under "gain", so the pieces of a
-                        // split field share one key. Despite the dictionary name, the key is not
-                        // an address.
+                        // split field share one key.
                         if (lastKnownName.Contains("["))
                         {
                             lastKnownName = bf_data.name.Substring(0, bf_data.name.IndexOf("["));
                         }
 
-                        if (hexaddress_to_BitFields_Dict.ContainsKey(lastKnownName))
+                        if (baseName_to_BitFields_Dict.ContainsKey(lastKnownName))
                         {
-                            hexaddress_to_BitFields_Dict[lastKnownName].Add(bf_data);
+                            baseName_to_BitFields_Dict[lastKnownName].Add(bf_data);
                         }
                         else
                         {
-                            hexaddress_to_BitFields_Dict.Add(lastKnownName, new List<BitField_byAddr>() { bf_data });
+                            baseName_to_BitFields_Dict.Add(lastKnownName, new List<BitField_byAddr>() { bf_data });
                         }
                     }
                 }
 
-                foreach (KeyValuePair<string, List<BitField_byAddr>> tt in hexaddress_to_BitFields_Dict)
+                foreach (KeyValuePair<string, List<BitField_byAddr>> tt in baseName_to_BitFields_Dict)
                 {
                     int count = 0;
                     string tempdbit = "";
