@@ -18,7 +18,7 @@ namespace Tests
 
         void Start(string boards, string duts = "70", Action<EVKitGUI> settings = null)
         {
-            gui = StandIns.Start009(boards, duts, settings);
+            gui = StandIns.StartMAX98396(boards, duts, settings);
         }
 
         public void Dispose()

@@ -18,7 +18,7 @@ namespace Tests
 
         void Start(string boards)
         {
-            gui = StandIns.Start009(boards);
+            gui = StandIns.StartMAX98396(boards);
         }
 
         public void Dispose()

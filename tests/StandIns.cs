@@ -35,7 +35,7 @@ namespace Tests
         }
 
         /// <summary>Plugs in the boards and opens MAX98396's window as its Program does; settings act before it shows.</summary>
-        public static EVKitGUILibrary.EVKitGUI Start009(string boards, string duts = "70", Action<EVKitGUILibrary.EVKitGUI> settings = null)
+        public static EVKitGUILibrary.EVKitGUI StartMAX98396(string boards, string duts = "70", Action<EVKitGUILibrary.EVKitGUI> settings = null)
         {
             Plug(boards, duts);
             MAX98396.Program.UniversalizeDeviceInfo();

@@ -10,7 +10,7 @@ namespace Stubs
     {
         public static readonly byte[] Flash = new byte[0x40000];
 
-        public AI3Bootloader() : base("ai3", 0x0B6A, 0x0045, "AUDINT003 Bootloader", "AI3-0001") { }
+        public AI3Bootloader() : base("ai3", AI3Board.VID, 0x0045, "AUDINT003 Bootloader", "AI3-0001") { }
 
         public override bool Present { get { return AI3Board.InBootloader; } }
 
