@@ -50,7 +50,7 @@ namespace PDPInputReader
 
             try
             {
-                //use input resource to make XEml object
+                //use input resource to make XElement object
                 System.Xml.Linq.XElement xmlElem = System.Xml.Linq.XElement.Load(stream);
 
                 System.Xml.Linq.XName addrBlkName = System.Xml.Linq.XName.Get("addressBlock", nmspace);

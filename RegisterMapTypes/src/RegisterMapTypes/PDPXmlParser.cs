@@ -54,7 +54,7 @@ namespace RegisterMapTypes
         {
             try
             {
-                //use input resource to make XEml object
+                //use input resource to make XElement object
                 XElement xmlElem = XElement.Load(pdpFileStream);
 
                 BitField currentBF;
