@@ -267,12 +267,9 @@ namespace EVKitGUILibrary
             bool fileCanceledManually = true;
 
             // Demo mode updates only the GUI register model and never writes to a device; the same
-            // revision, reset and device-ID registers are skipped as in the live path.
-            if (demoMode && addressToConfigDataKey[255] == -1)
-            {
-                // The user chose no file data for the demo device, so nothing is loaded.
-            }
-            else if (demoMode)
+            // revision, reset and device-ID registers are skipped as in the live path. A demo device
+            // the user chose no file data for (-1) loads nothing.
+            if (demoMode && addressToConfigDataKey[255] != -1)
             {
                 // Only parse default reg map and load stuff quickly
                 foreach (RegisterAddressValuePair x in configData[addressToConfigDataKey[255]].AllRegisters)
@@ -293,7 +290,7 @@ namespace EVKitGUILibrary
 
                 fileCanceledManually = false;
             }
-            else
+            else if (!demoMode)
             {
                 int prevI2CAddr = Universals.I2C_ADDRESS;
                 int devicesProcessed = 0;

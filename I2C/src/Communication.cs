@@ -1022,9 +1022,6 @@ namespace I2C
                             result = true;
                             break;
                         }
-                        // result stays true only if the address is found. It is reset to false on
-                        // each mismatch and the loop stops on a match.
-                        result = false;
                     }
                 }
             }
