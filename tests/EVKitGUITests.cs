@@ -169,10 +169,18 @@ namespace Tests
             Assert.Equal(0x25, I2CBus.Shared.Peek(Dut, 0x2011));
             Assert.Equal("0x25", Row(gui.dataGridViewCtrlReg, "0x2011").Cells[10].Value);
 
-            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x11, 0x33 });
+            // A read hands back the field's bits, not the whole byte (bit 7 is VOL_RSV).
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x11, 0xB3 });
             int value;
             Assert.True(blockForm.Read("SPK_VOL", out value));
             Assert.Equal(0x33, GlobalBFC.BFC.name_to_BitField_Dict["SPK_VOL"].BitFieldBitsValue);
+            Assert.Equal(0x33, value);
+
+            // The panel's group read hands back the values just read from the device.
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x11, 0x12 });
+            object[] args = { new List<string> { "SPK_VOL", "EN" }, null };
+            typeof(InterruptStatusForm).GetMethod("RaiseRequestBitFieldsReadEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(interrupts, args);
+            Assert.Equal(0x12, ((List<BitFieldNameValuePair>)args[1])[0].Value);
 
             // The panel's Enable cell sets THERM_EN (bit 3 of the interrupt register).
             typeof(InterruptRawStateFlagEnClrForm).GetMethod("dataGridViewInterrupts_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -184,7 +192,7 @@ namespace Tests
         public void ConfigFile_FpgaAndSoundWireSectionsReadBack()
         {
             ConfigData data = new ConfigData("1.0");
-            data.AddDevice(Dut, 0x41, new List<RegisterAddressValuePair> { new RegisterAddressValuePair(0x2010, 0x0B) }, new List<RegisterAddressValuePair>());
+            data.AddDevice(Dut, 0x41, new List<RegisterAddressValuePair> { new RegisterAddressValuePair(0x2010, 0x0B) }, new List<RegisterAddressValuePair> { new RegisterAddressValuePair(0x2110, 0x07) });
             data.AddPDMGenRegisters(new List<RegisterAddressValuePair> { new RegisterAddressValuePair(0x03, 0x5A) });
             data.AddSWMstRegisters(new List<RegisterAddressValuePair> { new RegisterAddressValuePair(0x220, 0x01) });
             string path = Path.GetTempFileName();
@@ -196,6 +204,7 @@ namespace Tests
                 Assert.True(new ConfigTranslator().ParseConfigFile(file, out read));
             File.Delete(path);
             Assert.Equal(0x0B, read[Dut].ControlRegisters.Single().Value);
+            Assert.Equal(0x07, read[Dut].TestRegisters.Single().Value);
             Assert.Equal(0x5A, read.PDMGenRegisters.Single().Value);
             Assert.Equal(0x220, read.SWMstRegisters.Single().Address);
         }

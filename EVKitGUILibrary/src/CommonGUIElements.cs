@@ -527,7 +527,10 @@ namespace EVKitGUILibrary
                                 // result for the whole file.
                                 int register = Convert.ToInt32(match.Groups[1].Value, 16);
                                 int value = Convert.ToInt32(match.Groups[2].Value, 16);
-                                configData[thisDev].AddControlRegister(register, value);
+                                if (thisSection == SectionHeaders.TESTREG)
+                                    configData[thisDev].AddTestRegister(register, value);
+                                else
+                                    configData[thisDev].AddControlRegister(register, value);
                             }
                             else if (thisSection == SectionHeaders.PDMGEN)
                             {

@@ -70,6 +70,7 @@ namespace EVKitGUILibrary
 			// The value read is stored in the cached byte, so bit fields and the redrawn page
 			// match the hardware.
 			GlobalBFC.BFC.setValueOfByte(bf.address, value);
+			value = (int)bf.BitFieldBitsValue;
 
 			// Redraw the control page
 			this.regMap.populateHexvalues(bf.address);
@@ -95,8 +96,6 @@ namespace EVKitGUILibrary
 				{
 					orderedByteAddrToRead.Add(bf.address);
 				}
-
-				values.Add(new BitFieldNameValuePair(name, (int)bf.BitFieldBitsValue));
 			}
 
 			// read the relevant registers
@@ -111,6 +110,11 @@ namespace EVKitGUILibrary
 
 				// Redraw the control page
 				regMap.populateHexvalues(regAddrAndVal.Item1);
+			}
+
+			foreach (string name in names)
+			{
+				values.Add(new BitFieldNameValuePair(name, (int)GlobalBFC.BFC.name_to_BitField_Dict[name].BitFieldBitsValue));
 			}
 
 			return true;
@@ -144,9 +148,9 @@ namespace EVKitGUILibrary
 			else
 			{
 				// The current address is reselected by its text. If it is no longer present,
-				// SelectedItem stays null and the next line throws.
+				// SelectedItem stays null and the label shows no address.
 				comboBoxActiveDeviceAddress.SelectedItem = "0x" + Universals.I2C_ADDRESS.ToString("X2");
-				blockDiagramForm.SetAddrLabel(comboBoxActiveDeviceAddress.SelectedItem.ToString());
+				blockDiagramForm.SetAddrLabel((comboBoxActiveDeviceAddress.SelectedItem ?? "0x__").ToString());
 			}
 		}
 
@@ -909,15 +913,14 @@ namespace EVKitGUILibrary
 				Universals.activeInterface = Universals.InterfaceID.UsbICE;
 			}
 			// The interface is reconnected only on an actual change. clearDUTSpecificFields runs
-			// first so the old checkboxes are removed before the bus list is rebuilt. The connect
-			// button click toggles, so it disconnects when the button reads Disconnect.
+			// first so the old checkboxes are removed before the bus list is rebuilt.
 			if (Universals.activeInterface != tmpInterface)
 			{
 				// USB Interface had changed
 				clearDUTSpecificFields();
 
 				// Call connect function
-				buttonConnect_Click(sender, e);
+				I2CController_Connect();
 			}
 		}
 		private void interfaceAdvancedUsersToolStripMenuItem_Click(object sender, EventArgs e)
