@@ -27,6 +27,8 @@ namespace Tests
             gui?.Dispose();
             StandIns.Unplug();
             Audio.Universals.soundWireCapable = false;
+            Audio.Universals.dsmRegs = null;
+            Audio.Universals.soundWireRegStart = Audio.Universals.soundWireRegEnd = -1;
             GlobalBFC.BFC2 = null;
         }
 
@@ -158,6 +160,11 @@ namespace Tests
             Click("welrevexButtonReset");
             Assert.Equal(1, I2CBus.Shared.Peek(0x70, 0x2000));
             Assert.Equal(1, I2CBus.Shared.Peek(0x72, 0x2000));
+
+            // The list is rebuilt from the devices that answer; the active device is gone.
+            I2CBus.Shared.Devices.Remove(0x72);
+            Call(gui, "BlockDiagramForm_I2CGroupAddressEnableChanged", gui, true);
+            Assert.Equal(new[] { "0x70" }, active.Items.Cast<string>());
         }
 
         /// <summary>The text of a file EVKitGUILibrary wrote under Desktop\\folder (a Windows path); the file and its folders are removed.</summary>
@@ -298,8 +305,12 @@ namespace Tests
         {
             // What a SoundWire part's program sets: the capability, its slaves' ID and part ID, the master's map.
             Audio.Universals.soundWireCapable = true;
+            // A register both in the DSM list and in the SoundWire range.
+            Audio.Universals.dsmRegs = new List<int> { 0x2065 };
+            Audio.Universals.soundWireRegStart = Audio.Universals.soundWireRegEnd = 0x2065;
             GlobalBFC.attachToBFC2(MasterMap());
             Start("ai2", "70,72", g => { g.ValidSWAddresses = new[] { 8, 9 }; g.SW_PARTID = 0x9601; });
+            Assert.Equal("0x2065", ((DataGridView)Get(gui, "dataGridViewSWDEV")).Rows[0].Cells[0].Value);
 
             ((RadioButton)Get(gui, "welrevexRadioButtonSoundWire")).Checked = true;
             Assert.Equal("Connect", ((Button)Get(gui, "buttonConnect")).Text);
@@ -316,6 +327,17 @@ namespace Tests
             Assert.Equal("0x84", grid.Rows[0].Cells[10].Value);
             Call(gui, "dataGridViewSWINT_CellClick", grid, new DataGridViewCellEventArgs(9, 0));
             Assert.Equal(0x85, Master(0x220));
+        }
+
+        [Fact]
+        public void Interface_ChoosingAnotherBoardConnectsToIt()
+        {
+            Start("ai2,ai3");
+            Assert.Equal(Audio.Universals.InterfaceID.UsbICE, Audio.Universals.activeInterface);
+            Click("audioInterface2ToolStripMenuItem");
+            Assert.Equal(Audio.Universals.InterfaceID.Hid6Ch, Audio.Universals.activeInterface);
+            Assert.Equal("Disconnect", ((Button)Get(gui, "buttonConnect")).Text);
+            Assert.False((bool)Get(gui, "demoMode"));
         }
 
         [Fact]

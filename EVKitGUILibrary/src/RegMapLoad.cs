@@ -191,7 +191,10 @@ namespace EVKitGUILibrary
                         old_regTest = new_regTest;
                     }
                 }
-                else if (Audio.Universals.dsmRegs != null && Audio.Universals.dsmRegs.Contains(bitField.address))
+                // An address also in the SoundWire range goes to the SoundWire grid, as in the
+                // passes that fill in names and values.
+                else if (Audio.Universals.dsmRegs != null && Audio.Universals.dsmRegs.Contains(bitField.address)
+                    && !(bitField.address >= Audio.Universals.soundWireRegStart && bitField.address <= Audio.Universals.soundWireRegEnd && Audio.Universals.soundWireCapable))
                 {
                     new_regDSM = bitField.getHexAddress();
                     if (string.Compare(old_regDSM, new_regDSM) == 0)
@@ -401,9 +404,7 @@ namespace EVKitGUILibrary
                 DataGridView activeDGV;
                 int activeDGV_rowIndex;
 
-                // The checks run in the order EQ, Test, SoundWire, DSM. populateAddresses checks
-                // DSM before SoundWire, so an address in both sets gets its row in one grid and
-                // its value in the other.
+                // The checks run in the order EQ, Test, SoundWire, DSM.
                 if (bitField.isEQBF())
                 {
                     if (lastEQAddress_asRow == bitField.address)
