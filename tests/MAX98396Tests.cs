@@ -206,6 +206,10 @@ namespace Tests
             Assert.Equal(100, Value("MEAS_ADC_VBAT_DATA"));
             Assert.Equal(string.Format("{0}V", 100 * 0.01904 + 1.25), All(dialogs["BPEForm"]).First(x => x.Name == "labelVBAT").Text);
             Assert.Equal(string.Format("{0}V", 100 * 0.01904 + 1.25), All(dialogs["MEASADCForm"]).First(x => x.Name == "labelVBAT").Text);
+            // The lowest VBAT reads on the same scale.
+            I2CBus.Shared.Write(Dut, new byte[] { 0x20, 0x68, 100 });
+            Change(dialogs["MEASADCForm"], "LOWEST_VBAT_DATA", 0);
+            Assert.Equal(string.Format("{0}V", 100 * 0.01904 + 1.25), All(dialogs["MEASADCForm"]).First(x => x.Name == "labelVBATLOWEST").Text);
         }
 
         [Fact]

@@ -171,9 +171,8 @@ namespace MAX98396
                     labelTEMP.Text = String.Format("{0}°C", data - 208);
                     break;
                 case "LOWEST_VBAT_DATA":
-                    // The offset here is 1.2, not the 1.25 used for the live VBAT reading, so the
-                    // same code reads 0.05V lower on the lowest label, e.g. 100 gives 3.104V.
-                    labelVBATLOWEST.Text = String.Format("{0}V", ((double)data * 0.01904) + 1.2);
+                    // The lowest-VBAT reading uses the same scale and offset as the live one.
+                    labelVBATLOWEST.Text = String.Format("{0}V", ((double)data * 0.01904) + 1.25);
                     break;
                 case "LOWEST_PVDD_DATA":
                     labelPVDDLOWEST.Text = String.Format("{0}V", ((double)data * 0.038085) + 2.5);
