@@ -1,6 +1,8 @@
 using System;
 using Stubs;
 using Welrevex.CmodComm;
+using Welrevex.CmodComm.Datalink;
+using Welrevex.CmodComm.Firmware;
 using Xunit;
 
 namespace Tests
@@ -35,6 +37,12 @@ namespace Tests
             Assert.Equal(0x30, board.I2CSpeed);
             board.I2CSpeed = 0x3A;      // no multiplier 10: refused, the board keeps its speed
             Assert.Equal(0x30, board.I2CSpeed);
+            board.CmodBoardDisconnect();
+
+            // Without a baud rate list the firmware class connects at its default.
+            CmodCommFirmware plain = new CmodCommFirmware(myDataLink: new FTDIFTx232HUARTDataLink()) { CmodLogCommentToConsole = false };
+            Assert.True(plain.CmodBoardConnect());
+            plain.CmodBoardDisconnect();
         }
 
         [Fact]

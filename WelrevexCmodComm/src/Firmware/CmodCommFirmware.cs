@@ -37,7 +37,7 @@ namespace Welrevex.CmodComm.Firmware
             this.CmodBoardBannerRequiredPrefix =
                     myCmodBoardBannerRequiredPrefix;
             this.HowResetFlags = myHowResetFlags;
-            this.BaudRateList = myBaudRateList;
+            this.BaudRateList = myBaudRateList ?? new uint[] { 115200 };
             this.DataLink = myDataLink;
 
             // This placeholder stays until a banner is read. After a failed banner check it holds
@@ -428,8 +428,7 @@ namespace Welrevex.CmodComm.Firmware
             uint j = 0;
             {
                 // Only the first baud rate entry is tried, and this block runs exactly once.
-                // BaudRateList must be non-null and hold at least one entry before any connect
-                // attempt.
+                // Without a list from the caller, the constructor supplies 115200 baud.
                 uint optionalBaudRate = this.BaudRateList[j];
 
                 this.CmodLogComment("--- ! ---", String.Format(
