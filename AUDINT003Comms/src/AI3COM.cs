@@ -316,23 +316,23 @@ namespace AUDINT003Comms
         }
 
         /// <summary>
-        /// Whatever buffer is passed, the reply always lands in the shared rxBuf with a 500 ms
-        /// timeout. Every caller reads its results from rxBuf, so two commands running at once on
-        /// different threads overwrite each other's replies.
+        /// The reply lands in the buffer passed, with a 500 ms timeout. Commands pass the shared
+        /// rxBuf; the device queries that the connection timer's thread runs pass their own.
         /// </summary>
         private bool USBSendAndReceive(ref DeviceInfo target, byte[] txBuffer, ref byte[] rxBuffer)
         {
-            return this.USBSendAndReceive(ref target, txBuffer, ref this.rxBuf, 500);
+            return this.USBSendAndReceive(ref target, txBuffer, ref rxBuffer, 500);
         }
 
         private void GetInfoFromDevice(ref DeviceInfo device)
         {
             byte[] sendBuffer = new byte[CommClass.ReportLength];
+            byte[] rxBuf = new byte[CommClass.ReportLength];
 
             sendBuffer[0] = 0;
             sendBuffer[1] = (byte)Commands.ConnectionInfo;
 
-            if (!USBSendAndReceive(ref device, sendBuffer, ref this.rxBuf))
+            if (!USBSendAndReceive(ref device, sendBuffer, ref rxBuf))
             {
                 device.DeviceType = AUDINT003Comms.DeviceTypes.UNSUPPORTED;
                 return;
@@ -340,7 +340,7 @@ namespace AUDINT003Comms
 
             // Bytes 9 to 24 hold the board name. Only a name containing AUDINT003, in any case, is
             // treated as supported.
-            device.DeviceString = Encoding.UTF8.GetString(this.rxBuf, 9, 16);
+            device.DeviceString = Encoding.UTF8.GetString(rxBuf, 9, 16);
             device.DeviceString = device.DeviceString.Trim();
 
             if (device.DeviceString.ToUpper().Contains("AUDINT003"))
@@ -348,32 +348,32 @@ namespace AUDINT003Comms
                 device.DeviceType = AUDINT003Comms.DeviceTypes.AUDINT003;
                 // The firmware version is big-endian in bytes 4 and 5, for example 0x01 0x18 gives
                 // 0x118, shown as "1.18".
-                device.FWVersion = (short)((this.rxBuf[4] << 8) | this.rxBuf[5]);
+                device.FWVersion = (short)((rxBuf[4] << 8) | rxBuf[5]);
                 // The USB mode byte is used only from firmware above 0x117 and only when it is
                 // below 3. Otherwise UAC1 is assumed.
-                if ((device.FWVersion > (short)0x117) && (this.rxBuf[3] < 3))
+                if ((device.FWVersion > (short)0x117) && (rxBuf[3] < 3))
                 {
-                    device.UsbMode = (USBMode)this.rxBuf[3];
+                    device.UsbMode = (USBMode)rxBuf[3];
                 }
                 else
                 {
                     device.UsbMode = USBMode.UAC1;
                 }
                 // The I2C baud rate is 24 bits, big-endian, in bytes 6 to 8.
-                device.I2CBaudRate = ((this.rxBuf[6] << 16) | (this.rxBuf[7] << 8) | this.rxBuf[8]);
+                device.I2CBaudRate = ((rxBuf[6] << 16) | (rxBuf[7] << 8) | rxBuf[8]);
                 // Supply voltages are sent in steps of 20 mV, so a byte of 165 means 3.30 V.
                 // SetBoardSupplies uses the same factor of 50.
-                device.SupplyVoltages.AVDD = this.rxBuf[25] / 50.0;
-                device.SupplyVoltages.DVDD = this.rxBuf[26] / 50.0;
-                device.SupplyVoltages.DVDDIO = this.rxBuf[27] / 50.0;
-                device.SupplyVoltages.HPVDD = this.rxBuf[28] / 50.0;
-                device.SupplyVoltages.I2CVDD = this.rxBuf[29] / 50.0;
-                device.SupplyVoltages.IOVDD = this.rxBuf[30] / 50.0;
-                device.SupplyVoltages.SupplyAuto = (this.rxBuf[31] == 0x01);
+                device.SupplyVoltages.AVDD = rxBuf[25] / 50.0;
+                device.SupplyVoltages.DVDD = rxBuf[26] / 50.0;
+                device.SupplyVoltages.DVDDIO = rxBuf[27] / 50.0;
+                device.SupplyVoltages.HPVDD = rxBuf[28] / 50.0;
+                device.SupplyVoltages.I2CVDD = rxBuf[29] / 50.0;
+                device.SupplyVoltages.IOVDD = rxBuf[30] / 50.0;
+                device.SupplyVoltages.SupplyAuto = (rxBuf[31] == 0x01);
                 device.SupplyVoltages.enables = rxBuf[32];
 
-                device.SerialString = Encoding.UTF8.GetString(this.rxBuf, 33, 16);
-                device.BootloaderString = Encoding.UTF8.GetString(this.rxBuf, 49, 16);
+                device.SerialString = Encoding.UTF8.GetString(rxBuf, 33, 16);
+                device.BootloaderString = Encoding.UTF8.GetString(rxBuf, 49, 16);
                 device.SerialString = device.SerialString.Trim();
                 device.BootloaderString = device.BootloaderString.Trim();
 
@@ -389,6 +389,7 @@ namespace AUDINT003Comms
         private bool GetNVMInfoFromDevice(ref DeviceInfo device)
         {
             byte[] sendBuffer = new byte[CommClass.ReportLength];
+            byte[] rxBuf = new byte[CommClass.ReportLength];
 
             if (device.DeviceType == AUDINT003Comms.DeviceTypes.UNSUPPORTED)
             {
@@ -401,12 +402,12 @@ namespace AUDINT003Comms
             sendBuffer[2] = 0x55;
             sendBuffer[3] = 0xAA;
 
-            if (!USBSendAndReceive(ref device, sendBuffer, ref this.rxBuf))
+            if (!USBSendAndReceive(ref device, sendBuffer, ref rxBuf))
             {
                 return false;
             }
             // A status other than 0x01 means no NVM. That still counts as a successful query.
-            if (this.rxBuf[2] != 0x01)
+            if (rxBuf[2] != 0x01)
             {
                 /* NVM not connected */
                 device.NvmInfo.NVMAvailable = false;
@@ -414,15 +415,15 @@ namespace AUDINT003Comms
             }
             device.NvmInfo.NVMAvailable = true;
             // Every NVM field is a big-endian 16-bit value, read in pairs from byte 3 to byte 20.
-            device.NvmInfo.RowSize = ShortFromBytes(ref this.rxBuf, 3);
-            device.NvmInfo.PageSize = ShortFromBytes(ref this.rxBuf, 5);
-            device.NvmInfo.SequenceSize = ShortFromBytes(ref this.rxBuf, 7);
-            device.NvmInfo.PacketSize = ShortFromBytes(ref this.rxBuf, 9);
-            device.NvmInfo.NVMSize_kB = ShortFromBytes(ref this.rxBuf, 11);
-            device.NvmInfo.SequenceCount = ShortFromBytes(ref this.rxBuf, 13);
-            device.NvmInfo.PacketCount = ShortFromBytes(ref this.rxBuf, 15);
-            device.NvmInfo.SequenceStartRow = ShortFromBytes(ref this.rxBuf, 17);
-            device.NvmInfo.PacketStartRow = ShortFromBytes(ref this.rxBuf, 19);
+            device.NvmInfo.RowSize = ShortFromBytes(ref rxBuf, 3);
+            device.NvmInfo.PageSize = ShortFromBytes(ref rxBuf, 5);
+            device.NvmInfo.SequenceSize = ShortFromBytes(ref rxBuf, 7);
+            device.NvmInfo.PacketSize = ShortFromBytes(ref rxBuf, 9);
+            device.NvmInfo.NVMSize_kB = ShortFromBytes(ref rxBuf, 11);
+            device.NvmInfo.SequenceCount = ShortFromBytes(ref rxBuf, 13);
+            device.NvmInfo.PacketCount = ShortFromBytes(ref rxBuf, 15);
+            device.NvmInfo.SequenceStartRow = ShortFromBytes(ref rxBuf, 17);
+            device.NvmInfo.PacketStartRow = ShortFromBytes(ref rxBuf, 19);
 
             return true;
         }
@@ -2534,9 +2535,9 @@ namespace AUDINT003Comms
             {
                 cbProgress(this, eArgs);
             }
-            /* Clear all pages before writing data */
-            int pagesToClear = (info.SequenceSize * info.SequenceCount + info.PacketSize * info.PacketCount) / info.PageSize;
-            for (int pageIndx = 0; pageIndx < pagesToClear; pageIndx++)
+            /* Clear all pages before writing data: from the page of the first sequence row to the page holding the last packet byte */
+            int pagesToClear = (info.PacketStartRow * info.RowSize + info.PacketSize * info.PacketCount + info.PageSize - 1) / info.PageSize;
+            for (int pageIndx = info.SequenceStartRow * info.RowSize / info.PageSize; pageIndx < pagesToClear; pageIndx++)
             {
                 if (!NVMErasePage((byte)pageIndx))
                 {
